@@ -1,0 +1,93 @@
+using DevComponents.DotNetBar;
+using Lid57xHistoryExtractor.Data.Collection;
+using Lid57xHistoryExtractor.Properties;
+using Lid57xHistoryExtractor.Settings;
+using Lid57xHistoryExtractor.Settings.Provider;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Lid57xHistoryExtractor.Controls
+{
+    /// <summary>
+    /// Menu entry that toggles one column. Its state is stored in settings.VisibleColumns under the
+    /// field identifier.
+    /// </summary>
+    class SelectColumnSubitemButton : ButtonItem
+    {
+        private int fieldIndex;
+        private HistoryDataRecordCollection dataCollection;
+        private AppSettings settings;
+        private string myFieldName = "";
+        private bool visibility = true;
+        private HistoryDataGridView dataGrid;
+
+        public SelectColumnSubitemButton(HistoryDataRecordCollection dataCollection, int fieldIndex, HistoryDataGridView dataGrid)
+        {
+            Text = dataCollection.GetFieldName(fieldIndex);
+            myFieldName = dataCollection.GetFieldIdentifier(fieldIndex);
+            Image = dataCollection.GetFieldVisibility(fieldIndex) ? Resources.accept : null;
+            ImagePosition = DevComponents.DotNetBar.eImagePosition.Left;
+            ButtonStyle = eButtonStyle.TextOnlyAlways;
+            ImageFixedSize = new System.Drawing.Size(16, 16);
+            this.dataCollection = dataCollection;
+            this.fieldIndex = fieldIndex;
+            this.dataGrid = dataGrid;
+            Click += Clicked;
+            // The saved setting overrides the collection's current state. A column counts as
+            // visible when any saved entry contains its identifier, ignoring case.
+            settings = AppSettingsProvider.Settings;
+            // look for existing setting
+            if (settings.VisibleColumns.Any(s => s.ToLower().Contains(myFieldName.ToLower())))
+            {
+                visibility = true;
+            }
+            else
+            {
+                visibility = false;
+            }
+            UpdateVisibility();
+
+        }
+
+        private void Clicked(object sender, System.EventArgs e)
+        {
+
+            // Toggles from the collection's state rather than the local flag, so a change made
+            // elsewhere is respected.
+            visibility = !dataCollection.GetFieldVisibility(fieldIndex);
+            // Adding and removing use exact matches, unlike the case-insensitive substring lookup
+            // in the constructor. The edited list is assigned back as a new array.
+            var items = settings.VisibleColumns.ToList();
+            if (visibility && !items.Contains(myFieldName))
+            {
+                items.Add(myFieldName);
+            }
+            else if (!visibility && items.Contains(myFieldName))
+            {
+                items.Remove(myFieldName);
+            }
+            settings.VisibleColumns = items.ToArray();
+            UpdateVisibility();
+        }
+
+        /// <summary>
+        /// Applies the flag to the collection, the check image and the grid.
+        /// </summary>
+        private void UpdateVisibility()
+        {
+            dataCollection.SetFieldVisibility(fieldIndex, visibility);
+            Image = visibility ? Resources.accept : null;
+            dataGrid.RefreshData();
+            var parent = Parent as ButtonItem;
+            if (parent != null)
+            {
+                // Expands the parent with animation turned off for that moment, then restores the
+                // previous animation.
+                var anim = parent.PopupAnimation;
+                parent.PopupAnimation = ePopupAnimation.None;
+                parent.Expanded = true;
+                parent.PopupAnimation = anim;
+            }
+        }
+    }
+}
