@@ -175,6 +175,7 @@ namespace Lid57x_toolbox
 
             if (ReadLanguageFile())
             {
+                lblFirmwareVersion.Text = GetLanguageString("<noReaderConnected>");
                 ToggleToolsByReaderVersion();
 
                 tmrCheckReaderConnection.Start();
@@ -186,7 +187,6 @@ namespace Lid57x_toolbox
                 lblInfo.Text = GetLanguageString("<info>");
                 lblCheckForUpdates.Text = GetLanguageString("<buttonUpdate>");
 
-                lblFirmwareVersion.Text = GetLanguageString("<noReaderConnected>");
                 lblNoReaderConnected.Text = GetLanguageString("<noReaderConnectedPleaseConnect>");
 
                 lblSettingsTool.BackColor = colSettingsTool;

@@ -1,6 +1,6 @@
-namespace Lid57x_toolbox.Resources
+namespace Lid57x_Toolbox.Resources
 {
-    using DorsetFormsLocalization;
+    using CysavexFormsLocalization;
 
     /// <summary>
     /// Each property below reads its description text by key on every access.

@@ -1,4 +1,4 @@
-namespace Lid57x_toolbox.Resources {
+namespace Lid57x_Toolbox.Resources {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>
