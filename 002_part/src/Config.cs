@@ -15,7 +15,7 @@ public class Configuration
     public List<ConfigItem> CompleteConfiguration = new List<ConfigItem>();
 }
 
-public class Config
+public partial class Config
 {
     public Configuration configuration;
     private Type[] _additionalTypes;

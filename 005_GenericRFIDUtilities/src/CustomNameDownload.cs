@@ -17,7 +17,7 @@ namespace Generic_RFID.Utilities
         /// <summary>
         /// Handles one downloaded line at a time under a lock, because replies arrive on the
         /// communicator's callback. Replies that do not start with the download command are
-        /// ignored. The list is completed when a reply contains CommandOk.
+        /// ignored. The list is completed by the reply "S" + CommandOk.
         /// </summary>
         public override void ResponseReceivedHandler(object sender, char[] data)
         {
@@ -26,7 +26,7 @@ namespace Generic_RFID.Utilities
                 string dataString = new string(data);
                 if (dataString.StartsWith(rfid.ConnectedReader.DownloadCustomNames))
                 {
-                    if (dataString.Contains(rfid.ConnectedReader.CommandOk))
+                    if (dataString == rfid.ConnectedReader.DownloadCustomNames + rfid.ConnectedReader.CommandOk)
                     {
                         ProcessFinished(result);
                        return;
@@ -34,9 +34,9 @@ namespace Generic_RFID.Utilities
                     else
                     {
                         var true_sender = (Communicator)sender;
-                        // GR252/LID574 lines have no length field, so the ID width comes from the
+                        // GR252/LID574/LID674 lines have no length field, so the ID width comes from the
                         // tag type. Other readers send the name length after the tag type.
-                        if (true_sender.ConnectedReader.Firmware.Contains("GR252") || true_sender.ConnectedReader.Firmware.Contains("LID574"))
+                        if (true_sender.ConnectedReader.Firmware.Contains("GR252") || true_sender.ConnectedReader.Firmware.Contains("LID574") || true_sender.ConnectedReader.Firmware.Contains("LID674"))
                         {
                             byte tagType = byte.Parse(dataString.Substring(1, 2), System.Globalization.NumberStyles.HexNumber);
                             byte idlen = 0;
@@ -94,25 +94,9 @@ namespace Generic_RFID.Utilities
                                 // and the name from character 8 on.
                                 string customName = dataString.Substring((3 + idlen));
                                 string idString = dataString.Substring(3, idlen);
-                                List<byte> tagID = new List<byte>();
-                                string currentString = "";
-                                // An odd width such as 5 or 15 leaves the last character unpaired,
-                                // and it is dropped.
-                                for (int i = 0; i < idString.Length; i++)
-                                {
-                                    if (i % 2 == 0)
-                                    {
-                                        currentString = idString[i].ToString();
-                                    }
-                                    else
-                                    {
-                                        currentString += idString[i].ToString();
-                                        // The reader pads IDs with '*', which is read as zero
-                                        // here.
-                                        currentString = currentString.Replace('*', '0');
-                                        tagID.Add(byte.Parse(currentString, System.Globalization.NumberStyles.HexNumber));
-                                    }
-                                }
+                                // The reader pads IDs with '*', which is read as zero here. The ID
+                                // becomes bytes as in a tag frame: hex pairs, or text for an odd width.
+                                List<byte> tagID = true_sender.CharArrayToByteArray(idString.Replace('*', '0').ToList());
                                 Transponder tempTransponder = new Transponder(tagID.ToArray(), tagType, customName);
                                 result.Add(tempTransponder);
                                 OnProgress(result.Count, -1);
@@ -127,20 +111,7 @@ namespace Generic_RFID.Utilities
                             // the ID is whatever lies between characters 5 and the name.
                             string customName = dataString.Substring(dataString.Length - idlen);
                             string idString = dataString.Substring(5, dataString.Length - idlen - 5);
-                            List<byte> tagID = new List<byte>();
-                            string currentString = "";
-                            for (int i = 0; i < idString.Length; i++)
-                            {
-                                if (i % 2 == 0)
-                                {
-                                    currentString = idString[i].ToString();
-                                }
-                                else
-                                {
-                                    currentString += idString[i].ToString();
-                                    tagID.Add(byte.Parse(currentString, System.Globalization.NumberStyles.HexNumber));
-                                }
-                            }
+                            List<byte> tagID = rfid.CharArrayToByteArray(idString.ToList());
                             Transponder tempTransponder = new Transponder(tagID.ToArray(), tagType, customName);
                             result.Add(tempTransponder);
                             OnProgress(result.Count, -1);

@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.Linq;
+using HID;
 
 namespace HandheldSettings
 {
@@ -758,7 +759,7 @@ namespace HandheldSettings
                  // check if first character is correct
                 if (strResult.Contains("FC"))
                 {
-                    strFormatStrUsbCdc = strResult.Substring(2).Replace("OK" + '\r', "");
+                    strFormatStrUsbCdc = strResult.Substring(2).Replace("OK" + '\r', "").TrimEnd('\r');
                     eReturn = Return.RESULT.COM_NO_ERROR;
                 }
                 else
@@ -786,7 +787,7 @@ namespace HandheldSettings
                 // check if first character is correct
                 if (strResult.Contains("FH"))
                 {
-                    strFormatStrUsbHid = strResult.Substring(2).Replace("OK" + '\r', "");
+                    strFormatStrUsbHid = strResult.Substring(2).Replace("OK" + '\r', "").TrimEnd('\r');
                     eReturn = Return.RESULT.COM_NO_ERROR;
                 }
                 else
@@ -814,7 +815,7 @@ namespace HandheldSettings
                  // check if first character is correct
                 if (strResult.Contains("FB"))
                 {
-                    strFormatStrBle = strResult.Substring(2).Replace("OK" + '\r', "");
+                    strFormatStrBle = strResult.Substring(2).Replace("OK" + '\r', "").TrimEnd('\r');
                     eReturn = Return.RESULT.COM_NO_ERROR;
                 }
                 else
@@ -902,7 +903,7 @@ namespace HandheldSettings
                 if (strResult.Contains("OK" + '\r'))
                 {
                     string strReadBack = strResult.Substring(2);
-                    strReadBack = strReadBack.Replace("OK" + '\r', "");
+                    strReadBack = strReadBack.Replace("OK" + '\r', "").TrimEnd('\r');
                     strFormatStrUsbCdc = strReadBack; // save actual values
                     bFormatStrUsbCdcKnown = true; // set actual values as known
                     eReturn = Return.RESULT.COM_NO_ERROR;
@@ -946,7 +947,7 @@ namespace HandheldSettings
                 if (strResult.Contains("OK" + '\r'))
                 {
                     string strReadBack = strResult.Substring(2);
-                    strReadBack = strReadBack.Replace("OK" + '\r', "");
+                    strReadBack = strReadBack.Replace("OK" + '\r', "").TrimEnd('\r');
                     strFormatStrUsbHid = strReadBack; // save actual values
                     bFormatStrUsbHidKnown = true; // set actual values as known
                     eReturn = Return.RESULT.COM_NO_ERROR;
@@ -989,7 +990,7 @@ namespace HandheldSettings
                 if (strResult.Contains("OK" + '\r'))
                 {
                     string strReadBack = strResult.Substring(2);
-                    strReadBack = strReadBack.Replace("OK" + '\r', "");
+                    strReadBack = strReadBack.Replace("OK" + '\r', "").TrimEnd('\r');
                     strFormatStrBle = strReadBack; // save actual values
                     bFormatStrBleKnown = true; // set actual values as known
                     eReturn = Return.RESULT.COM_NO_ERROR;
@@ -1053,7 +1054,7 @@ namespace HandheldSettings
                 {
                     // Also copied into the pending readlist, so the next "cR" send repeats the
                     // reader's value apart from bits changed since.
-                    strConfigReadlist = strResult.Substring(2).Replace("OK" + '\r', "");
+                    strConfigReadlist = strResult.Substring(2).Replace("OK" + '\r', "").TrimEnd('\r');
 
                     // write val in members for "Experatio.bin backup file"
                     strConfigReadlistNewSett = strConfigReadlist;
@@ -1140,7 +1141,7 @@ namespace HandheldSettings
                 {
                     // Also copied into pending, so SetTimeSettings and the next "cT" send start
                     // from the reader's values.
-                    strConfigTimeSett = strResult.Substring(2).Replace("OK" + '\r', "");
+                    strConfigTimeSett = strResult.Substring(2).Replace("OK" + '\r', "").TrimEnd('\r');
 
                     // write val in members for "Experatio.bin backup file"
                     strConfigTimeSettNewSett = strConfigTimeSett;
@@ -1311,7 +1312,7 @@ namespace HandheldSettings
                 if (strResult[0] == CmdSettingsCRead)
                 {
                     bConfigCKnown = true; // set configC values as known
-                    strConfigC = strResult.Substring(1).Replace("OK" + '\r', ""); // save configC values
+                    strConfigC = strResult.Substring(1).Replace("OK" + '\r', "").TrimEnd('\r'); // save configC values
                     // write val in members for "Experatio.bin backup file"
                     strConfigcNewSett = strConfigC;
                     eReturn = Return.RESULT.COM_NO_ERROR;
@@ -1328,7 +1329,7 @@ namespace HandheldSettings
         // Set Current Selected Readlist Tags and save config to EEPROM
         public string CmdSetSettingsC
         {
-            // Reading this clears bExpansionNewSett, while bConfigcNewSett keeps its value.
+            // Reading this clears the pending flag bConfigcNewSett, so read it once per send.
             get
             {
                 string strCmd = "";
@@ -1338,7 +1339,7 @@ namespace HandheldSettings
                 strBuild.Append(strConfigcNewSett.ToString());
                 strBuild.Append('\r');
                 strCmd = strBuild.ToString();
-                bExpansionNewSett = false;
+                bConfigcNewSett = false;
                 return strCmd;
             }
             // The setter changes only strConfigC; the pending string that the getter sends is not
@@ -2847,10 +2848,9 @@ namespace HandheldSettings
             get
             {
                 decimal fRel = 0;
-                // Returns the free share as a fraction from 0 to 1, not a percentage and not the
-                // used share: 1 - 1024 / 65536 = 0.984375. A size of zero throws
-                // DivideByZeroException.
-                fRel = 1 - ((decimal)MemoryStateUsed / (decimal)MemoryStateSize);
+                // Returns the used share as a fraction from 0 to 1, not a percentage:
+                // 1024 / 65536 = 0.015625. A size of zero throws DivideByZeroException.
+                fRel = (decimal)MemoryStateUsed / (decimal)MemoryStateSize;
                 return fRel;
             }
         }

@@ -6,7 +6,6 @@ using System.Management;
 using System.Diagnostics;
 
 using Return;
-using Config;
 
 namespace HandheldSettings
 {
@@ -31,10 +30,10 @@ namespace HandheldSettings
                    state != TEST_COMMUNICATION_STATEMACHINE.ERROR &&
                    state != TEST_COMMUNICATION_STATEMACHINE.DONE)
             {
-                // The whole of m_receivedData is appended again on every pass, because it is only
-                // emptied when a request is sent. Until then each pass adds the current received
-                // text once more, and the parsers are handed strRec as it stands.
-                strRec += m_receivedData;
+                // Each pass takes the text received since the last pass out of m_receivedData and
+                // appends it, so a reply that arrives in pieces is parsed as a whole, and the
+                // parsers are handed strRec as it stands.
+                strRec += System.Threading.Interlocked.Exchange(ref m_receivedData, "");
                 switch (state)
                 {
                     case TEST_COMMUNICATION_STATEMACHINE.TEST_AND_OPEN_COMPORT:
@@ -59,13 +58,13 @@ namespace HandheldSettings
                         state = TEST_COMMUNICATION_STATEMACHINE.WAIT_RECEIVE_VERSION_REQUEST;
                         break;
                     case TEST_COMMUNICATION_STATEMACHINE.WAIT_RECEIVE_VERSION_REQUEST:
-                        // SUCCESS moves on. ERROR_VALUE_NOT_FOUND drops the first character of
+                        // COM_NO_ERROR moves on. ERROR drops the first character of
                         // strRec, so leading stray text is shed one character per pass until a
                         // reply lines up. While that result keeps coming, the 1000 ms timeout is
                         // not checked. Substring(1) throws on an empty strRec, so this relies on
                         // the parser not giving that result for an empty buffer.
                         RESULT result = m_CS.CmdGetVersionResult(strRec);
-                        if (result == RESULT.SUCCESS)
+                        if (result == RESULT.COM_NO_ERROR)
                         {
                             bgwTestCommuncation.ReportProgress(30);
                             // Controls belong to the UI thread. BeginInvoke queues the label
@@ -76,12 +75,12 @@ namespace HandheldSettings
                             }));
                             state = TEST_COMMUNICATION_STATEMACHINE.VERSION_OK;
                         }
-                        else if (result == RESULT.ERROR_VALUE_NOT_FOUND)
+                        else if (result == RESULT.ERROR)
                         {
                             //In case of other reducdant data are received
                             strRec = strRec.Substring(1);
                         }
-                        else if (result == RESULT.SIP2_ERROR_WRONG_FIRMWARE_VERSION)
+                        else if (result == RESULT.CMD_VERSION_NOT_SUPPORTED)
                         {
                             // An unsupported firmware offers no retry. The message is shown from
                             // the worker thread. m_Error is set so that FormClosing closes without
@@ -135,7 +134,7 @@ namespace HandheldSettings
                         break;
                     case TEST_COMMUNICATION_STATEMACHINE.BOOLOADER_VERSION_OK:
                         RESULT resBoot = m_CS.CmdGetBootResult(strRec);
-                        if (resBoot == RESULT.SUCCESS)
+                        if (resBoot == RESULT.COM_NO_ERROR)
                         {
                             m_receivedData = "";
                             strRec = "";
@@ -169,7 +168,7 @@ namespace HandheldSettings
                         break;
                     case TEST_COMMUNICATION_STATEMACHINE.CMDSUM_VERSION_OK:
                         RESULT resCsOk = m_CS.CmdGetCSVersionResult(strRec);
-                        if (resCsOk == RESULT.SUCCESS)
+                        if (resCsOk == RESULT.COM_NO_ERROR)
                         {
                             m_receivedData = "";
                             strRec = "";
@@ -203,7 +202,7 @@ namespace HandheldSettings
                         break;
                     case TEST_COMMUNICATION_STATEMACHINE.SERIAL_OK:
                         RESULT resSerNOR = m_CS.CmdGetSerialNumberResult(strRec);
-                        if (resSerNOR == RESULT.SUCCESS)
+                        if (resSerNOR == RESULT.COM_NO_ERROR)
                         {
                             m_receivedData = "";
                             strRec = "";
@@ -237,7 +236,7 @@ namespace HandheldSettings
                         break;
                     case TEST_COMMUNICATION_STATEMACHINE.FORMAT_LCD_OK:
                         RESULT resFmtLCD = m_CS.CmdGetFormatStrLcdResult(strRec);
-                        if (resFmtLCD == RESULT.SUCCESS)
+                        if (resFmtLCD == RESULT.COM_NO_ERROR)
                         {
                             m_receivedData = "";
                             strRec = "";
@@ -271,7 +270,7 @@ namespace HandheldSettings
                         break;
                     case TEST_COMMUNICATION_STATEMACHINE.FORMAT_USB_CDC_OK:
                         RESULT resFmtCdc = m_CS.CmdGetFormatStrUsbCdcResult(strRec);
-                        if (resFmtCdc == RESULT.SUCCESS)
+                        if (resFmtCdc == RESULT.COM_NO_ERROR)
                         {
                             m_receivedData = "";
                             strRec = "";
@@ -305,7 +304,7 @@ namespace HandheldSettings
                         break;
                     case TEST_COMMUNICATION_STATEMACHINE.FORMAT_USB_HID_OK:
                         RESULT resFmtHid = m_CS.CmdGetFormatStrUsbHidResult(strRec);
-                        if (resFmtHid == RESULT.SUCCESS)
+                        if (resFmtHid == RESULT.COM_NO_ERROR)
                         {
                             m_receivedData = "";
                             strRec = "";
@@ -339,7 +338,7 @@ namespace HandheldSettings
                         break;
                     case TEST_COMMUNICATION_STATEMACHINE.FORMAT_BLE_OK:
                         RESULT resFmtBle = m_CS.CmdGetFormatStrBleResult(strRec);
-                        if (resFmtBle == RESULT.SUCCESS)
+                        if (resFmtBle == RESULT.COM_NO_ERROR)
                         {
                             m_receivedData = "";
                             strRec = "";
@@ -372,12 +371,12 @@ namespace HandheldSettings
                         }
                         break;
                     case TEST_COMMUNICATION_STATEMACHINE.POCKET_SETTINGS_C_RECEIVED:
-                        // The timeout is skipped while the parser reports ERROR_VALUE_NOT_FOUND.
+                        // The timeout is skipped while the parser reports ERROR.
                         // Unlike the version and date/time steps, no character is dropped here.
                         // While that result lasts, this step keeps waiting past 1000 ms and shows
                         // no dialog.
                         RESULT resPocSetC = m_CS.CmdGetSettingsCResult(strRec);
-                        if (resPocSetC == RESULT.SUCCESS)
+                        if (resPocSetC == RESULT.COM_NO_ERROR)
                         {
                             m_receivedData = "";
                             strRec = "";
@@ -387,7 +386,7 @@ namespace HandheldSettings
                             bgwTestCommuncation.ReportProgress(91);
                             state = TEST_COMMUNICATION_STATEMACHINE.POCKET_DATE_TIME_SYNC_RECEIVED;
                         }
-                        else if (resPocSetC != RESULT.ERROR_VALUE_NOT_FOUND && mySw.ElapsedMilliseconds > 1000)
+                        else if (resPocSetC != RESULT.ERROR && mySw.ElapsedMilliseconds > 1000)
                         {
                             mySw.Stop();
                             DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(textWizard.TimeoutReceiveConfigString, textWizard.Error,
@@ -410,11 +409,11 @@ namespace HandheldSettings
                         }
                         break;
                     case TEST_COMMUNICATION_STATEMACHINE.POCKET_DATE_TIME_SYNC_RECEIVED:
-                        // As in the version step, ERROR_VALUE_NOT_FOUND drops one leading
+                        // As in the version step, ERROR drops one leading
                         // character per pass and holds off the timeout. The Substring(1) needs a
                         // non-empty strRec here too.
                         RESULT resPocDaTi = m_CS.CmdSetDateTimeFullResult(strRec);
-                        if (resPocDaTi == RESULT.SUCCESS)
+                        if (resPocDaTi == RESULT.COM_NO_ERROR)
                         {
                             m_receivedData = "";
                             strRec = "";
@@ -424,7 +423,7 @@ namespace HandheldSettings
                             bgwTestCommuncation.ReportProgress(92);
                             state = TEST_COMMUNICATION_STATEMACHINE.CODELIST_OK;
                         }
-                        else if (resPocDaTi == RESULT.ERROR_VALUE_NOT_FOUND)
+                        else if (resPocDaTi == RESULT.ERROR)
                         {
                             //In case of other reducdant data are received
                             strRec = strRec.Substring(1);
@@ -453,7 +452,7 @@ namespace HandheldSettings
                         break;
                     case TEST_COMMUNICATION_STATEMACHINE.CODELIST_OK:
                         RESULT resConL = m_CS.CmdGetCodeListResult(strRec);
-                        if (resConL == RESULT.SUCCESS)
+                        if (resConL == RESULT.COM_NO_ERROR)
                         {
                             m_receivedData = "";
                             strRec = "";
@@ -487,7 +486,7 @@ namespace HandheldSettings
                         break;
                     case TEST_COMMUNICATION_STATEMACHINE.READLIST_OK:
                         RESULT resRL = m_CS.CmdGetReadListResult(strRec);
-                        if (resRL == RESULT.SUCCESS)
+                        if (resRL == RESULT.COM_NO_ERROR)
                         {
                             m_receivedData = "";
                             strRec = "";
@@ -521,7 +520,7 @@ namespace HandheldSettings
                         break;
                     case TEST_COMMUNICATION_STATEMACHINE.TIMESETT_OK:
                         RESULT resTimeSett = m_CS.CmdGetTimeSettResult(strRec);
-                        if (resTimeSett == RESULT.SUCCESS)
+                        if (resTimeSett == RESULT.COM_NO_ERROR)
                         {
                             m_receivedData = "";
                             strRec = "";
@@ -557,7 +556,7 @@ namespace HandheldSettings
                         // Last step, so no further request is sent. Reaching DONE ends the loop
                         // without CancelAsync, which RunWorkerCompleted reads as a passed test.
                         RESULT resMemState = m_CS.CmdGetMemoryStatusResult(strRec);
-                        if (resMemState == RESULT.SUCCESS)
+                        if (resMemState == RESULT.COM_NO_ERROR)
                         {
                             m_receivedData = "";
                             strRec = "";

@@ -346,7 +346,7 @@ namespace HandheldSettings
             {
                 // Each pass appends the latest received data, so a reply that arrives in pieces is
                 // parsed as a whole.
-                receives = receives + m_receivedData;
+                receives = receives + Interlocked.Exchange(ref m_receivedData, "");
                 RESULT tmpResult;
                 switch (currentStateUpdateSettings)
                 {
@@ -367,7 +367,7 @@ namespace HandheldSettings
                     case UPDATE_POCKET_SETTINGS_STATEMACHINE.WAIT_NEW_CONFIG_C:
                         tmpResult = m_CS.CmdSetSettingsCResult(receives);
 
-                        if (tmpResult == RESULT.RESULT_OK)
+                        if (tmpResult == RESULT.COM_NO_ERROR)
                         {
                             receives = "";
                             m_receivedData = "";
@@ -383,7 +383,7 @@ namespace HandheldSettings
                             MessageBox.Show("Unsupported setting", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             currentStateUpdateSettings = UPDATE_POCKET_SETTINGS_STATEMACHINE.DONE;
                         }
-                        else if (tmpResult == RESULT.RESULT_NOT_READY)
+                        else if (tmpResult == RESULT.CHECKSUM)
                         {
                             // Drops the first character so that the next pass parses the buffer
                             // from the following position.
@@ -396,7 +396,7 @@ namespace HandheldSettings
                             // rather than only this transfer.
                             MessageBox.Show("Unsupported setting: ", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             m_Error = true;
-                            bgwTestCommuncation.CancelAsync();
+                            bgwUpdateSetting.CancelAsync();
                             Application.Exit();
                         }
                         else if (StopWatchForTiming.ElapsedMilliseconds > 1000)
@@ -406,7 +406,7 @@ namespace HandheldSettings
                             switch (dr)
                             {
                                 case DialogResult.Abort:
-                                    bgwTestCommuncation.CancelAsync();
+                                    bgwUpdateSetting.CancelAsync();
                                     this.Close();
                                     break;
                                 case DialogResult.Retry:
@@ -416,19 +416,19 @@ namespace HandheldSettings
                                     // Cancel sets m_Error and exits the application. Retry is the
                                     // only choice that continues communicating.
                                     m_Error = true;
-                                    bgwTestCommuncation.CancelAsync();
+                                    bgwUpdateSetting.CancelAsync();
                                     Application.Exit();
                                     break;
                             }
                         }
                         break;
                     case UPDATE_POCKET_SETTINGS_STATEMACHINE.ERROR:
-                        bgwTestCommuncation.CancelAsync();
+                        bgwUpdateSetting.CancelAsync();
                         break;
                     case UPDATE_POCKET_SETTINGS_STATEMACHINE.DONE:
                         break;
                     default:
-                        bgwTestCommuncation.CancelAsync();
+                        bgwUpdateSetting.CancelAsync();
                         break;
                 }
             }
@@ -458,7 +458,7 @@ namespace HandheldSettings
             Stopwatch StopWatchForTiming = new Stopwatch();
             while ((!bgwUpdateReadlist.CancellationPending) && (currentStateUpdateSettings != UPDATE_READLIST_STATEMACHINE.ERROR) && (currentStateUpdateSettings != UPDATE_READLIST_STATEMACHINE.DONE))
             {
-                receives = receives + m_receivedData;
+                receives = receives + Interlocked.Exchange(ref m_receivedData, "");
                 RESULT tmpResult;
                 switch (currentStateUpdateSettings)
                 {
@@ -476,7 +476,7 @@ namespace HandheldSettings
                     case UPDATE_READLIST_STATEMACHINE.WAIT_NEW_CONFIG_READLIST:
                         tmpResult = m_CS.CmdSetReadlistResult(receives);
 
-                        if (tmpResult == RESULT.RESULT_OK)
+                        if (tmpResult == RESULT.COM_NO_ERROR)
                         {
                             receives = "";
                             m_receivedData = "";
@@ -492,7 +492,7 @@ namespace HandheldSettings
                             MessageBox.Show("Unsupported setting", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             currentStateUpdateSettings = UPDATE_READLIST_STATEMACHINE.DONE;
                         }
-                        else if (tmpResult == RESULT.RESULT_NOT_READY)
+                        else if (tmpResult == RESULT.CHECKSUM)
                         {
                             // Drops the first two characters before the buffer is parsed again.
                             receives = receives.Substring(2);
@@ -512,7 +512,7 @@ namespace HandheldSettings
                             switch (dr)
                             {
                                 case DialogResult.Abort:
-                                    bgwTestCommuncation.CancelAsync();
+                                    bgwUpdateReadlist.CancelAsync();
                                     this.Close();
                                     break;
                                 case DialogResult.Retry:
@@ -520,19 +520,19 @@ namespace HandheldSettings
                                     break;
                                 case DialogResult.Cancel:
                                     m_Error = true;
-                                    bgwTestCommuncation.CancelAsync();
+                                    bgwUpdateReadlist.CancelAsync();
                                     Application.Exit();
                                     break;
                             }
                         }
                         break;
                     case UPDATE_READLIST_STATEMACHINE.ERROR:
-                        bgwTestCommuncation.CancelAsync();
+                        bgwUpdateReadlist.CancelAsync();
                         break;
                     case UPDATE_READLIST_STATEMACHINE.DONE:
                         break;
                     default:
-                        bgwTestCommuncation.CancelAsync();
+                        bgwUpdateReadlist.CancelAsync();
                         break;
                 }
             }
@@ -584,7 +584,7 @@ namespace HandheldSettings
             Stopwatch StopWatchForTiming = new Stopwatch();
             while ((!bgwUpdateTimeSett.CancellationPending) && (currentStateUpdateSettings != UPDATE_TIMESETT_STATEMACHINE.ERROR) && (currentStateUpdateSettings != UPDATE_TIMESETT_STATEMACHINE.DONE))
             {
-                receives = receives + m_receivedData;
+                receives = receives + Interlocked.Exchange(ref m_receivedData, "");
                 RESULT tmpResult;
                 switch (currentStateUpdateSettings)
                 {
@@ -602,7 +602,7 @@ namespace HandheldSettings
                     case UPDATE_TIMESETT_STATEMACHINE.WAIT_NEW_CONFIG_TIMESETT:
                         tmpResult = m_CS.CmdSetTimeSettResult(receives);
 
-                        if (tmpResult == RESULT.RESULT_OK)
+                        if (tmpResult == RESULT.COM_NO_ERROR)
                         {
                             receives = "";
                             m_receivedData = "";
@@ -618,7 +618,7 @@ namespace HandheldSettings
                             MessageBox.Show("Unsupported setting", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             currentStateUpdateSettings = UPDATE_TIMESETT_STATEMACHINE.DONE;
                         }
-                        else if (tmpResult == RESULT.RESULT_NOT_READY)
+                        else if (tmpResult == RESULT.CHECKSUM)
                         {
                             // Drops the first two characters before the buffer is parsed again.
                             receives = receives.Substring(2);
@@ -628,7 +628,7 @@ namespace HandheldSettings
                         {
                             MessageBox.Show("Unsupported setting: ", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             m_Error = true;
-                            bgwUpdateReadlist.CancelAsync();
+                            bgwUpdateTimeSett.CancelAsync();
                             Application.Exit();
                         }
                         else if (StopWatchForTiming.ElapsedMilliseconds > 1000)
@@ -638,7 +638,7 @@ namespace HandheldSettings
                             switch (dr)
                             {
                                 case DialogResult.Abort:
-                                    bgwTestCommuncation.CancelAsync();
+                                    bgwUpdateTimeSett.CancelAsync();
                                     this.Close();
                                     break;
                                 case DialogResult.Retry:
@@ -646,19 +646,19 @@ namespace HandheldSettings
                                     break;
                                 case DialogResult.Cancel:
                                     m_Error = true;
-                                    bgwTestCommuncation.CancelAsync();
+                                    bgwUpdateTimeSett.CancelAsync();
                                     Application.Exit();
                                     break;
                             }
                         }
                         break;
                     case UPDATE_TIMESETT_STATEMACHINE.ERROR:
-                        bgwTestCommuncation.CancelAsync();
+                        bgwUpdateTimeSett.CancelAsync();
                         break;
                     case UPDATE_TIMESETT_STATEMACHINE.DONE:
                         break;
                     default:
-                        bgwTestCommuncation.CancelAsync();
+                        bgwUpdateTimeSett.CancelAsync();
                         break;
                 }
             }
@@ -667,7 +667,7 @@ namespace HandheldSettings
         private void bgwUpdateTimeSett_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // The pages are refreshed from m_CS, and the BLE page is not rebuilt.
-            if (!bgwUpdateReadlist.CancellationPending)
+            if (!bgwUpdateTimeSett.CancellationPending)
             {
                 updateReadlistPage();
                 updateGeneralSettingsPage();

@@ -104,14 +104,14 @@ namespace HandheldSettings
             string rxData = "";
             Stopwatch sw = new Stopwatch();
 
-            // The loop checks cancellation on bgwUpdateReadlist, not on bgwUpdateFormat. DONE and
+            // The loop checks cancellation on bgwUpdateFormat. DONE and
             // ERROR also end the loop, so those two switch cases are never reached inside it.
-            while (!this.bgwUpdateReadlist.CancellationPending && (state != UPDATE_FORMAT_STATEMACHINE.ERROR)
+            while (!this.bgwUpdateFormat.CancellationPending && (state != UPDATE_FORMAT_STATEMACHINE.ERROR)
                 && (state != UPDATE_FORMAT_STATEMACHINE.DONE))
             {
                 // A reply can arrive in pieces over several passes, so rxData gathers whatever has
                 // come in until a result check accepts it.
-                rxData += m_receivedData;
+                rxData += Interlocked.Exchange(ref m_receivedData, "");
                 switch (state)
                 {
                     // This is the entry state and also the Retry target. It moves straight on to
@@ -146,7 +146,7 @@ namespace HandheldSettings
                         // that arrives in time is always handled first. Only an unrecognised or
                         // partial buffer falls through to the 1000 ms check.
                         Return.RESULT resultLcd = m_CS.CmdSetFormatStrLcdResult(rxData);
-                        if (resultLcd == Return.RESULT.OK)
+                        if (resultLcd == Return.RESULT.COM_NO_ERROR)
                         {
                             rxData = "";
                             m_receivedData = "";
@@ -154,9 +154,9 @@ namespace HandheldSettings
                             sw.Reset();
                             sw.Start();
                         }
-                        else if (resultLcd == Return.RESULT.NOT_SUPPORTED)
+                        else if (resultLcd == Return.RESULT.RESULT_WARN_UNSUPPORTED_SETTING)
                         {
-                            // Any NOT_SUPPORTED reply ends the whole sequence. The channels after
+                            // Any RESULT_WARN_UNSUPPORTED_SETTING reply ends the whole sequence. The channels after
                             // this one are not sent, even if their flags are set.
                             rxData = "";
                             m_receivedData = "";
@@ -164,7 +164,7 @@ namespace HandheldSettings
                             MessageBox.Show("Unsupported setting", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             state = UPDATE_FORMAT_STATEMACHINE.DONE;
                         }
-                        else if (resultLcd == Return.RESULT.CMD_SUM_NOT_OK)
+                        else if (resultLcd == Return.RESULT.CHECKSUM)
                         {
                             // Drops the first two characters and checks the rest on the next pass.
                             // For example, a 10-character buffer becomes 8. Substring(2) needs at
@@ -172,13 +172,13 @@ namespace HandheldSettings
                             // ArgumentOutOfRangeException.
                             rxData = rxData.Substring(2);
                         }
-                        else if (resultLcd == Return.RESULT.LOST)
+                        else if (resultLcd == Return.RESULT.RESULT_ERROR_ILLEGAL_COMMAND)
                         {
-                            // The loop condition watches bgwUpdateReadlist, so this cancel request
+                            // The loop condition watches bgwUpdateFormat, so this cancel request
                             // makes this pass the last one.
                             MessageBox.Show("Unsupported setting: ", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             m_Error = true;
-                            this.bgwUpdateReadlist.CancelAsync();
+                            this.bgwUpdateFormat.CancelAsync();
                             Application.Exit();
                         }
                         else if (sw.ElapsedMilliseconds > 1000)
@@ -193,7 +193,7 @@ namespace HandheldSettings
                             {
                                 case DialogResult.Cancel:
                                     m_Error = true;
-                                    this.bgwTestCommuncation.CancelAsync();
+                                    this.bgwUpdateFormat.CancelAsync();
                                     Application.Exit();
                                     break;
 
@@ -207,7 +207,7 @@ namespace HandheldSettings
                                 case DialogResult.Abort:
                                 default:
                                     {
-                                        this.bgwTestCommuncation.CancelAsync();
+                                        this.bgwUpdateFormat.CancelAsync();
                                         this.Close();
                                     }
                                     break;
@@ -236,7 +236,7 @@ namespace HandheldSettings
                     case UPDATE_FORMAT_STATEMACHINE.WAIT_USB_CDC:
 
                         Return.RESULT resultUsbCdc = m_CS.CmdSetFormatStrUsbCdcResult(rxData);
-                        if (resultUsbCdc == Return.RESULT.OK)
+                        if (resultUsbCdc == Return.RESULT.COM_NO_ERROR)
                         {
                             rxData = "";
                             m_receivedData = "";
@@ -244,7 +244,7 @@ namespace HandheldSettings
                             sw.Reset();
                             sw.Start();
                         }
-                        else if (resultUsbCdc == Return.RESULT.NOT_SUPPORTED)
+                        else if (resultUsbCdc == Return.RESULT.RESULT_WARN_UNSUPPORTED_SETTING)
                         {
                             rxData = "";
                             m_receivedData = "";
@@ -252,15 +252,15 @@ namespace HandheldSettings
                             MessageBox.Show("Unsupported setting", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             state = UPDATE_FORMAT_STATEMACHINE.DONE;
                         }
-                        else if (resultUsbCdc == Return.RESULT.CMD_SUM_NOT_OK)
+                        else if (resultUsbCdc == Return.RESULT.CHECKSUM)
                         {
                             rxData = rxData.Substring(2);
                         }
-                        else if (resultUsbCdc == Return.RESULT.LOST)
+                        else if (resultUsbCdc == Return.RESULT.RESULT_ERROR_ILLEGAL_COMMAND)
                         {
                             MessageBox.Show("Unsupported setting: ", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             m_Error = true;
-                            this.bgwUpdateReadlist.CancelAsync();
+                            this.bgwUpdateFormat.CancelAsync();
                             Application.Exit();
                         }
                         else if (sw.ElapsedMilliseconds > 1000)
@@ -273,7 +273,7 @@ namespace HandheldSettings
                             {
                                 case DialogResult.Cancel:
                                     m_Error = true;
-                                    this.bgwTestCommuncation.CancelAsync();
+                                    this.bgwUpdateFormat.CancelAsync();
                                     Application.Exit();
                                     break;
 
@@ -284,7 +284,7 @@ namespace HandheldSettings
                                 case DialogResult.Abort:
                                 default:
                                     {
-                                        this.bgwTestCommuncation.CancelAsync();
+                                        this.bgwUpdateFormat.CancelAsync();
                                         this.Close();
                                     }
                                     break;
@@ -312,7 +312,7 @@ namespace HandheldSettings
 
                     case UPDATE_FORMAT_STATEMACHINE.WAIT_USB_HID:
                         Return.RESULT resultUsbHid = m_CS.CmdSetFormatStrUsbHidResult(rxData);
-                        if (resultUsbHid == Return.RESULT.OK)
+                        if (resultUsbHid == Return.RESULT.COM_NO_ERROR)
                         {
                             rxData = "";
                             m_receivedData = "";
@@ -320,7 +320,7 @@ namespace HandheldSettings
                             sw.Start();
                             state = UPDATE_FORMAT_STATEMACHINE.SEND_BLE;
                         }
-                        else if (resultUsbHid == Return.RESULT.NOT_SUPPORTED)
+                        else if (resultUsbHid == Return.RESULT.RESULT_WARN_UNSUPPORTED_SETTING)
                         {
                             rxData = "";
                             m_receivedData = "";
@@ -328,15 +328,15 @@ namespace HandheldSettings
                             MessageBox.Show("Unsupported setting", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             state = UPDATE_FORMAT_STATEMACHINE.DONE;
                         }
-                        else if (resultUsbHid == Return.RESULT.CMD_SUM_NOT_OK)
+                        else if (resultUsbHid == Return.RESULT.CHECKSUM)
                         {
                             rxData = rxData.Substring(2);
                         }
-                        else if (resultUsbHid == Return.RESULT.LOST)
+                        else if (resultUsbHid == Return.RESULT.RESULT_ERROR_ILLEGAL_COMMAND)
                         {
                             MessageBox.Show("Unsupported setting: ", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             m_Error = true;
-                            this.bgwUpdateReadlist.CancelAsync();
+                            this.bgwUpdateFormat.CancelAsync();
                             Application.Exit();
                         }
                         else if (sw.ElapsedMilliseconds > 1000)
@@ -349,7 +349,7 @@ namespace HandheldSettings
                             {
                                 case DialogResult.Cancel:
                                     m_Error = true;
-                                    this.bgwTestCommuncation.CancelAsync();
+                                    this.bgwUpdateFormat.CancelAsync();
                                     Application.Exit();
                                     break;
 
@@ -360,7 +360,7 @@ namespace HandheldSettings
                                 case DialogResult.Abort:
                                 default:
                                     {
-                                        this.bgwTestCommuncation.CancelAsync();
+                                        this.bgwUpdateFormat.CancelAsync();
                                         this.Close();
                                     }
                                     break;
@@ -390,7 +390,7 @@ namespace HandheldSettings
                     case UPDATE_FORMAT_STATEMACHINE.WAIT_BLE:
 
                         Return.RESULT resultBle = m_CS.CmdSetFormatStrBleResult(rxData);
-                        if (resultBle == Return.RESULT.OK)
+                        if (resultBle == Return.RESULT.COM_NO_ERROR)
                         {
                             rxData = "";
                             m_receivedData = "";
@@ -398,7 +398,7 @@ namespace HandheldSettings
                             sw.Start();
                             state = UPDATE_FORMAT_STATEMACHINE.DONE;
                         }
-                        else if (resultBle == Return.RESULT.NOT_SUPPORTED)
+                        else if (resultBle == Return.RESULT.RESULT_WARN_UNSUPPORTED_SETTING)
                         {
                             rxData = "";
                             m_receivedData = "";
@@ -406,15 +406,15 @@ namespace HandheldSettings
                             MessageBox.Show("Unsupported setting", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             state = UPDATE_FORMAT_STATEMACHINE.DONE;
                         }
-                        else if (resultBle == Return.RESULT.CMD_SUM_NOT_OK)
+                        else if (resultBle == Return.RESULT.CHECKSUM)
                         {
                             rxData = rxData.Substring(2);
                         }
-                        else if (resultBle == Return.RESULT.LOST)
+                        else if (resultBle == Return.RESULT.RESULT_ERROR_ILLEGAL_COMMAND)
                         {
                             MessageBox.Show("Unsupported setting: ", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             m_Error = true;
-                            this.bgwUpdateReadlist.CancelAsync();
+                            this.bgwUpdateFormat.CancelAsync();
                             Application.Exit();
                         }
                         else if (sw.ElapsedMilliseconds > 1000)
@@ -427,7 +427,7 @@ namespace HandheldSettings
                             {
                                 case DialogResult.Cancel:
                                     m_Error = true;
-                                    this.bgwTestCommuncation.CancelAsync();
+                                    this.bgwUpdateFormat.CancelAsync();
                                     Application.Exit();
                                     break;
 
@@ -438,7 +438,7 @@ namespace HandheldSettings
                                 case DialogResult.Abort:
                                 default:
                                     {
-                                        this.bgwTestCommuncation.CancelAsync();
+                                        this.bgwUpdateFormat.CancelAsync();
                                         this.Close();
                                     }
                                     break;
@@ -448,14 +448,14 @@ namespace HandheldSettings
                         break;
 
                     case UPDATE_FORMAT_STATEMACHINE.ERROR:
-                        this.bgwTestCommuncation.CancelAsync();
+                        this.bgwUpdateFormat.CancelAsync();
                         break;
 
                     case UPDATE_FORMAT_STATEMACHINE.DONE:
                         break;
 
                     default:
-                        this.bgwTestCommuncation.CancelAsync();
+                        this.bgwUpdateFormat.CancelAsync();
                         break;
                 }
             }
@@ -463,11 +463,11 @@ namespace HandheldSettings
 
         /// <summary>
         /// The pages are refreshed from m_CS so the form shows the values that were sent. This is
-        /// skipped while bgwUpdateSetting has a cancellation pending.
+        /// skipped while bgwUpdateFormat has a cancellation pending.
         /// </summary>
         private void bgwUpdateFormat_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (!this.bgwUpdateSetting.CancellationPending)
+            if (!this.bgwUpdateFormat.CancellationPending)
             {
                 updateReadlistPage();
                 updateGeneralSettingsPage();

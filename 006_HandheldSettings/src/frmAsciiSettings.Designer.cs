@@ -1187,6 +1187,7 @@ namespace HandheldSettings
             this.cbSettExpUseIt.Name = "cbSettExpUseIt";
             this.helpProvider1.SetShowHelp(this.cbSettExpUseIt, ((bool)(resources.GetObject("cbSettExpUseIt.ShowHelp"))));
             this.cbSettExpUseIt.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.cbSettExpUseIt.CheckedChanged += new System.EventHandler(this.cbSettExpUseIt_CheckedChanged);
             // 
             // wizPagFinish
             // 

@@ -1,4 +1,3 @@
-using Config;
 using System.Security.Cryptography;
 using System.Windows;
 

@@ -3,7 +3,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Threading;
 using DevComponents.DotNetBar;
-using DorsetFormsLocalization;
+using CysavexFormsLocalization;
 using TalneVo.Properties;
 
 namespace TalneVo.Controls

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using Lid57xHistoryExtractor.Data.Collection;
 
@@ -81,7 +82,7 @@ namespace Lid57xHistoryExtractor.Controls
         /// </summary>
         public void DeleteSelectedRows()
         {
-            foreach (DataGridViewRow row in SelectedRows)
+            foreach (DataGridViewRow row in SelectedRows.Cast<DataGridViewRow>().OrderByDescending(r => r.Index))
             {
                 dataCollection.RemoveAt(row.Index);
             }

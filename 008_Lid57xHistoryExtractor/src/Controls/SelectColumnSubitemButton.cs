@@ -25,7 +25,7 @@ namespace Lid57xHistoryExtractor.Controls
         {
             Text = dataCollection.GetFieldName(fieldIndex);
             myFieldName = dataCollection.GetFieldIdentifier(fieldIndex);
-            Image = dataCollection.GetFieldVisibility(fieldIndex) ? Resources.accept : null;
+            Image = dataCollection.GetFieldVisibility(fieldIndex) ? Properties.Resources.accept : null;
             ImagePosition = DevComponents.DotNetBar.eImagePosition.Left;
             ButtonStyle = eButtonStyle.TextOnlyAlways;
             ImageFixedSize = new System.Drawing.Size(16, 16);
@@ -76,7 +76,7 @@ namespace Lid57xHistoryExtractor.Controls
         private void UpdateVisibility()
         {
             dataCollection.SetFieldVisibility(fieldIndex, visibility);
-            Image = visibility ? Resources.accept : null;
+            Image = visibility ? Properties.Resources.accept : null;
             dataGrid.RefreshData();
             var parent = Parent as ButtonItem;
             if (parent != null)

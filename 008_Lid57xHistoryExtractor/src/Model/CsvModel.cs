@@ -28,10 +28,9 @@ namespace Lid57xHistoryExtractor.Model
                     // Sorts the passed collection in place, so the grid order changes too. The key
                     // puts identifier first and read time second, so records with the same
                     // identifier end up next to each other, which the matching below relies on.
-                    // Example: identifier 2 read at 90 seconds gives 2090.
                     dataCollection.Sort((t1, t2) =>
                     {
-                        return ((t1.Identifier * 1000) + (int)(((HistoryDataRecord)t1).ReadTime.TotalSeconds)).CompareTo((t2.Identifier * 1000) + (int)(((HistoryDataRecord)t2).ReadTime.TotalSeconds));
+                        return t1.Identifier != t2.Identifier ? t1.Identifier.CompareTo(t2.Identifier) : ((HistoryDataRecord)t1).ReadTime.CompareTo(((HistoryDataRecord)t2).ReadTime);
                     });
 
                     // A column gets a header when it is visible. The row-number column also needs

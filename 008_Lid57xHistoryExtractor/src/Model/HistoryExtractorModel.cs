@@ -144,11 +144,13 @@ namespace Lid57xHistoryExtractor.Model
         }
 
         /// <summary>
-        /// The export sorts this same collection, so the records stay reordered afterwards.
+        /// The export sorts this same collection, so the records stay reordered afterwards and
+        /// a data set change is raised for the grid to show them in that order.
         /// </summary>
         public void SaveFile(string filePath)
         {
             csv.SaveFile(filePath, dataSet);
+            OnPropertyChanged(PROPERTY_DATASET);
         }
 
         /// <summary>

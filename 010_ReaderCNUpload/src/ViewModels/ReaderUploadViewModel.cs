@@ -112,8 +112,7 @@ namespace Reader_CN_Upload.ViewModels
                     OnConnectionChanged();
                     if (!rfid.IsConnected)
                     {
-                        string notify = string.Format(MyStrings.Instance.ErrorConnectFailed, portname);
-                        OnNotify(notify);
+                        OnNotify(ConnectFailed, portname, NotificationLevel.Error);
                     }
                     else if (!connectedReader.SupportsCustomNames)
                     {
@@ -324,7 +323,7 @@ namespace Reader_CN_Upload.ViewModels
                                 cmd = connectedReader.SetConfig(newstring);
                                 reply = new string(rfid.DoCommand(cmd, 1));
                             }
-                            else if (connectedReader.Firmware.Contains("GR252") || connectedReader.Firmware.Contains("LID574"))
+                            else if (connectedReader.Firmware.Contains("GR252") || connectedReader.Firmware.Contains("LID574") || connectedReader.Firmware.Contains("LID674"))
                             {
                                 if (connectedReader.Firmware.Contains("GR252") || connectedReader.Firmware.Contains("LID574"))
                                 {
@@ -386,12 +385,11 @@ namespace Reader_CN_Upload.ViewModels
                             rfid.DoCommand(cmd, 20);
                         }
 
-                        // onCompleted is called only when the file has records. With no file, an
-                        // empty file, no connection, or an IOException, the caller gets no
-                        // completion callback.
+                        // With no file, an empty file, no connection, or an IOException, the
+                        // caller gets onCompleted(false).
                         if (CustomNameFile != null && CustomNameFile.HasAny)
                         {
-                            if (connectedReader.Firmware.Contains("GR252") || connectedReader.Firmware.Contains("LID574"))
+                            if (connectedReader.Firmware.Contains("GR252") || connectedReader.Firmware.Contains("LID574") || connectedReader.Firmware.Contains("LID674"))
                             {
                                 int progresscodeup = 0;
                                 bool oksofar = true;
@@ -419,15 +417,14 @@ namespace Reader_CN_Upload.ViewModels
                                                 allOk = false;
                                             }
                                             // Progress is reported once per record that got a
-                                            // reply. It starts at 0, so the value is a zero-based
-                                            // count, not a percentage.
-                                            onProgressUpdate?.Invoke(progresscodeup++);
+                                            // reply: the count of records sent, not a percentage.
+                                            onProgressUpdate?.Invoke(++progresscodeup);
                                         }
 
                                     }
                                 }
 
-                                connectedReader.StopBatch();
+                                _ = rfid.DoCommand(connectedReader.StopBatch(), 1);
                                 onCompleted?.Invoke(allOk);
                             }
                             else
@@ -457,7 +454,7 @@ namespace Reader_CN_Upload.ViewModels
                                                 oksofar = false;
                                                 allOk = false;
                                             }
-                                            onProgressUpdate?.Invoke(progresscodeup++);
+                                            onProgressUpdate?.Invoke(++progresscodeup);
                                         }
 
                                     }
@@ -468,11 +465,16 @@ namespace Reader_CN_Upload.ViewModels
                                 onCompleted?.Invoke(allOk);
                             }
                         }
+                        else
+                            onCompleted?.Invoke(false);
                     }
                     catch (IOException)
                     {
+                        onCompleted?.Invoke(false);
                     }
                 }
+                else
+                    onCompleted?.Invoke(false);
             });
             t.Start();
         }
@@ -504,9 +506,9 @@ namespace Reader_CN_Upload.ViewModels
                 // Only the exact reply "EOK" counts as success. When the command throws, reply
                 // stays empty and the failure notification is sent.
                 if (reply == "EOK")
-                    OnNotify(EraseCustomNamesSuccessful, NotificationLevel.None);
+                    OnNotify(EraseCustomNamesSuccessful, null, NotificationLevel.None);
                 else
-                    OnNotify(EraseCustomNamesFailed, NotificationLevel.Warning);
+                    OnNotify(EraseCustomNamesFailed, null, NotificationLevel.Warning);
             }
         }
 

@@ -160,13 +160,13 @@ namespace Reader_CN_Upload.Views
         {
             switch (level)
             {
-                case NotificationLevel.INFO:
+                case NotificationLevel.Information:
                     return MessageBox.Show(message, title, buttons, MessageBoxIcon.Information);
 
-                case NotificationLevel.WARNING:
+                case NotificationLevel.Warning:
                     return MessageBox.Show(message, title, buttons, MessageBoxIcon.Warning);
 
-                case NotificationLevel.ERROR:
+                case NotificationLevel.Error:
                     return MessageBox.Show(message, title, buttons, MessageBoxIcon.Error);
 
                 // Unrecognised levels show the message with no icon.

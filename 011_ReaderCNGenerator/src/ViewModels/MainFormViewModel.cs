@@ -2,7 +2,7 @@ using ApplicationShared.Events;
 using ApplicationShared.Interfaces;
 using ApplicationShared.Models;
 using ApplicationShared.Settings;
-using CN_Processor.Models;
+using Reader_CN_Processor.Models;
 using Generic_RFID.Annotations;
 using Generic_RFID.Interfaces;
 using Generic_RFID.Models;
@@ -205,23 +205,23 @@ namespace Reader_CN_Generator.ViewModels
                 connected = true;
 
                 // check if device is configured enough for this utility
-                if (rfid.ConnectedReader.SendCodes != Commandset.SendCodesMode.AlwaysCDC ||
+                if (rfid.ConnectedReader.SendCodes != Commandset.SendCodesMode.AsUSBComPort ||
                     rfid.ConnectedReader.SendsCustomName || !rfid.ConnectedReader.HasTagType)
                 {
                     var warnings = new List<string>();
 
                     switch (rfid.ConnectedReader.SendCodes)
                     {
-                        case Commandset.SendCodesMode.Off:
+                        case Commandset.SendCodesMode.None:
                             warnings.Add(EnableSendCodesCDC);
                             break;
-                        case Commandset.SendCodesMode.BasedOnDetectionMode:
+                        case Commandset.SendCodesMode.AsHIDDevice:
                         {
                             warnings.Add(DisableSendCodesHID);
                             warnings.Add(EnableSendCodesCDC);
                             break;
                         }
-                        case Commandset.SendCodesMode.SendsOnlyOnClose:
+                        case Commandset.SendCodesMode.AsExpansionModule:
                         {
                             warnings.Add(DisableSendCodesEXP);
                             warnings.Add(EnableSendCodesCDC);
@@ -249,10 +249,10 @@ namespace Reader_CN_Generator.ViewModels
                             if (result)
                             {
                                 // enable send codes if reqd
-                                if (rfid.ConnectedReader.SendCodes != Commandset.SendCodesMode.AlwaysCDC)
+                                if (rfid.ConnectedReader.SendCodes != Commandset.SendCodesMode.AsUSBComPort)
                                 {
                                     // ignore errors here - will just check it later and it will prompt again if not properly changed
-                                    rfid.ConnectedReader.SetSendCodesMode(rfid, Commandset.SendCodesMode.AlwaysCDC);
+                                    rfid.ConnectedReader.SetSendCodesMode(rfid, Commandset.SendCodesMode.AsUSBComPort);
                                 }
 
                                 // disable send custom name if reqd
@@ -333,7 +333,7 @@ namespace Reader_CN_Generator.ViewModels
         {
             if (owner.InvokeRequired)
             {
-                owner.Invoke(new TagReadEventHandler(Rfid_TagRead), sender, e);
+                owner.Invoke(new Communicator.TagReadEventHandler(Rfid_TagRead), sender, e);
                 return;
             }
 
@@ -405,13 +405,13 @@ namespace Reader_CN_Generator.ViewModels
             // disconnect happens whatever the answer.
             if(bCheckFromButton && rfid!=null)
             {
-                if (this.ConnectedReader != null && rfid.ConnectedReader.SendCodes == Commandset.SendCodesMode.AlwaysCDC)
+                if (this.ConnectedReader != null && rfid.ConnectedReader.SendCodes == Commandset.SendCodesMode.AsUSBComPort)
                 {
                     if (rfid.ConnectedReader.Firmware.Contains("GR252") || rfid.ConnectedReader.Firmware.Contains("LID574"))
                     {
                         if (MessageBox.Show(MyStrings.Instance.ConfirmationDisableSendCode, MyStrings.Instance.ConfirmationDisableSendCodeTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                         {
-                            rfid.ConnectedReader.SetSendCodesMode(rfid, Commandset.SendCodesMode.Off);
+                            rfid.ConnectedReader.SetSendCodesMode(rfid, Commandset.SendCodesMode.None);
                         }
                     }
                 }
@@ -457,6 +457,7 @@ namespace Reader_CN_Generator.ViewModels
             // don't want to treat software trigger tag reads as manual reads
             rfid.TagRead -= Rfid_TagRead;
 
+            iSoftwareTriggerBusyCnt = 0;
             CheckStartNewSoftwareTrigger();
         }
 
@@ -482,7 +483,6 @@ namespace Reader_CN_Generator.ViewModels
                     currentSoftwareTrigger.Dispose();
                 }
 
-                iSoftwareTriggerBusyCnt = 0;
                 currentSoftwareTrigger = new SoftwareTrigger(rfid);
                 currentSoftwareTrigger.Finished += SoftwareTrigger_Finished;
                 currentSoftwareTrigger.Error += SoftwareTrigger_Error;
@@ -505,6 +505,7 @@ namespace Reader_CN_Generator.ViewModels
                 Rfid_TagRead(sender, e);
             }
 
+            iSoftwareTriggerBusyCnt = 0;
             CheckStartNewSoftwareTrigger();
         }
 
@@ -601,7 +602,7 @@ namespace Reader_CN_Generator.ViewModels
         }
 
         // FILE
-        public void LoadFile(string filepath)
+        public void LoadFile(string filepath, Action<Exception> onError)
         {
             FileProgressStarted?.Invoke(this,0,0);
 
@@ -618,12 +619,24 @@ namespace Reader_CN_Generator.ViewModels
             };
 
             // Loading runs on a separate thread. The file is only replaced in onCompleted, so
-            // CustomNameFile keeps the previous list until loading has finished.
-            var load = new Thread(() => CustomNameFileDTO.FromFile(filepath, onProgressChanged, onCompleted));
+            // CustomNameFile keeps the previous list until loading has finished. A failure ends the
+            // progress and goes to onError.
+            var load = new Thread(() =>
+            {
+                try
+                {
+                    CustomNameFileDTO.FromFile(filepath, onProgressChanged, onCompleted);
+                }
+                catch (Exception ex)
+                {
+                    FileProgressCompleted?.Invoke(this, null);
+                    onError(ex);
+                }
+            });
             load.Start();
         }
 
-        public void AppendFile(string filepath)
+        public void AppendFile(string filepath, Action<Exception> onError)
         {
             FileProgressStarted?.Invoke(this, 0, 0);
 
@@ -650,7 +663,15 @@ namespace Reader_CN_Generator.ViewModels
                     DataChanged?.Invoke(this, CustomNameFile);
                 };
 
-                CustomNameFile.AppendFromFile(filepath, onProgressChanged, onCompleted);
+                try
+                {
+                    CustomNameFile.AppendFromFile(filepath, onProgressChanged, onCompleted);
+                }
+                catch (Exception ex)
+                {
+                    FileProgressCompleted?.Invoke(this, null);
+                    onError(ex);
+                }
             });
 
             append.Start();
@@ -745,7 +766,7 @@ namespace Reader_CN_Generator.ViewModels
 
                 try
                 {
-                    reply = new string(rfid.DoCommand(cmd));
+                    reply = new string(rfid.DoCommand(cmd, 20));
                 }
                 catch(Exception x)
                 {
@@ -756,11 +777,11 @@ namespace Reader_CN_Generator.ViewModels
                 // empty, which is reported as failed.
                 if (reply == "EOK")
                 {
-                    OnNotify(EraseCustomNamesSuccessful, NotificationLevel.Information);
+                    OnNotify(EraseCustomNamesSuccessful, (object)null, NotificationLevel.Information);
                 }
                 else
                 {
-                    OnNotify(EraseCustomNamesFailed, NotificationLevel.Warning);
+                    OnNotify(EraseCustomNamesFailed, (object)null, NotificationLevel.Warning);
                 }
             }
         }

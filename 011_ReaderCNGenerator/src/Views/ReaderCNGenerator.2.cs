@@ -69,7 +69,7 @@ namespace Reader_CN_Generator.Views
         {
             switch (level)
             {
-                case NotificationLevel.Normal:
+                case NotificationLevel.Information:
                     return MessageBox.Show(message, title, buttons, MessageBoxIcon.Asterisk);
                 case NotificationLevel.Warning:
                     return MessageBox.Show(message, title, buttons, MessageBoxIcon.Warning);
@@ -163,11 +163,11 @@ namespace Reader_CN_Generator.Views
                     // OnFileCompleted.
                     this.progressForm = ApplicationShared.Views.BusyProgressForm.Construct(ApplicationShared.Resources.MyStrings.Instance.MessageLoadingFile, 0);
                     this.progressForm.Show();
-                    viewmodel.LoadFile(path);
+                    viewmodel.LoadFile(path, ex => this.Invoke((MethodInvoker)(() => MessageBox.Show(string.Format(Resources.MyStrings.Instance.ErrorImportFileFailed, Environment.NewLine, ex.Message)))));
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(string.Format(Resources.MyStrings.Instance.ErrorImportFileFailed, ex.Message));
+                    MessageBox.Show(string.Format(Resources.MyStrings.Instance.ErrorImportFileFailed, Environment.NewLine, ex.Message));
                 }
             }
         }
@@ -218,7 +218,7 @@ namespace Reader_CN_Generator.Views
 
             switch (e.Message)
             {
-                case ViewModels.MainFormViewModel.LogMessages.Duplicate:
+                case ViewModels.MainFormViewModel.LogMessages.DuplicateTag:
                     txtLog.AppendText(String.Format(Resources.MyStrings.Instance.LogDuplicateTag, e.Data.ToString()));
                     // The log panel is opened so a duplicate tag becomes visible without user
                     // action.
@@ -411,6 +411,9 @@ namespace Reader_CN_Generator.Views
             {
                 return;
             }
+            // The double click may have opened the cell's editor; it is closed first, so it cannot
+            // write its old text over the name chosen in the dialog.
+            dataGridView.EndEdit();
             CustomNameRecordDTO record = dataGridView.Rows[e.RowIndex].DataBoundItem as CustomNameRecordDTO;
             string transponderID = record.TransponderID;
             string transponderType = record.TransponderType.ToString();
@@ -481,11 +484,11 @@ namespace Reader_CN_Generator.Views
                 {
                     this.progressForm = ApplicationShared.Views.BusyProgressForm.Construct(Resources.MyStrings.Instance.MessageAppendingFile, 0);
                     this.progressForm.Show();
-                    viewmodel.AppendFile(path);
+                    viewmodel.AppendFile(path, ex => this.Invoke((MethodInvoker)(() => MessageBox.Show(String.Format(Resources.MyStrings.Instance.ErrorAppendFileFailed, Environment.NewLine, ex.Message)))));
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(String.Format(Resources.MyStrings.Instance.ErrorAppendFileFailed, ex.Message));
+                    MessageBox.Show(String.Format(Resources.MyStrings.Instance.ErrorAppendFileFailed, Environment.NewLine, ex.Message));
                 }
             }
         }
@@ -570,7 +573,7 @@ namespace Reader_CN_Generator.Views
                             // This reconnects to the port name read before Disconnect.
                             viewmodel.Connect(port);
                             tmr2.Stop();
-                            MessageBoxEx.Show(success ? ApplicationShared.Resources.MyStrings.Instance.MessageUploadFinished : ApplicationShared.Resources.MyStrings.Instance.MessageUploadFinished);
+                            MessageBoxEx.Show(success ? ApplicationShared.Resources.MyStrings.Instance.MessageUploadFinished : ApplicationShared.Resources.MyStrings.Instance.ErrorUploadFailed);
                             // This closes the progress form, rebinds the grid, clears busy and
                             // refreshes the form, as after a file load.
                             this.OnFileCompleted(this, null);

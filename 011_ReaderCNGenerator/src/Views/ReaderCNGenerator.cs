@@ -393,11 +393,11 @@ namespace Reader_CN_Generator.Views
         }
         private void ViewModel_FileDownloaded(object sender, int count)
         {
-            MessageBoxEx.Show(string.Format(Resources.MyStrings.Instance.MessageFileDownloaded, count));
+            Invoke((MethodInvoker)(() => MessageBoxEx.Show(string.Format(Resources.MyStrings.Instance.MessageFileDownloaded, count))));
         }
         private void ViewModel_FileLoaded(object sender, int count)
         {
-            MessageBoxEx.Show(string.Format(ApplicationShared.Resources.MyStrings.Instance.MessageFileLoaded, count));
+            Invoke((MethodInvoker)(() => MessageBoxEx.Show(string.Format(ApplicationShared.Resources.MyStrings.Instance.MessageFileLoaded, count))));
         }
         /// <summary>
         /// Detaches the grid before a file operation starts, so it does not try to redraw a list
@@ -443,18 +443,11 @@ namespace Reader_CN_Generator.Views
                 case "CONNECT_FAILED":
                     Notify(String.Format(ApplicationShared.Resources.MyStrings.Instance.ErrorConnectFailed, e.Parameter), ApplicationShared.Resources.MyStrings.Instance.GenericErrorTitle, MessageBoxButtons.OK, e.Level);
                     break;
-                // e.Callback must be called exactly once on both paths. True means the user chose
-                // Yes.
+                // The download has already skipped the duplicates and logged them, so this is a
+                // warning only; e.Parameter holds their number.
                 case "DUPLICATE_TAG":
                     {
-                        if (Notify(string.Format(Resources.MyStrings.Instance.WarningDuplicateTag, e.Parameter), ApplicationShared.Resources.MyStrings.Instance.GenericWarningTitle, MessageBoxButtons.YesNo, e.Level) == DialogResult.Yes)
-                        {
-                            e.Callback(true);
-                        }
-                        else
-                        {
-                            e.Callback(false);
-                        }
+                        Notify(string.Format(Resources.MyStrings.Instance.WarningDuplicateTag, e.Parameter), ApplicationShared.Resources.MyStrings.Instance.GenericWarningTitle, MessageBoxButtons.OK, e.Level);
                         break;
                     }
                 // e.Extra must be a string[]. Any other value, including null, makes errors null
@@ -494,14 +487,14 @@ namespace Reader_CN_Generator.Views
                         errorMessage2 = String.Format(errorMessage2, errorAppend.ToString());
                         // The level is fixed to WARNING here, whatever e.Level says. The callback
                         // receives true only when the user answers Yes.
-                        DialogResult dr = Notify(errorMessage2, ApplicationShared.Resources.MyStrings.Instance.GenericWarningTitle, MessageBoxButtons.YesNo, NotificationLevel.WARNING);
+                        DialogResult dr = Notify(errorMessage2, ApplicationShared.Resources.MyStrings.Instance.GenericWarningTitle, MessageBoxButtons.YesNo, NotificationLevel.Warning);
                         e.Callback(dr == DialogResult.Yes);
                         break;
                     }
                 case "INVALID_TAG":
                     {
                         string errorMessage2 = Resources.MyStrings.Instance.ErrorInvalidTag;
-                        Notify(errorMessage2, ApplicationShared.Resources.MyStrings.Instance.GenericWarningTitle, MessageBoxButtons.OK, NotificationLevel.ERROR);
+                        Notify(errorMessage2, ApplicationShared.Resources.MyStrings.Instance.GenericWarningTitle, MessageBoxButtons.OK, NotificationLevel.Error);
                         break;
                     }
                 case "ERASE_CUSTOM_NAMES_FAILED":

@@ -1,0 +1,4 @@
+namespace ApplicationShared.Events
+{
+    public delegate void FileProgressCompletedEventHandler<T>(object sender, T result);
+}

@@ -1,0 +1,6 @@
+using System;
+
+namespace ApplicationShared.Interfaces
+{
+    public delegate void ConnectionChangedEventHandler(object sender, EventArgs e);
+}

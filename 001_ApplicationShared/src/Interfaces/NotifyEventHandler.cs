@@ -1,0 +1,4 @@
+namespace ApplicationShared.Interfaces
+{
+    public delegate void NotifyEventHandler(object sender, NotifyEventArgs e);
+}

@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The suite's tests (tests/HandheldSettings) drive CmdSum and the wizard's internals.
+[assembly: InternalsVisibleTo("Tests")]

@@ -1,0 +1,20 @@
+using System;
+using System.Windows.Forms;
+using Lid57xHistoryExtractor.View;
+
+namespace Lid57xHistoryExtractor
+{
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new MainForm());
+        }
+    }
+}
