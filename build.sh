@@ -10,6 +10,7 @@ done
 for dir in "out/LID57x History extractor" tests/bin; do
     [ -d "$dir" ] && cp out/libHistoryExtractor.so "$dir/"
 done
+[ -d tests/bin ] && cp out/libwininet.so tests/bin/
 # What the installer writes into the registry (HKLM\SOFTWARE\Cysavex ID\LID57x toolbox\Version):
 # a Mono registry folder for the run, named by MONO_REGISTRY_PATH.
 mkdir -p out/registry

@@ -1,3 +1,5 @@
+using System.IO;
+
 namespace Lid57x_toolbox
 {
     /// <summary>
@@ -12,7 +14,8 @@ namespace Lid57x_toolbox
         public Tool(string name, string filename)
         {
             Name = name;
-            Filename = filename;
+            // The paths are written with Windows separators; the program started must know its own folder.
+            Filename = filename.Replace('\\', Path.DirectorySeparatorChar);
         }
     }
 }

@@ -998,7 +998,7 @@ namespace Lid57x_toolbox
                     }
 
 
-                    if (CheckNewer(test2, onlineVersionString) == false)
+                    if (onlineVersionString != "" && CheckNewer(test2, onlineVersionString) == false)
                     {
                         MessageBox.Show(GetLanguageString("<updateNoNewerVersion>"), GetLanguageString("<updateInformation>"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
