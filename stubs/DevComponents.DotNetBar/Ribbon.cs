@@ -80,12 +80,12 @@ namespace DevComponents.DotNetBar
             }
         }
 
-        /// <summary>Shows the selected tab's panel once it is known.</summary>
+        /// <summary>Shows the selected tab's panel and hides the others once a tab's panel is known.</summary>
         internal void PanelChanged(RibbonTabItem tab)
         {
-            if (tab == selected)
+            if (selected != null)
             {
-                ShowPanels(tab);
+                ShowPanels(selected);
             }
         }
 
@@ -108,9 +108,10 @@ namespace DevComponents.DotNetBar
 
         void IItemHost.ItemsChanged()
         {
-            // A tab checked before it was added becomes the selected one; without one, the first
-            // tab is selected once the ribbon is created (so a form's designer code sees none).
-            RibbonTabItem tab = Items.OfType<RibbonTabItem>().FirstOrDefault(t => t.Checked);
+            // A tab checked before it was added becomes the selected one, else the selected tab stays
+            // (its panel shown again, the others hidden); without one, the first tab is selected once
+            // the ribbon is created (so a form's designer code sees none).
+            RibbonTabItem tab = Items.OfType<RibbonTabItem>().FirstOrDefault(t => t.Checked) ?? Items.OfType<RibbonTabItem>().FirstOrDefault(t => t == selected);
             if (tab != null)
             {
                 SelectTab(tab);
