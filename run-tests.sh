@@ -9,7 +9,7 @@ cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* tests/bin/
 export MONO_IOMAP=all MONO_REGISTRY_PATH="$PWD/out/registry" HOME="$PWD/out/home"
 mkdir -p "$HOME"
 set +e
-xvfb-run -a mono tests/bin/xunit.console.exe tests/bin/Tests.dll -noshadow -parallel none | tee out/test-results.txt
+timeout 1500 xvfb-run -a mono tests/bin/xunit.console.exe tests/bin/Tests.dll -noshadow -parallel none | tee out/test-results.txt
 status=${PIPESTATUS[0]}
 summary=$(grep -E "^=== TEST EXECUTION SUMMARY|Total: " out/test-results.txt | tail -1)
 total=$(echo "$summary" | sed -E 's/.*Total: ([0-9]+).*/\1/')

@@ -23,7 +23,6 @@ namespace CysavexFormsLocalization
             if (resourceManager == null)
             {
                 resourceManager = new ResourceManager(GetStringsResx(), GetType().Assembly);
-                resourceManager.IgnoreCase = true;
             }
 
             CultureInfo culture = Thread.CurrentThread.CurrentUICulture;

@@ -1,6 +1,7 @@
 // Stand-in for the commercial DevComponents DotNetBar control suite (not served by any registry):
-// the enumerations the suite's files use, with the values they spell. Appearance only, except
-// eProgressItemType (ProgressBarX) and eWizardButtonState (Wizard).
+// the enumerations the suite's files use, with the values they spell (and, first, the default of a
+// property the files leave unset). Appearance only, except eProgressItemType (ProgressBarX) and
+// eWizardButtonState (Wizard).
 
 namespace DevComponents.DotNetBar
 {

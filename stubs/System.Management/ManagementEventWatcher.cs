@@ -22,7 +22,7 @@ namespace System.Management
         }
     }
 
-    public class ManagementEventWatcher : IDisposable
+    public class ManagementEventWatcher
     {
         private const string UsbserEnumKey = @"SYSTEM\CurrentControlSet\Services\usbser\Enum";
 
@@ -70,11 +70,6 @@ namespace System.Management
         public void Stop()
         {
             this.running = false;
-        }
-
-        public void Dispose()
-        {
-            this.Stop();
         }
 
         /// <summary>

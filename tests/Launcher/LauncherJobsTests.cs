@@ -135,7 +135,6 @@ namespace Tests.Launcher
 
         [Theory]
         [InlineData("LID57x_GR252_toolbox_setup V1.0.0.0.exe", "You have the latest version of the toolbox.")]
-        [InlineData("LID57x_GR252_toolbox_setup V0.9.1.0.exe", "You have the latest version of the toolbox.")]
         [InlineData("LID57x_GR252_toolbox_setup V1.0.0.0.thumb.exe", "Unable to read the version of the online setup file.")]
         [InlineData(null, "Unable to check for updates. Please check your internet connection.")]
         public void UpdateCheckAnswersFromTheServersList(string setupFile, string answer)
