@@ -15,7 +15,12 @@ namespace Lid57x_toolbox
             // SetCompatibleTextRenderingDefault must run before any window is created, or it
             // throws InvalidOperationException.
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new Toolbox());
+            Toolbox toolbox = new Toolbox();
+            // Without a readable language file the toolbox has shown its message and closed itself.
+            if (!toolbox.IsDisposed)
+            {
+                Application.Run(toolbox);
+            }
         }
     }
 }
