@@ -74,21 +74,33 @@ namespace DevComponents.DotNetBar
     internal class ItemMouse
     {
         private readonly Control host;
-        private readonly System.Func<Point, BaseItem> hitTest;
 
-        internal ItemMouse(Control host, System.Func<Point, BaseItem> hitTest)
+        internal ItemMouse(Control host, SubItemsCollection items)
         {
             this.host = host;
-            this.hitTest = hitTest;
-            host.MouseMove += (s, e) => SetHot(hitTest(e.Location));
+            host.MouseMove += (s, e) => SetHot(HitTest(items, e.Location));
             host.MouseLeave += (s, e) => SetHot(null);
             host.MouseClick += (s, e) =>
             {
                 if (e.Button == MouseButtons.Left)
                 {
-                    hitTest(e.Location)?.ClickAt(e.Location);
+                    HitTest(items, e.Location)?.ClickAt(e.Location);
                 }
             };
+        }
+
+        /// <summary>The innermost visible item of the collection at the point, or null.</summary>
+        internal static BaseItem HitTest(SubItemsCollection items, Point p)
+        {
+            foreach (BaseItem item in items)
+            {
+                BaseItem hit = item.HitTest(p);
+                if (hit != null)
+                {
+                    return hit;
+                }
+            }
+            return null;
         }
 
         internal BaseItem Hot { get; private set; }

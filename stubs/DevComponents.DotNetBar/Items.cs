@@ -587,15 +587,7 @@ namespace DevComponents.DotNetBar
             {
                 return null;
             }
-            foreach (BaseItem item in SubItems)
-            {
-                BaseItem hit = item.HitTest(p);
-                if (hit != null)
-                {
-                    return hit;
-                }
-            }
-            return null;
+            return ItemMouse.HitTest(SubItems, p);
         }
 
         internal override void PerformClick()

@@ -23,7 +23,7 @@ namespace DevComponents.DotNetBar
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint, true);
             Items = new SubItemsCollection(null, this);
             QuickToolbarItems = new SubItemsCollection(null, null);
-            mouse = new ItemMouse(this, HitTest);
+            mouse = new ItemMouse(this, Items);
         }
 
         public event EventHandler SelectedRibbonTabChanged;
@@ -179,19 +179,6 @@ namespace DevComponents.DotNetBar
             }
         }
 
-        private BaseItem HitTest(Point p)
-        {
-            foreach (BaseItem item in Items)
-            {
-                BaseItem hit = item.HitTest(p);
-                if (hit != null)
-                {
-                    return hit;
-                }
-            }
-            return null;
-        }
-
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
@@ -305,7 +292,7 @@ namespace DevComponents.DotNetBar
         {
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint, true);
             Items = new SubItemsCollection(null, this);
-            mouse = new ItemMouse(this, HitTest);
+            mouse = new ItemMouse(this, Items);
         }
 
         public SubItemsCollection Items { get; }
@@ -368,19 +355,6 @@ namespace DevComponents.DotNetBar
                 item.Arrange(new Rectangle(x, 2, s.Width, Math.Min(Math.Max(s.Height, itemsHeight / 2), itemsHeight)), Font);
                 x += s.Width + 2;
             }
-        }
-
-        private BaseItem HitTest(Point p)
-        {
-            foreach (BaseItem item in Items)
-            {
-                BaseItem hit = item.HitTest(p);
-                if (hit != null)
-                {
-                    return hit;
-                }
-            }
-            return null;
         }
 
         protected override void OnPaint(PaintEventArgs e)

@@ -58,6 +58,14 @@ namespace Tests.Launcher
             Install(ToolFolders[2], "GR252 LID574 Settings.exe", program);
         }
 
+        /// <summary>The reader poll after the expansion-module check, as the launcher's timer runs them.</summary>
+        private static void DetectReader(Toolbox toolbox)
+        {
+            IntPtr handle = toolbox.Handle; // the expansion-module update is invoked on the window
+            Call(toolbox, "GetExpModuleFirmwareVersionTask");
+            Call(toolbox, "ToggleToolsByReaderVersion");
+        }
+
         private static bool TileShown(Toolbox toolbox, string tile)
         {
             return ((PictureBox)Field(toolbox, tile)).Enabled;
@@ -73,9 +81,7 @@ namespace Tests.Launcher
             File.WriteAllText(readerFile, "version=" + version + "\nexpmodule=BLE V1.00\n");
             using (var toolbox = new Toolbox())
             {
-                IntPtr handle = toolbox.Handle;
-                Call(toolbox, "GetExpModuleFirmwareVersionTask");
-                Call(toolbox, "ToggleToolsByReaderVersion");
+                DetectReader(toolbox);
 
                 Assert.True(TileShown(toolbox, "pbSettingsTool"));
                 Assert.True(TileShown(toolbox, "pbHistoryExtractor"));
@@ -91,9 +97,7 @@ namespace Tests.Launcher
             File.WriteAllText(readerFile, "version=GR252V1.02.03\nexpmodule=BLE V1.00\n");
             using (var toolbox = new Toolbox())
             {
-                IntPtr handle = toolbox.Handle;
-                Call(toolbox, "GetExpModuleFirmwareVersionTask");
-                Call(toolbox, "ToggleToolsByReaderVersion");
+                DetectReader(toolbox);
                 Assert.False(TileShown(toolbox, "pbCustomNames"));
                 Assert.False(TileShown(toolbox, "pbSettingsTool"));
             }
