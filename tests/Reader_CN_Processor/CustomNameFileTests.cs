@@ -91,6 +91,11 @@ namespace Tests.Reader_CN_Processor
         public void BadLineIsReportedToTheCaller()
         {
             Assert.Throws<FormatException>(() => Load(this.Write("bad.csv", "no separator here")));
+
+            CustomNameFileDTO file = Load(this.Write("good.csv", "0000000001,01,One"));
+            Assert.Throws<FormatException>(() => file.AppendFromFile(this.Write("part.csv", "AB00000008,01,Partial", "this line is bad"), null, null));
+            Assert.False(file.Contains("AB00000008"));
+            Assert.Equal(1, file.CustomNameRecords.Count);
         }
     }
 }

@@ -196,7 +196,7 @@ namespace Reader_CN_Generator.ViewModels
                 // test if we are connected
                 if (!rfid.IsConnected)
                 {
-                    OnNotify(ConnectFailed);
+                    OnNotify(ConnectFailed, port, NotificationLevel.Error);
                     OnConnectionChanged();
 
                     return;

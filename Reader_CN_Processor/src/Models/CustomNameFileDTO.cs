@@ -94,22 +94,22 @@ namespace Reader_CN_Processor.Models
         }
 
         /// <summary>
-        /// Adds the lines' records whose ID is not yet present; returns how many were skipped.
+        /// Adds the lines' records whose ID is not yet present, none when a line is bad; returns how many were skipped.
         /// </summary>
         private int Read(string[] lines, Action<int> progress)
         {
             int numExisting = 0;
             char fileSeparator = lines.Length > 0 ? CustomNameFileFormat.DetectSeparator(lines[0], this.separator) : this.separator;
-            for (int i = 0; i < lines.Length; i++)
+            CustomNameRecordDTO[] records = lines.Select(l => CustomNameFileFormat.ParseLine(l, fileSeparator)).ToArray();
+            for (int i = 0; i < records.Length; i++)
             {
-                CustomNameRecordDTO record = CustomNameFileFormat.ParseLine(lines[i], fileSeparator);
-                if (this.Contains(record.TransponderID))
+                if (this.Contains(records[i].TransponderID))
                 {
                     numExisting++;
                 }
                 else
                 {
-                    this.CustomNameRecords.Add(record);
+                    this.CustomNameRecords.Add(records[i]);
                 }
 
                 progress?.Invoke(i + 1);
