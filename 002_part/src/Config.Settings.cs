@@ -4,8 +4,8 @@ public partial class Config
 {
     /// <summary>
     /// String settings by key, kept in the store (ProgramSettings uses it). Each call reads the file
-    /// anew, and a put writes it at once: the finalizer alone would write late, and an older copy
-    /// could be written over a newer one.
+    /// anew, and a put is written at once by SetItem; no copy is left to the finalizer, which would
+    /// write late, an older copy over a newer one.
     /// </summary>
     public class Settings
     {
@@ -21,7 +21,6 @@ public partial class Config
         {
             Config config = new Config();
             config.SetItem(key, value);
-            config.WriteItemsToDisk();
             GC.SuppressFinalize(config);
         }
     }

@@ -39,11 +39,18 @@ public partial class Config
     }
 
     /// <summary>
-    /// Settings are only saved when the garbage collector finalizes this object.
+    /// SetItem saves each change at once; the garbage collector's finalization writes the same items
+    /// once more, and a failure there (it has no caller to report to) is dropped.
     /// </summary>
     ~Config()
     {
-        WriteItemsToDisk();
+        try
+        {
+            WriteItemsToDisk();
+        }
+        catch (Exception)
+        {
+        }
     }
 
     public void SetItem(object id, object value)
@@ -70,6 +77,7 @@ public partial class Config
                 }
             }
         }
+        WriteItemsToDisk();
     }
 
     public object GetValueById(object id)
@@ -132,11 +140,12 @@ public partial class Config
 
             if (File.Exists(PathAndFileName))
             {
-                FileStream s = File.OpenRead(PathAndFileName);
                 // Replaces the whole configuration, including the empty one set by the
                 // constructor.
-                configuration = (Configuration)(ser.Deserialize(s));
-                s.Close();
+                using (FileStream s = File.OpenRead(PathAndFileName))
+                {
+                    configuration = (Configuration)(ser.Deserialize(s));
+                }
             }
             else
             {
@@ -148,6 +157,10 @@ public partial class Config
         }
         catch (FileNotFoundException)
         {
+        }
+        catch (InvalidOperationException)
+        {
+            // Malformed or incomplete XML: the configuration stays empty, as without a file.
         }
     }
 }

@@ -56,8 +56,7 @@ namespace Generic_RFID.Utilities
         }
 
         /// <summary>
-        /// Both None and AsUSBComPort set bit 0x20, so a request for None still turns COM output
-        /// on.
+        /// AsUSBComPort sets bit 0x20 (codes to the COM port) and None clears it.
         /// </summary>
         public override bool SetSendCodesMode(Communicator rfid, SendCodesMode mode)
         {
@@ -69,7 +68,10 @@ namespace Generic_RFID.Utilities
                     string w = new string(rfid.DoCommand(request, 1));
                     string byteInHex1 = w.Substring(2, 2);
                     byte byte1 = byte.Parse(byteInHex1, System.Globalization.NumberStyles.HexNumber);
-                    byte1 |= 32;
+                    if (mode == SendCodesMode.None)
+                        byte1 &= unchecked((byte)~32);
+                    else
+                        byte1 |= 32;
                         // Format "X" has no padding, so a byte below 0x10 is sent as a single
                         // digit.
                         string complete = SetConfig("3" + byte1.ToString("X"));

@@ -1,6 +1,7 @@
 using Generic_RFID.Interfaces;
 using Generic_RFID.Models;
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO.Ports;
@@ -27,7 +28,8 @@ namespace Generic_RFID.Utilities
         }
 
         private SerialPort port;
-        private Dictionary<string, char[]> pendingRequests = new Dictionary<string, char[]>();
+        // Filled by DataReceived on the port's event thread while the caller's thread adds, waits and removes.
+        private IDictionary<string, char[]> pendingRequests = new ConcurrentDictionary<string, char[]>();
         private Commandset __connectedReader;
         private bool hasChecksum = false;
         private bool hasTagType = false;
@@ -61,7 +63,17 @@ namespace Generic_RFID.Utilities
                     NewLine = "\r"
                 };
                 this.port.DataReceived += DataReceived;
-                this.port.Open();
+                try
+                {
+                    this.port.Open();
+                }
+                catch
+                {
+                    // A busy or missing port: nothing is connecting, and a later Connect starts anew.
+                    this.port = null;
+                    this.IsConnecting = false;
+                    throw;
+                }
 
                 this.Write("V");
                 this.WaitForReplyOrTimeout("V", 1);
@@ -97,13 +109,17 @@ namespace Generic_RFID.Utilities
                     if (response.Contains("LID674"))
                         com = new CommandsetGr252Lid574(response);
 
-                    com.DoGetConfig(this);
+                    if (com != null)
+                    {
+                        com.DoGetConfig(this);
 
-                    this.ConnectedReader = com;
-                    this.IsConnecting = false;
-                    this.IsConnected = true;
+                        this.ConnectedReader = com;
+                        this.IsConnecting = false;
+                        this.IsConnected = true;
+                    }
                 }
-                else
+                // No reply, or a reply of a reader that none of the command sets serves.
+                if (com == null)
                 {
                     this.port.Close();
                     this.port.Dispose();

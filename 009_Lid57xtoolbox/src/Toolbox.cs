@@ -254,7 +254,7 @@ namespace Lid57x_toolbox
                     i32Index = 0;
                     for (i32Index = 0; i32Index < szLanguageItems.Length; i32Index += 2)
                     {
-                        dicyLanguage.Add(szLanguageItems[i32Index], szLanguageItems[i32Index + 1]);
+                        dicyLanguage[szLanguageItems[i32Index]] = szLanguageItems[i32Index + 1];
                     }
 
                     bLanguageReadOk = true;
@@ -433,9 +433,9 @@ namespace Lid57x_toolbox
                 lblExpModuleFirmwareVersion.Text = GetLanguageString("<expModuleVersionWaiting>");
             }
         }
-        private void CheckGR252LID57xSettingsTool()
+        private void CheckGR252LID57xSettingsTool(bool bToolInstalled)
         {
-            if ((bExpModuleVersionCheckDone == true) && (HasLID574WizSettings))
+            if ((bExpModuleVersionCheckDone == true) && (bToolInstalled))
             {
                 lblSettingsTool.Visible = true;
                 pbSettingsTool.Enabled = true;
@@ -448,9 +448,9 @@ namespace Lid57x_toolbox
                 pbSettingsTool.Visible = false;
             }
         }
-        private void CheckBootloaderGR252LID574LID674()
+        private void CheckBootloaderGR252LID574LID674(bool bToolInstalled)
         {
-            if ((bExpModuleVersionCheckDone == true) && (HasGR252LID574LID674Bootloader))
+            if ((bExpModuleVersionCheckDone == true) && (bToolInstalled))
             {
                 lblBootloader.Visible = true;
                 pbBootloader.Enabled = true;
@@ -568,8 +568,8 @@ namespace Lid57x_toolbox
             lblCustomNames.Text = GetLanguageString("<buttonCustomNames>");
 
             CheckModuleDoneAndShowWaiting();
-            CheckGR252LID57xSettingsTool();
-            CheckBootloaderGR252LID574LID674();
+            CheckGR252LID57xSettingsTool(HasGR252WizSettings);
+            CheckBootloaderGR252LID574LID674(HasGR252LID574LID674Bootloader);
             CheckBleBootloader();
             CheckHistoryExtractor();
             CheckCustomNames();
@@ -614,8 +614,8 @@ namespace Lid57x_toolbox
             lblCustomNames.Text = GetLanguageString("<buttonCustomNames>");
 
             CheckModuleDoneAndShowWaiting();
-            CheckGR252LID57xSettingsTool();
-            CheckBootloaderGR252LID574LID674();
+            CheckGR252LID57xSettingsTool(HasLID574WizSettings);
+            CheckBootloaderGR252LID574LID674(HasGR252LID574LID674Bootloader);
 
             if (erConnectedReader == eReader.eReaderLID574_BLE)
             {
@@ -672,8 +672,8 @@ namespace Lid57x_toolbox
             lblCustomNames.Text = GetLanguageString("<buttonCustomNames>");
 
             CheckModuleDoneAndShowWaiting();
-            CheckGR252LID57xSettingsTool();
-            CheckBootloaderGR252LID574LID674();
+            CheckGR252LID57xSettingsTool(HasLID674WizSettings);
+            CheckBootloaderGR252LID574LID674(HasGR252LID574LID674Bootloader);
 
             if (erConnectedReader == eReader.eReaderLID674_BLE)
             {
@@ -721,8 +721,8 @@ namespace Lid57x_toolbox
             lblCustomNames.Text = GetLanguageString("<buttonCustomNames>");
 
             bExpModuleVersionCheckDone = true;
-            CheckGR252LID57xSettingsTool();
-            CheckBootloaderGR252LID574LID674();
+            CheckGR252LID57xSettingsTool(HasWizSettings);
+            CheckBootloaderGR252LID574LID674(HasBootloader);
             CheckHistoryExtractor();
             CheckCustomNames();
 
@@ -765,8 +765,8 @@ namespace Lid57x_toolbox
                 lblHistoryExtractor.Text = GetLanguageString("<buttonHistoryExtractor>");
 
                 bExpModuleVersionCheckDone = true;
-                CheckGR252LID57xSettingsTool();
-                CheckBootloaderGR252LID574LID674();
+                CheckGR252LID57xSettingsTool(HasSoft57x);
+                CheckBootloaderGR252LID574LID674(HasBootloader);
                 CheckHistoryExtractor();
 
                 if (HasMenuCreator)
@@ -811,8 +811,8 @@ namespace Lid57x_toolbox
                 lblHistoryExtractor.Text = GetLanguageString("<buttonHistoryExtractor>");
 
                 bExpModuleVersionCheckDone = true;
-                CheckGR252LID57xSettingsTool();
-                CheckBootloaderGR252LID574LID674();
+                CheckGR252LID57xSettingsTool(HasSoft57x);
+                CheckBootloaderGR252LID574LID674(HasBootloader);
                 CheckHistoryExtractor();
 
 
@@ -904,7 +904,7 @@ namespace Lid57x_toolbox
         private void tmrChangePicture_Tick(object sender, EventArgs e)
         {
             int i = 0;
-            i = random.Next(0, i = random.Next(0, 10));
+            i = random.Next(0, 10);
 
             pbProducts.Image = readerFotos[i];
         }
@@ -1063,8 +1063,8 @@ namespace Lid57x_toolbox
         {
             HttpWebResponse response = (HttpWebResponse)((HttpWebRequest)WebRequest.Create(new Uri(g_szUrlToReadFileFrom))).GetResponse();
 
-            response.Close();
             Int64 iSize = response.ContentLength;
+            response.Close();
 
             Int64 iRunningByteTotal = 0;
             using (System.Net.WebClient client = new System.Net.WebClient())
@@ -1104,17 +1104,24 @@ namespace Lid57x_toolbox
 
         private void backgroundWorkerDownloadFile_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (System.Windows.Forms.MessageBox.Show(GetLanguageString("<updateFileDownloadCompleteInstall>"), GetLanguageString("<updateFileDownloadTitle>"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            if ((e.Error == null) && System.Windows.Forms.MessageBox.Show(GetLanguageString("<updateFileDownloadCompleteInstall>"), GetLanguageString("<updateFileDownloadTitle>"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 g_fStartUpdate = true;
                 Close();
             }
             else
             {
-                // Open up a save as dialog and offer to move the file there
-                saveDownloadFileDialog.FileName = g_szOnlineFileName;
-                saveDownloadFileDialog.Title = GetLanguageString("<updateFileDownloadCompleteStoreLocation>");
-                saveDownloadFileDialog.ShowDialog();
+                if (e.Error != null)
+                {
+                    MessageBox.Show(GetLanguageString("<updateUnableToCheck>"), GetLanguageString("<updateErrorCheck>"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                else
+                {
+                    // Open up a save as dialog and offer to move the file there
+                    saveDownloadFileDialog.FileName = g_szOnlineFileName;
+                    saveDownloadFileDialog.Title = GetLanguageString("<updateFileDownloadCompleteStoreLocation>");
+                    saveDownloadFileDialog.ShowDialog();
+                }
 
                 pbCheckForUpdates.Enabled = true;
                 lblCheckForUpdates.Enabled = true;
@@ -1505,7 +1512,7 @@ namespace Lid57x_toolbox
         private string g_szAppDataPath;
 
         private string g_szOnlineFileName = "";
-        private string g_szURL = "http://downloads.vendor.example/upload/File/lid57x/";
+        private string g_szURL = "https://downloads.vendor.example/upload/File/lid57x/";
         private string g_szUrlToReadFileFrom = "";
         private string g_szFilePathToWriteFileTo = "";
         Int32 g_nImageCounter = 1;
@@ -1764,9 +1771,10 @@ namespace Lid57x_toolbox
 
             try
             {
-                XmlReader r = new XmlTextReader(new System.IO.FileStream(g_szAppDataPath + g_szFilename, FileMode.Open)) { XmlResolver = null };
-                g_cSettings = (AppSettings)(ser.Deserialize(r));
-                r.Close();
+                using (XmlReader r = new XmlTextReader(new System.IO.FileStream(g_szAppDataPath + g_szFilename, FileMode.Open)) { XmlResolver = null })
+                {
+                    g_cSettings = (AppSettings)(ser.Deserialize(r));
+                }
             }
             catch
             {

@@ -30,7 +30,7 @@ namespace Lid57x_toolbox
             {
 
                 
-                var process = new Process
+                using (var process = new Process
                 {
                     StartInfo =
                     {
@@ -41,12 +41,14 @@ namespace Lid57x_toolbox
                         CreateNoWindow = false,
                         FileName = tool.Filename
                     }
-                };
-                process.Start();
+                })
+                {
+                    process.Start();
 
-                if (ToolOpened != null)
-                    ToolOpened(this, new ToolEventArgs(tool));
-                process.WaitForExit();
+                    if (ToolOpened != null)
+                        ToolOpened(this, new ToolEventArgs(tool));
+                    process.WaitForExit();
+                }
             };
 
             // Raised on the calling thread when it has a UI context; WaitForExit makes this follow

@@ -1,15 +1,19 @@
 // Stand-in for the vendor's update server that the launcher (009 Toolbox.cs) asks for list.php,
-// releasenotes.txt and the setup files. It serves one folder over HTTP on this machine; list.php answers
-// with the names of the files in that folder, one a line. The launcher reaches it through the
-// http_proxy setting, so the request line carries the full URL of the vendor's server: only the last
-// part of its path is read.
+// releasenotes.txt and the setup files. It serves one folder on this machine; list.php answers with the
+// names of the files in that folder, one a line. The launcher reaches it through the http_proxy setting:
+// it asks the proxy to CONNECT to the vendor's server, and with a certificate (a PKCS#12 file with its
+// key, for the vendor's host name; build.sh makes out/stubs/UpdateServer.pfx) the stand-in answers as
+// that server over TLS. Without one it serves plain HTTP only, as a server that cannot prove it is the
+// vendor's. Only the last part of the requested path is read.
 //
-//     mono UpdateServer.exe <port> <folder>
+//     mono UpdateServer.exe <port> <folder> [<certificate.pfx>]
 using System;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Security;
 using System.Net.Sockets;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 
@@ -21,25 +25,32 @@ namespace UpdateServer
         {
             int port = int.Parse(args[0]);
             string folder = args[1];
+            X509Certificate2 certificate = args.Length > 2 ? new X509Certificate2(args[2], "") : null;
             var listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
             Console.WriteLine("Serving " + folder + " on port " + port);
             while (true)
             {
                 TcpClient client = listener.AcceptTcpClient();
-                new Thread(() => Serve(client, folder)) { IsBackground = true }.Start();
+                new Thread(() => Serve(client, folder, certificate)) { IsBackground = true }.Start();
             }
         }
 
-        private static void Serve(TcpClient client, string folder)
+        private static void Serve(TcpClient client, string folder, X509Certificate2 certificate)
         {
             using (client)
-            using (NetworkStream stream = client.GetStream())
+            using (Stream connection = client.GetStream())
             {
-                var reader = new StreamReader(stream, Encoding.ASCII);
-                string[] request = (reader.ReadLine() ?? "").Split(' ');
-                while (!string.IsNullOrEmpty(reader.ReadLine()))
+                Stream stream = connection;
+                string[] request = ReadRequest(stream);
+                if (request[0] == "CONNECT" && certificate != null)
                 {
+                    byte[] established = Encoding.ASCII.GetBytes("HTTP/1.1 200 Connection established\r\n\r\n");
+                    stream.Write(established, 0, established.Length);
+                    var tls = new SslStream(connection);
+                    tls.AuthenticateAsServer(certificate);
+                    stream = tls;
+                    request = ReadRequest(stream);
                 }
                 if (request.Length < 2)
                 {
@@ -71,7 +82,39 @@ namespace UpdateServer
                 {
                     stream.Write(body, 0, body.Length);
                 }
+                stream.Flush();
+                stream.Close();
             }
+        }
+
+        /// <summary>
+        /// The request line's parts; the header lines after it are read and skipped. The stream is read a
+        /// byte at a time, so that nothing after the header (a TLS handshake) is taken from it.
+        /// </summary>
+        private static string[] ReadRequest(Stream stream)
+        {
+            string[] request = null;
+            var line = new StringBuilder();
+            int b;
+            while ((b = stream.ReadByte()) >= 0)
+            {
+                if (b != '\n')
+                {
+                    line.Append((char)b);
+                    continue;
+                }
+                string text = line.ToString().TrimEnd('\r');
+                line.Clear();
+                if (request == null)
+                {
+                    request = text.Split(' ');
+                }
+                else if (text.Length == 0)
+                {
+                    break;
+                }
+            }
+            return request ?? new[] { "" };
         }
     }
 }

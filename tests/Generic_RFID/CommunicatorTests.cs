@@ -86,6 +86,32 @@ namespace Tests.GenericRfid
             }
         }
 
+        [Fact]
+        public void AReaderOfAnUnknownModelGivesNullAndReleasesThePort()
+        {
+            using (var reader = SimulatedReader.Start("version=LID999V1.00"))
+            using (var rfid = new Communicator())
+            {
+                Assert.Null(rfid.Connect(reader.PortName));
+                Assert.False(rfid.IsConnecting);
+                Assert.False(rfid.IsConnected);
+            }
+        }
+
+        [Fact]
+        public void APortThatCannotOpenLeavesTheCommunicatorReadyForTheNextConnect()
+        {
+            using (var reader = SimulatedReader.Start(SimulatedReader.Example("l575.txt")))
+            using (var rfid = new Communicator())
+            {
+                Assert.Throws<System.IO.IOException>(() => rfid.Connect(reader.PortName + "-missing"));
+                Assert.False(rfid.IsConnecting);
+
+                Assert.NotNull(rfid.Connect(reader.PortName));
+                Assert.True(rfid.IsConnected);
+            }
+        }
+
         [Theory]
         // 57x with tag type and checksum; a decimal type (no checksum, odd length kept as text)
         [InlineData("l575.txt", "C000000000000000000000000000", "01 0102030405", "0102030405", 0x01)]
@@ -147,6 +173,21 @@ namespace Tests.GenericRfid
                 Assert.Equal(Commandset.SendCodesMode.AsHIDDevice, set.SendCodes);
                 Assert.True(set.SendsCustomName);
                 Assert.False(set.HasTagType);
+            }
+        }
+
+        [Fact]
+        public void SetSendCodesModeNoneTurnsThe6xxComOutputOff()
+        {
+            using (var reader = SimulatedReader.Start("version=L650665V2.00", "config=60"))
+            using (var rfid = new Communicator())
+            {
+                Commandset set = rfid.Connect(reader.PortName);
+
+                Assert.True(set.SetSendCodesMode(rfid, Commandset.SendCodesMode.None));
+                Assert.Equal("40", reader.Get("config"));
+                Assert.True(set.SetSendCodesMode(rfid, Commandset.SendCodesMode.AsUSBComPort));
+                Assert.Equal("60", reader.Get("config"));
             }
         }
 

@@ -71,13 +71,18 @@ namespace Tests.Launcher
             return ((PictureBox)Field(toolbox, tile)).Enabled;
         }
 
+        /// <summary>Each reader's settings and bootloader tiles follow the tools that they start.</summary>
         [Theory]
-        [InlineData("GR252V1.02.03")]
-        [InlineData("LID574V2.01-B")]
-        [InlineData("L575V7.01")]
-        public void TilesOfTheInstalledToolsShow(string version)
+        [InlineData("GR252V1.02.03", "GR252 LID574 Settings/GR252 LID574 Settings.exe", "GR252 LID574 Bootloader/GR252 LID574 LID1265 Ascii Bootloader.exe")]
+        [InlineData("LID574V2.01-B", "GR252 LID574 Settings/GR252 LID574 Settings.exe", "GR252 LID574 Bootloader/GR252 LID574 LID1265 Ascii Bootloader.exe")]
+        [InlineData("L575V7.01", "HandheldSettings/LID57x Ascii Settings.exe", "LID57x Bootloader/LID57x Ascii Bootloader.exe")]
+        public void TilesOfTheInstalledToolsShow(string version, string settingsTool, string bootloader)
         {
-            InstallTools();
+            string program = Path.Combine(Application.StartupPath, "ReaderDevice.exe");
+            Install(ToolFolders[0], "LID57x_CN.exe", program);
+            Install(ToolFolders[1], "LID57x History extractor.exe", program);
+            Install(Path.GetDirectoryName(settingsTool), Path.GetFileName(settingsTool), program);
+            Install(Path.GetDirectoryName(bootloader), Path.GetFileName(bootloader), program);
             File.WriteAllText(readerFile, "version=" + version + "\nexpmodule=BLE V1.00\n");
             using (var toolbox = new Toolbox())
             {
@@ -86,7 +91,7 @@ namespace Tests.Launcher
                 Assert.True(TileShown(toolbox, "pbSettingsTool"));
                 Assert.True(TileShown(toolbox, "pbHistoryExtractor"));
                 Assert.True(TileShown(toolbox, "pbCustomNames"));
-                Assert.False(TileShown(toolbox, "pbBootloader"));
+                Assert.True(TileShown(toolbox, "pbBootloader"));
                 Assert.False(TileShown(toolbox, "pbBootloaderBLE"));
             }
         }
@@ -137,28 +142,35 @@ namespace Tests.Launcher
             }
         }
 
-        [Theory]
-        [InlineData("LID57x_GR252_toolbox_setup V1.0.0.0.exe", "You have the latest version of the toolbox.")]
-        [InlineData("LID57x_GR252_toolbox_setup V1.0.0.0.thumb.exe", "Unable to read the version of the online setup file.")]
-        [InlineData(null, "Unable to check for updates. Please check your internet connection.")]
-        public void UpdateCheckAnswersFromTheServersList(string setupFile, string answer)
+        /// <summary>
+        /// The update server's stand-in serving a folder with this setup file, as the vendor's server (with its
+        /// certificate) or as a server that cannot prove it is the vendor's; the launcher reaches it as its proxy.
+        /// </summary>
+        private static Process Serve(string folder, string setupFile, bool asTheVendor)
         {
-            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
             File.WriteAllText(Path.Combine(folder, "releasenotes.txt"), "Notes");
-            if (setupFile != null)
-            {
-                File.WriteAllText(Path.Combine(folder, setupFile), "setup");
-            }
+            File.WriteAllText(Path.Combine(folder, setupFile), "setup");
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
-            Process server = setupFile == null ? null
-                : Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Application.StartupPath, "UpdateServer.exe") + "\" " + port + " \"" + folder + "\"") { UseShellExecute = false });
+            string certificate = asTheVendor ? " \"" + Path.Combine(Application.StartupPath, "UpdateServer.pfx") + "\"" : "";
+            Process server = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Application.StartupPath, "UpdateServer.exe") + "\" " + port + " \"" + folder + "\"" + certificate) { UseShellExecute = false });
+            WaitForPort(port);
+            WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", port);
+            return server;
+        }
+
+        [Theory]
+        [InlineData("LID57x_GR252_toolbox_setup V1.0.0.0.exe", true, "You have the latest version of the toolbox.")]
+        [InlineData("LID57x_GR252_toolbox_setup V1.0.0.0.thumb.exe", true, "Unable to read the version of the online setup file.")]
+        [InlineData("LID57x_GR252_toolbox_setup V1.0.0.0.exe", false, "Unable to check for updates. Please check your internet connection.")]
+        public void UpdateCheckAnswersFromTheServersList(string setupFile, bool asTheVendor, string answer)
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            Process server = Serve(folder, setupFile, asTheVendor);
             try
             {
-                WaitForPort(port, server != null);
-                WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", port);
                 using (var toolbox = new Toolbox())
                 {
                     toolbox.Show();
@@ -168,15 +180,57 @@ namespace Tests.Launcher
             }
             finally
             {
-                server?.Kill();
+                server.Kill();
                 Directory.Delete(folder, true);
             }
         }
 
-        private static void WaitForPort(int port, bool open)
+        /// <summary>The download of a newer setup, as the launcher starts it when the user accepts the new version.</summary>
+        [Theory]
+        [InlineData("LID57x_GR252_toolbox_setup V1.2.0.0.exe", "The download is complete. Would you like to install the new version now?")]
+        [InlineData("LID57x_GR252_toolbox_setup V9.0.0.0.exe", "Unable to check for updates. Please check your internet connection.")]
+        public void DownloadOfTheNewSetup(string setupFile, string answer)
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            string download = Path.Combine(folder, "download.exe");
+            Process server = Serve(folder, "LID57x_GR252_toolbox_setup V1.2.0.0.exe", true);
+            try
+            {
+                using (var toolbox = new Toolbox())
+                {
+                    toolbox.Show();
+                    var worker = (System.ComponentModel.BackgroundWorker)Field(toolbox, "backgroundWorkerDownloadFile");
+                    typeof(Toolbox).GetField("g_szUrlToReadFileFrom", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(toolbox, "https://downloads.vendor.example/upload/File/lid57x/" + setupFile);
+                    typeof(Toolbox).GetField("g_szFilePathToWriteFileTo", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(toolbox, download);
+                    List<string> messages = MessageBoxes.Answer(() =>
+                    {
+                        worker.RunWorkerAsync();
+                        Stopwatch wait = Stopwatch.StartNew();
+                        while (worker.IsBusy && wait.ElapsedMilliseconds < 20000)
+                        {
+                            Application.DoEvents();
+                        }
+                    });
+
+                    Assert.Equal(new[] { answer }, messages);
+                    Assert.True(((PictureBox)Field(toolbox, "pbCheckForUpdates")).Visible);
+                    if (answer.StartsWith("The download"))
+                    {
+                        Assert.Equal("setup", File.ReadAllText(download));
+                    }
+                }
+            }
+            finally
+            {
+                server.Kill();
+                Directory.Delete(folder, true);
+            }
+        }
+
+        private static void WaitForPort(int port)
         {
             Stopwatch wait = Stopwatch.StartNew();
-            while (open && wait.ElapsedMilliseconds < 10000)
+            while (wait.ElapsedMilliseconds < 10000)
             {
                 try
                 {
@@ -232,9 +286,13 @@ namespace Tests.Launcher
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                // Message boxes, and the file dialog that the download offers (closed without a choice)
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" || f.GetType().Name == "DialogForm").ToList())
                 {
-                    texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                    if (box.GetType().Name == "MessageBoxForm")
+                    {
+                        texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                    }
                     box.Close();
                 }
             };
