@@ -245,9 +245,9 @@ namespace HandheldSettings
         }
 
         /// <summary>
-        /// Returns -1 until a supported version reply has been stored. Otherwise it takes the model
-        /// part before the first 'V' and drops its first character, so "L574V1.02..." gives 574.
-        /// int.Parse throws if what remains is not all digits.
+        /// Returns -1 until a supported version reply has been stored. Otherwise it takes the digits
+        /// of the model part before the first 'V', so "L574V1.02...", "LID574V1.06..." give 574
+        /// and "GR252V1.01..." gives 252.
         /// </summary>
         public int ReaderType
         {
@@ -261,9 +261,9 @@ namespace HandheldSettings
                     // "OK\rGR252V1.01.094 MFDXB/ISO/ASK/TR PC_USB_GT_EXT_HR_BLE_\r"
                     //       |<------I------>|<-------------------II--------------->"
 
-                    // split to I along seperator "G" -> "R252
-                    // take away first sign "V" and split up to reader type
-                    iReaderType = int.Parse(strFirmwareVersion.Split(new char[] { 'V' })[0].Substring(1));
+                    // split to I along seperator "V" -> "GR252"
+                    // take away the model letters and keep the reader type number
+                    iReaderType = int.Parse(new string(strFirmwareVersion.Split(new char[] { 'V' })[0].Where(char.IsDigit).ToArray()));
                     return iReaderType;
                 }
                 return iReaderType;
@@ -1054,6 +1054,7 @@ namespace HandheldSettings
                 {
                     // Also copied into the pending readlist, so the next "cR" send repeats the
                     // reader's value apart from bits changed since.
+                    bConfigReadlistKnown = true; // set actual values as known
                     strConfigReadlist = strResult.Substring(2).Replace("OK" + '\r', "").TrimEnd('\r');
 
                     // write val in members for "Experatio.bin backup file"
@@ -1732,7 +1733,7 @@ namespace HandheldSettings
         }
 
         /// <summary>
-        /// Int form of the same bit. It returns -1 before the U reply is known and changes nothing
+        /// Int form of the same bit. It returns -1 before a readlist is known and changes nothing
         /// for values other than 0 or 1.
         /// </summary>
         public int ReadListPsk1
@@ -2871,15 +2872,14 @@ namespace HandheldSettings
             return iRet;
         }
         /// <summary>
-        /// Enabled tag types, read from the CR reply. The check is on bConfigUKnown, the flag of
-        /// the U reply, not on bConfigReadlistKnown, so this returns -1 until the code list has
-        /// been read. Otherwise it returns the bit as 0 or 1.
+        /// Enabled tag types, read from the CR reply. Returns -1 until a readlist has been read
+        /// or set. Otherwise it returns the bit as 0 or 1.
         /// </summary>
         private int GetReadlist(READLIST_BYTE_ORDER iNibble, int iBitPosition)
         {
             int iRet = -1;
             byte bValue = 0;
-            if (bConfigUKnown)
+            if (bConfigReadlistKnown)
             {
                 bValue = AsciiToNibble(strConfigReadlist[(int)iNibble]);
                 iRet = getBit(bValue, (byte)iBitPosition);
@@ -2889,17 +2889,16 @@ namespace HandheldSettings
 
         /// <summary>
         /// Changes one bit of one readlist nibble and writes the result into the pending readlist
-        /// only. The nibble is read from the current readlist, not the pending one, so the written
-        /// character is the current nibble with just this bit changed. Example: current character
-        /// '5' (0101) with bit 1 set gives 0111, written as '7'. Any value other than 0 or 1
-        /// changes nothing and returns -1. The current readlist needs at least four characters, so
-        /// on the initial empty string the index throws.
+        /// only. As in SetSettingC the nibble is read from the pending readlist, so several bit
+        /// changes in one nibble add up before the next send. Example: pending character '5'
+        /// (0101) with bit 1 set gives 0111, written as '7'. Any value other than 0 or 1 changes
+        /// nothing and returns -1.
         /// </summary>
         private int SetReadlist(READLIST_BYTE_ORDER iNibble, int iBitPostion, Int32 iValue)
         {
             int iRet = -1;
             byte bValue = 0;
-            bValue = AsciiToNibble(strConfigReadlist[(int)iNibble]);
+            bValue = AsciiToNibble(strConfigReadlistNewSett[(int)iNibble]);
 
             if (iValue == 0)
             {

@@ -96,7 +96,7 @@ namespace HandheldSettings
         private void wizPagCommunication_AfterPageDisplayed(object sender, WizardPageChangeEventArgs e)
         {
             // A new timer is created each time this page is shown. It polls every 200 ms and
-            // advances the wizard once a device is connected.
+            // advances the wizard once a device is connected; leaving the page stops it.
             this.checkDeviceConnected = new System.Windows.Forms.Timer();
             this.checkDeviceConnected.Interval = 200;
             this.checkDeviceConnected.Tick += this.checkDeviceConnected_Tick;
@@ -140,6 +140,11 @@ namespace HandheldSettings
             else if (e.OldPage == this.wizPagSelecCommSett && this.m_deviceConnected && e.NewPage == this.wizPagBle && this.m_CS.FirmwareVersionKnown && this.m_CS.ConfigCknown)
             {
                 this.updateCommBlePage();
+            }
+
+            if (e.OldPage == this.wizPagCommunication)
+            {
+                this.checkDeviceConnected.Stop();
             }
 
             // Entering the finish page stops the USB watcher and disables Cancel, so the final

@@ -371,10 +371,8 @@ namespace HandheldSettings
                         }
                         break;
                     case TEST_COMMUNICATION_STATEMACHINE.POCKET_SETTINGS_C_RECEIVED:
-                        // The timeout is skipped while the parser reports ERROR.
-                        // Unlike the version and date/time steps, no character is dropped here.
-                        // While that result lasts, this step keeps waiting past 1000 ms and shows
-                        // no dialog.
+                        // As in the version step, ERROR drops one leading character per pass
+                        // and holds off the timeout.
                         RESULT resPocSetC = m_CS.CmdGetSettingsCResult(strRec);
                         if (resPocSetC == RESULT.COM_NO_ERROR)
                         {
@@ -385,6 +383,10 @@ namespace HandheldSettings
                             mySw.Start();
                             bgwTestCommuncation.ReportProgress(91);
                             state = TEST_COMMUNICATION_STATEMACHINE.POCKET_DATE_TIME_SYNC_RECEIVED;
+                        }
+                        else if (resPocSetC == RESULT.ERROR)
+                        {
+                            strRec = strRec.Substring(1);
                         }
                         else if (resPocSetC != RESULT.ERROR && mySw.ElapsedMilliseconds > 1000)
                         {

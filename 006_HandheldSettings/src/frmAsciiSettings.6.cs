@@ -127,7 +127,7 @@ namespace HandheldSettings
                         m_receivedData = "";
                         if (m_CS.FormatStrLcdNewSett)
                         {
-                            m_usbCdc.SendData(m_CS.CmdSetFormatStrBle);
+                            m_usbCdc.SendData(m_CS.CmdSetFormatStrLcd);
                             state = UPDATE_FORMAT_STATEMACHINE.WAIT_LCD;
                         }
                         else

@@ -11,18 +11,19 @@ namespace Tests.HandheldSettings
     public class CmdSumTests
     {
         [Theory]
-        [InlineData("VLID574V1.06.00 MFDXB/ISO/ASK/TR PC_USB_GT_EXT_HR_BLE_\rOK\r", RESULT.COM_NO_ERROR, 106)]
-        [InlineData("VGR252V1.02.03\rOK\r", RESULT.COM_NO_ERROR, 102)]
-        [InlineData("VLID574V2.01\rOK\r", RESULT.CMD_VERSION_NOT_SUPPORTED, 201)]
-        [InlineData("VL575V7.01\rOK\r", RESULT.CMD_VERSION_NOT_SUPPORTED, 0)]
-        [InlineData("xVGR252V1.02.03\rOK\r", RESULT.ERROR, 0)]
-        [InlineData("VGR252V1.02.03\r", RESULT.PARAMETER_INVALID, 0)]
-        public void VersionReplyDecidesWhichReadersAreServed(string reply, RESULT expected, int firmware)
+        [InlineData("VLID574V1.06.00 MFDXB/ISO/ASK/TR PC_USB_GT_EXT_HR_BLE_\rOK\r", RESULT.COM_NO_ERROR, 106, 574)]
+        [InlineData("VGR252V1.02.03\rOK\r", RESULT.COM_NO_ERROR, 102, 252)]
+        [InlineData("VLID574V2.01\rOK\r", RESULT.CMD_VERSION_NOT_SUPPORTED, 201, -1)]
+        [InlineData("VL575V7.01\rOK\r", RESULT.CMD_VERSION_NOT_SUPPORTED, 0, -1)]
+        [InlineData("xVGR252V1.02.03\rOK\r", RESULT.ERROR, 0, -1)]
+        [InlineData("VGR252V1.02.03\r", RESULT.PARAMETER_INVALID, 0, -1)]
+        public void VersionReplyDecidesWhichReadersAreServed(string reply, RESULT expected, int firmware, int readerType)
         {
             CmdSum cs = new CmdSum();
             Assert.Equal(expected, cs.CmdGetVersionResult(reply));
             Assert.Equal(firmware, cs.IFirmwareVersion);
             Assert.Equal(expected == RESULT.COM_NO_ERROR, cs.FirmwareVersionKnown);
+            Assert.Equal(readerType, cs.ReaderType);
         }
 
         [Fact]
@@ -86,19 +87,24 @@ namespace Tests.HandheldSettings
             CmdSum cs = new CmdSum();
             Assert.False(cs.BoolReadListPsk1);
             Assert.Equal(RESULT.COM_NO_ERROR, cs.CmdGetCodeListResult("UFFF0\rOK\r"));
+            // no CR reply yet: nothing is enabled
+            Assert.False(cs.BoolReadListPsk1);
             Assert.Equal(RESULT.COM_NO_ERROR, cs.CmdGetReadListResult("CR8200\rOK\r"));
             Assert.True(cs.BoolCodeListHdxRw);
             Assert.True(cs.BoolReadListPsk1);
             Assert.True(cs.BoolReadListIsoFdxB);
             Assert.False(cs.BoolReadListFecava);
 
+            // two changes in one nibble (Fecava and Flex 7) add up
             cs.BoolReadListFecava = true;
+            cs.BoolReadListEvrimexFlex7 = true;
             cs.BoolReadListHdxRo = true;
             Assert.True(cs.ConfigReadListNewSett);
-            Assert.Equal("cR8320\r", cs.CmdSetReadlist);
+            Assert.Equal("cR8720\r", cs.CmdSetReadlist);
             Assert.False(cs.ConfigReadListNewSett);
-            Assert.Equal(RESULT.COM_NO_ERROR, cs.CmdSetReadlistResult("cR8320\rOK\r"));
+            Assert.Equal(RESULT.COM_NO_ERROR, cs.CmdSetReadlistResult("cR8720\rOK\r"));
             Assert.True(cs.BoolReadListFecava);
+            Assert.True(cs.BoolReadListEvrimexFlex7);
             Assert.True(cs.BoolReadListHdxRo);
         }
 

@@ -113,6 +113,12 @@ namespace Tests.HandheldSettings
                     Field<Button>(form, "btSettCommUsbTab").PerformClick();
                     Written(form);
                     Assert.Equal("%I%n\t", reader.Get("format.cdc"));
+                    // an LCD format is sent as such, and the BLE format stays
+                    Field<CmdSum>(form, "m_CS").CmdSetFormatStrLcd = "%I%n";
+                    Field<BackgroundWorker>(form, "bgwUpdateFormat").RunWorkerAsync();
+                    Written(form);
+                    Assert.Equal("%I%n", reader.Get("format.lcd"));
+                    Assert.Equal("%H%r", reader.Get("format.ble"));
 
                     Next(form, "wizPagBle");
                     Assert.Equal("<IDH><CR>", Field<TextBox>(form, "tbSettCommBleFormat").Text);
@@ -139,6 +145,7 @@ namespace Tests.HandheldSettings
         public void WithoutAReaderWaitsOnTheConnectPage()
         {
             var form = new frmAsciiSettings();
+            SimulatedReader.Session reader = null;
             try
             {
                 form.Show();
@@ -146,10 +153,21 @@ namespace Tests.HandheldSettings
                 Stopwatch watch = Stopwatch.StartNew();
                 Until(() => watch.ElapsedMilliseconds > 1500);
                 Assert.True(Field<WizardPage>(form, "wizPagCommunication").Visible);
+
+                // left and shown again before the reader is plugged in: it goes on once, to the read list
+                typeof(Wizard).GetMethod("NavigateBack", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<Wizard>(form, "wizSettingsGr252"), null);
+                Next(form, "wizPagCommunication");
+                reader = SimulatedReader.StartRegistered(Lid574);
+                Until(() => Field<WizardPage>(form, "wizPagSelecReadList").Visible);
+                watch.Restart();
+                Until(() => watch.ElapsedMilliseconds > 1000);
+                Assert.True(Field<WizardPage>(form, "wizPagSelecReadList").Visible);
             }
             finally
             {
                 Close(form);
+                if (reader != null)
+                    reader.Dispose();
             }
         }
     }
