@@ -30,8 +30,9 @@ namespace Tests.ReaderCNUpload
         /// <summary>
         /// Uploads the file to the port, answering every question of the uploader with the given
         /// answer (it asks on the calling thread), and waits for done: its result, and the last progress.
+        /// onProgress also hears each progress, on the upload's thread.
         /// </summary>
-        private Tuple<bool?, int> Upload(string port, DialogResult answer)
+        private Tuple<bool?, int> Upload(string port, DialogResult answer, Action<int> onProgress = null)
         {
             CustomNameFileDTO file = null;
             CustomNameFileDTO.FromFile(this.csv, null, f => file = f);
@@ -47,7 +48,7 @@ namespace Tests.ReaderCNUpload
                     }
                 };
                 answering.Start();
-                ReaderCNUploader.UploadSilent(port, file, p => progress = p, done => result = done);
+                ReaderCNUploader.UploadSilent(port, file, p => { progress = p; onProgress?.Invoke(p); }, done => result = done);
                 Stopwatch waited = Stopwatch.StartNew();
                 while (result == null && waited.Elapsed.TotalSeconds < 30)
                 {
@@ -76,6 +77,36 @@ namespace Tests.ReaderCNUpload
                 Assert.Equal(true, outcome.Item1);
                 Assert.Equal(2, outcome.Item2);
                 Assert.Equal(stored, session.GetAll("name"));
+            }
+        }
+
+        /// <summary>
+        /// A config reply too short for the config write, and a reader unplugged after the first
+        /// name (the next write finds the port gone): failure is reported, the program goes on.
+        /// </summary>
+        [Theory]
+        [InlineData("config=C000000000000000", false)]
+        [InlineData("config=C000000000000000000000000000", true)]
+        public void ReportsFailureWhenTheReaderAnswersShortOrIsUnplugged(string config, bool unplug)
+        {
+            var session = SimulatedReader.Start("version=L575V7.01", config);
+            bool unplugged = false;
+            try
+            {
+                Action<int> onProgress = p =>
+                {
+                    if (unplug && !unplugged)
+                    {
+                        unplugged = true;
+                        session.Dispose();
+                    }
+                };
+                Assert.Equal(false, this.Upload(session.PortName, DialogResult.Yes, onProgress).Item1);
+            }
+            finally
+            {
+                if (!unplugged)
+                    session.Dispose();
             }
         }
 

@@ -191,7 +191,7 @@ namespace Reader_CN_Upload.ViewModels
                     // AppendFromFile.
                     Action<int> next = new Action<int>(i =>
                     {
-                        done += CustomNameFile.CustomNameRecords.Count;
+                        done = CustomNameFile.CustomNameRecords.Count;
                         i++;
                         if (i < files.Length)
                         {
@@ -315,8 +315,8 @@ namespace Reader_CN_Upload.ViewModels
                                 strbyte5 = bselectedByte.ToString("X2");
                                 // The SetConfig payload is reply chars 1-2, then the modified
                                 // pair, then 26 chars from index 7. A reply shorter than 33 chars
-                                // makes Substring throw ArgumentOutOfRangeException, which the
-                                // IOException handler does not catch.
+                                // makes Substring throw ArgumentOutOfRangeException, which ends
+                                // the upload as failed.
                                 string newstring = reply.Substring(1, 2) + strbyte5 + reply.Substring(7, 26);
 
                                 // wtite it back
@@ -385,8 +385,8 @@ namespace Reader_CN_Upload.ViewModels
                             rfid.DoCommand(cmd, 20);
                         }
 
-                        // With no file, an empty file, no connection, or an IOException, the
-                        // caller gets onCompleted(false).
+                        // With no file, an empty file, no connection, or an exception (a short
+                        // reply, a port that fails), the caller gets onCompleted(false).
                         if (CustomNameFile != null && CustomNameFile.HasAny)
                         {
                             if (connectedReader.Firmware.Contains("GR252") || connectedReader.Firmware.Contains("LID574") || connectedReader.Firmware.Contains("LID674"))
@@ -468,7 +468,7 @@ namespace Reader_CN_Upload.ViewModels
                         else
                             onCompleted?.Invoke(false);
                     }
-                    catch (IOException)
+                    catch (Exception)
                     {
                         onCompleted?.Invoke(false);
                     }

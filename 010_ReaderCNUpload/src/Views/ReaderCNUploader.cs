@@ -286,7 +286,7 @@ namespace Reader_CN_Upload.Views
                 };
                 // A single selection and a multi-selection go through different viewmodel calls,
                 // and each reports errors with its own text. These catches only cover exceptions
-                // thrown before the asynchronous load starts.
+                // thrown before the asynchronous load starts; they close the progress form too.
                 if (openFileDialog.FileNames.Length == 1)
                 {
                     string fileName = openFileDialog.FileName;
@@ -296,6 +296,8 @@ namespace Reader_CN_Upload.Views
                     }
                     catch (Exception ex)
                     {
+                        progressForm.Close();
+                        progressForm.Dispose();
                         MessageBox.Show(string.Format(MyStrings.Instance.ErrorImportFailedSingle, ex.Message));
                     }
                 }
@@ -307,6 +309,8 @@ namespace Reader_CN_Upload.Views
                     }
                     catch (Exception ex)
                     {
+                        progressForm.Close();
+                        progressForm.Dispose();
                         MessageBox.Show(string.Format(MyStrings.Instance.ErrorImportFailedMultiple, ex.Message));
                     }
                 }
@@ -390,9 +394,10 @@ namespace Reader_CN_Upload.Views
             }
             catch (InvalidOperationException)
             {
-                // Only InvalidOperationException is caught. In that case onCompleted is never
-                // invoked, so a progress form opened by the caller stays open.
+                // Only InvalidOperationException is caught. It still reports failure, so callers
+                // close their progress form and the silent path disconnects.
                 MessageBox.Show(MyStrings.Instance.ErrorUploadFailed);
+                onCompleted?.Invoke(false);
             }
         }
 
