@@ -300,6 +300,49 @@ namespace Tests.ReaderCNGenerator
             }
         }
 
+        /// <summary>
+        /// The window's upload, on a LID575 with custom names off: the user keeps them off, so the
+        /// upload fails, and the window says so, closes its progress form and reconnects.
+        /// </summary>
+        [Fact]
+        public void AFailedUploadIsReportedAsFailed()
+        {
+            using (var reader = SimulatedReader.Start("version=L575V7.01", "config=8000000000000000000000000000"))
+            using (var window = new Reader_CN_Generator.Views.ReaderCNGenerator())
+            using (var answering = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                IntPtr handle = window.Handle;
+                Func<string, FieldInfo> field = name => typeof(Reader_CN_Generator.Views.ReaderCNGenerator).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+                var model = (MainFormViewModel)field("viewmodel").GetValue(window);
+                var texts = new List<string>();
+                answering.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+                    {
+                        texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                        box.DialogResult = DialogResult.No;
+                    }
+                };
+                answering.Start();
+                try
+                {
+                    model.Connect(reader.PortName);
+                    model.LoadFile(this.File("0000000001,01,Front door"), this.Failed);
+                    WaitFor(() => texts.Count == 1);
+
+                    typeof(Reader_CN_Generator.Views.ReaderCNGenerator).GetMethod("btnUploadToReader_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, new object[] { null, EventArgs.Empty });
+                    WaitFor(() => field("progressForm").GetValue(window) == null && texts.Count == 4);
+
+                    Assert.Equal(global::ApplicationShared.Resources.MyStrings.Instance.ErrorUploadFailed, texts[3]);
+                    Assert.True(model.IsConnected());
+                }
+                finally
+                {
+                    model.Dispose();
+                }
+            }
+        }
+
         [Fact]
         public void EraseEmptiesTheReaderAndReportsItAsInformation()
         {

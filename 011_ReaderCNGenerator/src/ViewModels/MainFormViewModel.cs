@@ -530,7 +530,8 @@ namespace Reader_CN_Generator.ViewModels
                     break;
             }
 
-            OnNotify(reason);
+            if (reason != "")
+                OnNotify(reason);
         }
 
         public void BatchFinished(object sender)
@@ -562,8 +563,8 @@ namespace Reader_CN_Generator.ViewModels
         }
 
         /// <summary>
-        /// Can be called when no trigger is running. Only the trigger reference and its handlers
-        /// are cleared here.
+        /// Can be called when no trigger is running. Only the trigger is disposed, and its reference
+        /// and handlers are cleared here.
         /// </summary>
         private void TearDownSoftwareTrigger()
         {
@@ -571,6 +572,7 @@ namespace Reader_CN_Generator.ViewModels
             {
                 currentSoftwareTrigger.Finished -= SoftwareTrigger_Finished;
                 currentSoftwareTrigger.Error -= SoftwareTrigger_Error;
+                currentSoftwareTrigger.Dispose();
                 currentSoftwareTrigger = null;
             }
 

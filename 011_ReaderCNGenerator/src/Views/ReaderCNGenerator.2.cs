@@ -160,13 +160,14 @@ namespace Reader_CN_Generator.Views
                 try
                 {
                     // The progress form is shown before loading starts and is closed in
-                    // OnFileCompleted.
+                    // OnFileCompleted, also when loading fails.
                     this.progressForm = ApplicationShared.Views.BusyProgressForm.Construct(ApplicationShared.Resources.MyStrings.Instance.MessageLoadingFile, 0);
                     this.progressForm.Show();
                     viewmodel.LoadFile(path, ex => this.Invoke((MethodInvoker)(() => MessageBox.Show(string.Format(Resources.MyStrings.Instance.ErrorImportFileFailed, Environment.NewLine, ex.Message)))));
                 }
                 catch (Exception ex)
                 {
+                    this.OnFileCompleted(this, null);
                     MessageBox.Show(string.Format(Resources.MyStrings.Instance.ErrorImportFileFailed, Environment.NewLine, ex.Message));
                 }
             }
@@ -488,6 +489,7 @@ namespace Reader_CN_Generator.Views
                 }
                 catch (Exception ex)
                 {
+                    this.OnFileCompleted(this, null);
                     MessageBox.Show(String.Format(Resources.MyStrings.Instance.ErrorAppendFileFailed, Environment.NewLine, ex.Message));
                 }
             }
@@ -557,6 +559,7 @@ namespace Reader_CN_Generator.Views
             {
                 // Stopping the timer first makes this tick run only once.
                 tmr1.Stop();
+                tmr1.Dispose();
                 var file = viewmodel.CustomNameFile;
                 // The progress maximum is the record count, which matches the max passed by the
                 // progress callback below.
@@ -573,6 +576,7 @@ namespace Reader_CN_Generator.Views
                             // This reconnects to the port name read before Disconnect.
                             viewmodel.Connect(port);
                             tmr2.Stop();
+                            tmr2.Dispose();
                             MessageBoxEx.Show(success ? ApplicationShared.Resources.MyStrings.Instance.MessageUploadFinished : ApplicationShared.Resources.MyStrings.Instance.ErrorUploadFailed);
                             // This closes the progress form, rebinds the grid, clears busy and
                             // refreshes the form, as after a file load.
