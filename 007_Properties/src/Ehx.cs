@@ -24,9 +24,9 @@ class Ehx
     public void FileOpen(string pathAndFileName)
     {
         // This reads the file a second time just to count it, so the count includes every physical
-        // line.
+        // line. The text is read whole here, so the file is closed at once.
         m_totalNumberOfLines = File.ReadLines(pathAndFileName).Count();
-        m_fileReader = new StreamReader(pathAndFileName);
+        m_fileReader = new StringReader(File.ReadAllText(pathAndFileName));
     }
 
     public string GetNextLine()
@@ -104,7 +104,11 @@ class Ehx
         if (m_fileReader != null)
         {
             HexFileStringList = m_fileReader.ReadToEnd().Replace("\r", "").Split('\n').ToList();
-            HexFileStringList.RemoveAt(HexFileStringList.Count - 1);
+            // Only the empty entry after a final newline is dropped; a last line without one is kept.
+            if (HexFileStringList[HexFileStringList.Count - 1] == "")
+            {
+                HexFileStringList.RemoveAt(HexFileStringList.Count - 1);
+            }
 
             for (int i = 0; (i < HexFileStringList.Count) && (retval != false); i++)
             {
@@ -116,8 +120,7 @@ class Ehx
                     retval = false;
                     m_HexFileVersion = "Error in hexfile";
                 }
-
-                if (DecodedLine.Substring(0, 8) == "101F9000")
+                else if (DecodedLine.StartsWith("101F9000"))
                 {
                     try
                     {

@@ -26,7 +26,8 @@ class EncDidHex
 
     public void FileOpen(string pathAndFileName)
     {
-        m_fileReader = new StreamReader(pathAndFileName);
+        // The text is read whole here, so the file is closed at once.
+        m_fileReader = new StringReader(File.ReadAllText(pathAndFileName));
     }
 
     /// <summary>
@@ -133,9 +134,11 @@ class EncDidHex
             // Removing CR lets both CRLF and LF files split the same way. A trailing newline
             // leaves an empty last entry.
             HexFileStringList = m_fileReader.ReadToEnd().Replace("\r", "").Split('\n').ToList();
-            // Drops the last entry. This assumes the file ends with a newline; otherwise the last
-            // real line is lost.
-            HexFileStringList.RemoveAt(HexFileStringList.Count - 1);
+            // Drops that empty entry only, so a last line without a newline is kept.
+            if (HexFileStringList[HexFileStringList.Count - 1] == "")
+            {
+                HexFileStringList.RemoveAt(HexFileStringList.Count - 1);
+            }
             m_HexFileVersion = HeaderDec(HexFileStringList[0]);
             int i = 1, lenght = HexFileStringList.Count();
             int baselen = 0, diff = 0;
@@ -155,7 +158,11 @@ class EncDidHex
                     diff += G_WIDTH_TABLE;
                 } while (diff < (baselen - G_WIDTH_TABLE));
 
-                HexFileSecondList.Add(HexFileStringList[i].Substring(diff).ToString());
+                // A line of exactly 60 characters leaves no rest.
+                if (diff < baselen)
+                {
+                    HexFileSecondList.Add(HexFileStringList[i].Substring(diff).ToString());
+                }
             } while (i++ < (lenght - 1));
 
             HexFileStringList.Clear();
@@ -258,7 +265,7 @@ class EncDidHex
     }
 
     /// <summary>
-    /// The reader stays open until the garbage collector runs this finalizer.
+    /// The file itself is closed once read (FileOpen); this closes the reader over its text.
     /// </summary>
     ~EncDidHex()
     {

@@ -160,59 +160,64 @@ class UsbCdcCommunication
         System.Collections.Generic.List<string> removedList = new System.Collections.Generic.List<string>();
         System.Collections.Generic.List<string> addedList = new System.Collections.Generic.List<string>();
 
-        // A Close that throws is taken to mean the device is gone.
-        for (int i = 0; i < m_connectedPorts.Count; i++)
+        // The list is locked while ports are closed, removed and opened again, so SendData on another
+        // thread waits for the end of this pass.
+        lock (m_connectedPorts)
         {
-            try
+            // A Close that throws is taken to mean the device is gone.
+            for (int i = 0; i < m_connectedPorts.Count; i++)
             {
-                m_connectedPorts[i].Close();
-            }
-            catch
-            {
-                removedList.Add(m_connectedPorts[i].PortName);
-
-                m_connectedPorts[i].DataReceived -= new SerialDataReceivedEventHandler(sp_DataReceived);
-                m_connectedPorts.RemoveAt(i);
-            }
-        }
-
-        ComportNameAndVidPid[] portNames = GetCurrentCdcComports();
-
-        if (portNames.Length != m_connectedPorts.Count)
-        {
-            if (m_connectedPorts.Count < portNames.Length)
-            {
-                foreach (ComportNameAndVidPid cpn in portNames)
+                try
                 {
-                    bool exists = false;
+                    m_connectedPorts[i].Close();
+                }
+                catch
+                {
+                    removedList.Add(m_connectedPorts[i].PortName);
 
-                    for (int a = 0; a < m_connectedPorts.Count; a++)
-                    {
-                        if (cpn.PortName == m_connectedPorts[a].PortName)
-                        {
-                            exists = true;
-                        }
-                    }
-
-                    if (!exists)
-                    {
-                        SerialPort p = new SerialPort(cpn.PortName);
-
-                        m_connectedPorts.Add(p);
-                        p.DataReceived += new SerialDataReceivedEventHandler(sp_DataReceived);
-
-                        addedList.Add(cpn.PortName);
-                    }
+                    m_connectedPorts[i].DataReceived -= new SerialDataReceivedEventHandler(sp_DataReceived);
+                    // The next port moves to index i, so i is taken again.
+                    m_connectedPorts.RemoveAt(i--);
                 }
             }
-            else if (m_connectedPorts.Count > portNames.Length)
+
+            ComportNameAndVidPid[] portNames = GetCurrentCdcComports();
+
+            if (portNames.Length != m_connectedPorts.Count)
             {
-                foreach (ComportNameAndVidPid cpn in portNames)
+                if (m_connectedPorts.Count < portNames.Length)
                 {
-                    for (int a = 0; a < m_connectedPorts.Count; a++)
+                    foreach (ComportNameAndVidPid cpn in portNames)
                     {
-                        if (cpn.PortName == m_connectedPorts[a].PortName)
+                        bool exists = false;
+
+                        for (int a = 0; a < m_connectedPorts.Count; a++)
                         {
+                            if (cpn.PortName == m_connectedPorts[a].PortName)
+                            {
+                                exists = true;
+                            }
+                        }
+
+                        if (!exists)
+                        {
+                            SerialPort p = new SerialPort(cpn.PortName);
+
+                            m_connectedPorts.Add(p);
+                            p.DataReceived += new SerialDataReceivedEventHandler(sp_DataReceived);
+
+                            addedList.Add(cpn.PortName);
+                        }
+                    }
+                }
+                else if (m_connectedPorts.Count > portNames.Length)
+                {
+                    // The ports that are no longer found are the removed ones.
+                    for (int a = m_connectedPorts.Count - 1; a >= 0; a--)
+                    {
+                        if (!portNames.Any(cpn => cpn.PortName == m_connectedPorts[a].PortName))
+                        {
+                            removedList.Add(m_connectedPorts[a].PortName);
                             m_connectedPorts[a].Close();
                             m_connectedPorts[a].DataReceived -= new SerialDataReceivedEventHandler(sp_DataReceived);
                             m_connectedPorts.RemoveAt(a);
@@ -220,21 +225,22 @@ class UsbCdcCommunication
                     }
                 }
             }
-        }
 
-        // Ports that cannot be opened are dropped from the list.
-        for (int i = 0; i < m_connectedPorts.Count; i++)
-        {
-            try
+            // Ports that cannot be opened are dropped from the list.
+            for (int i = 0; i < m_connectedPorts.Count; i++)
             {
-                if (!m_connectedPorts[i].IsOpen)
+                try
                 {
-                    m_connectedPorts[i].Open();
+                    if (!m_connectedPorts[i].IsOpen)
+                    {
+                        m_connectedPorts[i].Open();
+                    }
                 }
-            }
-            catch
-            {
-                m_connectedPorts.RemoveAt(i);
+                catch
+                {
+                    // The next port moves to index i, so i is taken again.
+                    m_connectedPorts.RemoveAt(i--);
+                }
             }
         }
 
@@ -290,11 +296,15 @@ class UsbCdcCommunication
     /// <param name="data">Data string to send</param>
     public void SendData(string data)
     {
-        // WriteLine appends the port's NewLine to the data. Every port in the list must be open.
+        // WriteLine appends the port's NewLine to the data. Every port in the list must be open;
+        // the lock waits for a device change pass to end.
         m_lastCommand = data;
-        foreach (System.IO.Ports.SerialPort p in m_connectedPorts)
+        lock (m_connectedPorts)
         {
-            p.WriteLine(data);
+            foreach (System.IO.Ports.SerialPort p in m_connectedPorts)
+            {
+                p.WriteLine(data);
+            }
         }
     }
 

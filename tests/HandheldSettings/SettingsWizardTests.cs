@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
+using Microsoft.Win32;
 using HandheldSettings;
 using Tests.GenericRfid;
 using Xunit;
@@ -12,7 +13,8 @@ using Xunit;
 namespace Tests.HandheldSettings
 {
     /// <summary>
-    /// The settings wizard against the simulated reader, plugged in on USB (registered in the Mono registry).
+    /// The settings wizard against the simulated reader, plugged in on USB (registered in the Mono registry),
+    /// and its USB link (UsbCdcCommunication) as readers come and go.
     /// </summary>
     public class SettingsWizardTests
     {
@@ -137,6 +139,109 @@ namespace Tests.HandheldSettings
                 finally
                 {
                     Close(form);
+                }
+            }
+        }
+
+        /// <summary>A registered USB reader whose port cannot be opened; Dispose unregisters it.</summary>
+        private sealed class DeadPort : IDisposable
+        {
+            private const string Devices = @"SYSTEM\CurrentControlSet\Services\usbser\Enum";
+            private readonly string name = "dead" + Guid.NewGuid().ToString("N");
+            private readonly string instance;
+
+            public DeadPort()
+            {
+                this.instance = @"USB\VID_306A&PID_6004\" + this.name;
+                using (RegistryKey parameters = Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Enum\" + this.instance + @"\Device Parameters"))
+                    parameters.SetValue("PortName", "/nonexistent/" + this.name);
+                using (RegistryKey devices = Registry.LocalMachine.CreateSubKey(Devices))
+                    devices.SetValue(this.instance, this.instance);
+            }
+
+            public void Dispose()
+            {
+                using (RegistryKey devices = Registry.LocalMachine.CreateSubKey(Devices))
+                    devices.DeleteValue(this.instance);
+                Registry.LocalMachine.DeleteSubKeyTree(@"SYSTEM\CurrentControlSet\Enum\" + this.instance);
+            }
+        }
+
+        private static UsbCdcCommunication UsbLink()
+        {
+            return new UsbCdcCommunication(new System.Collections.Generic.List<UsbCdcCommunication.UsbCdcVidPid> { new UsbCdcCommunication.UsbCdcVidPid("306A", "6004") });
+        }
+
+        [Fact]
+        public void UsbLinkDropsEveryPortThatCannotOpen()
+        {
+            using (new DeadPort())
+            using (new DeadPort())
+            {
+                UsbCdcCommunication usb = UsbLink();
+                bool none = false;
+                usb.OnNoCdcDevice += () => none = true;
+                usb.Start();
+                usb.Stop();
+
+                Assert.True(none);
+                usb.SendData("V");
+            }
+        }
+
+        [Fact]
+        public void UsbLinkUnpluggingOneOfTwoReadersKeepsTheOther()
+        {
+            using (var kept = SimulatedReader.StartRegistered(Lid574))
+            {
+                UsbCdcCommunication usb = UsbLink();
+                string unplugged;
+                using (var other = SimulatedReader.StartRegistered(Lid574))
+                {
+                    unplugged = other.PortName;
+                    usb.Start();
+                }
+                int left = -1;
+                string[] removed = null;
+                usb.OnRemoveCdcDevice += (count, names) => { left = count; removed = names; };
+                usb.OnNoCdcDevice += () => left = 0;
+                try
+                {
+                    Until(() => left >= 0);
+                    Assert.Equal(1, left);
+                    Assert.Equal(new[] { unplugged }, removed);
+                    usb.SendData("V");
+                }
+                finally
+                {
+                    usb.Stop();
+                }
+            }
+        }
+
+        [Fact]
+        public void UsbLinkSendsWhileADeviceChangeReopensThePorts()
+        {
+            using (SimulatedReader.StartRegistered(Lid574))
+            {
+                UsbCdcCommunication usb = UsbLink();
+                usb.Start();
+                try
+                {
+                    using (new DeadPort())
+                    {
+                        // the watcher's pass (after its poll and half a second) closes and reopens the port
+                        Stopwatch watch = Stopwatch.StartNew();
+                        while (watch.ElapsedMilliseconds < 3000)
+                        {
+                            usb.SendData("V");
+                            System.Threading.Thread.Sleep(1);
+                        }
+                    }
+                }
+                finally
+                {
+                    usb.Stop();
                 }
             }
         }
