@@ -64,6 +64,20 @@ namespace Tests.HistoryExtractor
         }
 
         [Fact]
+        public void RowNumbersSwitchedOnAfterTheDownloadGetTheirHeader()
+        {
+            using (new HistoryReader())
+            {
+                var model = new HistoryExtractorModel();
+                HistoryReader.Download(model);
+                AppSettingsProvider.Settings.ExportRowNumbers = true;
+
+                Assert.Equal(new[] { "Record number in memory chain;Identifier (target identification)", "1;1", "2;1", "3;2" },
+                    Export(model, "Identifier"));
+            }
+        }
+
+        [Fact]
         public void EmptyTableWritesNoFile()
         {
             using (new HistoryReader())

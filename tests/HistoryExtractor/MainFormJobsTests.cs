@@ -177,6 +177,24 @@ namespace Tests.HistoryExtractor
         }
 
         [Fact]
+        public void DeleteAfterSortingTheGridRemovesTheSelectedRecord()
+        {
+            using (new HistoryReader())
+            using (var form = new MainForm())
+            using (var grid = new HistoryDataGridView { AllowUserToAddRows = false })
+            {
+                HistoryDataRecordCollection data = Download(new MainFormViewmodel(form));
+                grid.SetDataCollection(data);
+                grid.Sort(grid.Columns["Read time"], System.ComponentModel.ListSortDirection.Descending);
+
+                grid.Rows[0].Selected = true;
+                grid.DeleteSelectedRows();
+
+                Assert.Equal(new[] { "08:15:02", "08:00:00" }, data.Select((r, i) => data.GetItemFieldValue(i, "Read time")));
+            }
+        }
+
+        [Fact]
         public void ColumnButtonsHideAndShowFields()
         {
             using (new HistoryReader())

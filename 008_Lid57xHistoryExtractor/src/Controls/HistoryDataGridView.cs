@@ -50,6 +50,8 @@ namespace Lid57xHistoryExtractor.Controls
                 for (var i = 0; i < dataCollection.Count; i++)
                 {
                     Rows.Add();
+                    // The record's index stays with its row when the user sorts the grid.
+                    Rows[i].Tag = i;
                     if (!readerModeTypeC)
                     {
                         // Counts skipped fields, so field j lands in grid column j minus the
@@ -78,13 +80,14 @@ namespace Lid57xHistoryExtractor.Controls
         }
 
         /// <summary>
-        /// A grid row index equals the record index because rows are added in collection order.
+        /// Each row's Tag holds its record index (rows are added in collection order), which a sort
+        /// of the grid by a column does not change.
         /// </summary>
         public void DeleteSelectedRows()
         {
-            foreach (DataGridViewRow row in SelectedRows.Cast<DataGridViewRow>().OrderByDescending(r => r.Index))
+            foreach (DataGridViewRow row in SelectedRows.Cast<DataGridViewRow>().OrderByDescending(r => (int)r.Tag))
             {
-                dataCollection.RemoveAt(row.Index);
+                dataCollection.RemoveAt((int)row.Tag);
             }
             RefreshData();
         }

@@ -34,10 +34,10 @@ namespace Lid57xHistoryExtractor.Controls
             this.dataGrid = dataGrid;
             Click += Clicked;
             // The saved setting overrides the collection's current state. A column counts as
-            // visible when any saved entry contains its identifier, ignoring case.
+            // visible when a saved entry is its identifier.
             settings = AppSettingsProvider.Settings;
             // look for existing setting
-            if (settings.VisibleColumns.Any(s => s.ToLower().Contains(myFieldName.ToLower())))
+            if (settings.VisibleColumns.Contains(myFieldName))
             {
                 visibility = true;
             }
@@ -55,8 +55,8 @@ namespace Lid57xHistoryExtractor.Controls
             // Toggles from the collection's state rather than the local flag, so a change made
             // elsewhere is respected.
             visibility = !dataCollection.GetFieldVisibility(fieldIndex);
-            // Adding and removing use exact matches, unlike the case-insensitive substring lookup
-            // in the constructor. The edited list is assigned back as a new array.
+            // Adding and removing use exact matches, as the lookup in the constructor does. The
+            // edited list is assigned back as a new array.
             var items = settings.VisibleColumns.ToList();
             if (visibility && !items.Contains(myFieldName))
             {

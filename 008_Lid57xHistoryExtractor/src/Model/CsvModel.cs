@@ -22,7 +22,7 @@ namespace Lid57xHistoryExtractor.Model
             {
                 try
                 {
-                    StreamWriter streamWriter = new StreamWriter(filename, false);
+                    using StreamWriter streamWriter = new StreamWriter(filename, false);
                     List<string> lineFields = new List<string>();
 
                     // Sorts the passed collection in place, so the grid order changes too. The key
@@ -33,18 +33,15 @@ namespace Lid57xHistoryExtractor.Model
                         return t1.Identifier != t2.Identifier ? t1.Identifier.CompareTo(t2.Identifier) : ((HistoryDataRecord)t1).ReadTime.CompareTo(((HistoryDataRecord)t2).ReadTime);
                     });
 
-                    // A column gets a header when it is visible. The row-number column also needs
-                    // ExportRowNumbers.
+                    // A column gets a header when it is visible, and the row-number column also when
+                    // ExportRowNumbers is on, as in the data lines below.
                     if (settings.ExportColomnHeader)
                     {
                         for (int i = 0; i < dataCollection.ColumnCount; i++)
                         {
-                            if ((i != dataCollection.GetIndexOfField(dataCollection.RowNumber))||settings.ExportRowNumbers)
+                            if (((i == dataCollection.GetIndexOfField(dataCollection.RowNumber)) && settings.ExportRowNumbers) || dataCollection.GetFieldVisibility(i))
                             {
-                                if (dataCollection.GetFieldVisibility(i))
-                                {
-                                    lineFields.Add(dataCollection.GetFieldName(i));
-                                }
+                                lineFields.Add(dataCollection.GetFieldName(i));
                             }
                         }
 
@@ -146,7 +143,7 @@ namespace Lid57xHistoryExtractor.Model
         private static string CheckQuoted(string field)
         {
             if (AppSettingsProvider.Settings.ExportQuoted)
-                return '"' + field + '"';
+                return '"' + field.Replace("\"", "\"\"") + '"';
 
             return field;
         }

@@ -85,10 +85,9 @@ namespace Lid57xHistoryExtractor.View
         private void Viewmodel_HistoryDownloadProgressChanged( object sender, ProgressEventArgs e )
         {
             progressDownloading.ProgressType = eProgressItemType.Standard;
-            // Value is set before Maximum. If Progress is larger than the old Maximum, the bar may
-            // reject the value.
-            progressDownloading.Value = e.Progress;
+            // Maximum is set before Value, so a Progress larger than the old Maximum is taken.
             progressDownloading.Maximum = e.Goal;
+            progressDownloading.Value = e.Progress;
             lblDownloadProgress.Text = e.Progress + " / " + e.Goal;
             lblDownloadProgress.Show();
             pnlDownloading.Invalidate();
@@ -190,19 +189,21 @@ namespace Lid57xHistoryExtractor.View
 
         private void DownloadSettingsClicked(object sender, EventArgs e)
         {
-            DownloadSettingsForm form = new DownloadSettingsForm();
-            form.CompleteMenuFlow = appSettings.DownloadCompleteMenuFlow;
-            form.MenuResultDecimal = appSettings.DownloadMenuResultDecimal;
-            form.TreatZeroAsEmpty = appSettings.TreatZeroAsEmpty;
-            // Settings change only on OK. Cancel leaves appSettings unchanged.
-            if ( form.ShowDialog() == DialogResult.OK )
+            using ( DownloadSettingsForm form = new DownloadSettingsForm() )
             {
-                appSettings.DownloadCompleteMenuFlow = form.CompleteMenuFlow;
-                appSettings.DownloadMenuResultDecimal = form.MenuResultDecimal;
-                appSettings.TreatZeroAsEmpty = form.TreatZeroAsEmpty;
-                // Setting the switch keeps it in line with the setting. Its ValueChanged handler
-                // then writes the same value back and redraws the grid.
-                switchTreatZeroAsEmpty.Value = appSettings.TreatZeroAsEmpty;
+                form.CompleteMenuFlow = appSettings.DownloadCompleteMenuFlow;
+                form.MenuResultDecimal = appSettings.DownloadMenuResultDecimal;
+                form.TreatZeroAsEmpty = appSettings.TreatZeroAsEmpty;
+                // Settings change only on OK. Cancel leaves appSettings unchanged.
+                if ( form.ShowDialog() == DialogResult.OK )
+                {
+                    appSettings.DownloadCompleteMenuFlow = form.CompleteMenuFlow;
+                    appSettings.DownloadMenuResultDecimal = form.MenuResultDecimal;
+                    appSettings.TreatZeroAsEmpty = form.TreatZeroAsEmpty;
+                    // Setting the switch keeps it in line with the setting. Its ValueChanged handler
+                    // then writes the same value back and redraws the grid.
+                    switchTreatZeroAsEmpty.Value = appSettings.TreatZeroAsEmpty;
+                }
             }
         }
 

@@ -15,8 +15,7 @@ namespace Lid57xHistoryExtractor.Data.Collection
     public class HistoryDataRecordCollection : List<HistoryDataRecord>
     {
         /// <summary>
-        /// Field identifiers in column order. No identifier contains another, because the column
-        /// menu looks saved identifiers up by substring.
+        /// Field identifiers in column order; the column menu looks them up in the saved settings.
         /// </summary>
         private static readonly string[] fieldIdentifiers =
         {
