@@ -47,7 +47,7 @@ namespace Lid57xHistoryExtractor.Model
 
 
 
-                        writeLine2CSV(streamWriter, lineFields);
+                        WriteCsvLine(streamWriter, lineFields);
                     }
 
                     // With MatchItems on, a record followed by one with the same identifier is not
@@ -104,7 +104,7 @@ namespace Lid57xHistoryExtractor.Model
                         }
                         if (!settings.MatchItems || !nextMatched)
                         {
-                            writeLine2CSV(streamWriter, lineFields);
+                            WriteCsvLine(streamWriter, lineFields);
                             // Counts output lines, so merged records share one number.
                             exportRowNumber++;
                         }
@@ -126,7 +126,7 @@ namespace Lid57xHistoryExtractor.Model
         /// Separators go between fields only. ExportLineEnd is written before WriteLine's own
         /// newline. The list is cleared for the next line.
         /// </summary>
-        private void writeLine2CSV(StreamWriter streamWriter, List<string> lineFields)
+        private void WriteCsvLine(StreamWriter streamWriter, List<string> lineFields)
         {
             for (int i = 0; i < lineFields.Count; i++)
             {
