@@ -30,7 +30,7 @@ namespace Lid57xHistoryExtractor.Model
                     // identifier end up next to each other, which the matching below relies on.
                     dataCollection.Sort((t1, t2) =>
                     {
-                        return t1.Identifier != t2.Identifier ? t1.Identifier.CompareTo(t2.Identifier) : ((HistoryDataRecord)t1).ReadTime.CompareTo(((HistoryDataRecord)t2).ReadTime);
+                        return t1.Identifier != t2.Identifier ? t1.Identifier.CompareTo(t2.Identifier) : t1.ReadTime.CompareTo(t2.ReadTime);
                     });
 
                     // A column gets a header when it is visible, and the row-number column also when
