@@ -40,11 +40,11 @@ namespace Lid57xHistoryExtractor.Controls
 
                 // When no field qualifies, a single transponder code column is shown, whatever its
                 // visibility.
-                bool readerModeTypeC = false;
+                bool tagCodeColumnOnly = false;
                 if (this.Columns.Count == 0)
                 {
                     Columns.Add("Transponder code", dataCollection.GetFieldName("Transponder code"));
-                    readerModeTypeC = true;
+                    tagCodeColumnOnly = true;
                 }
 
                 for (var i = 0; i < dataCollection.Count; i++)
@@ -52,20 +52,20 @@ namespace Lid57xHistoryExtractor.Controls
                     Rows.Add();
                     // The record's index stays with its row when the user sorts the grid.
                     Rows[i].Tag = i;
-                    if (!readerModeTypeC)
+                    if (!tagCodeColumnOnly)
                     {
                         // Counts skipped fields, so field j lands in grid column j minus the
                         // skips. Example: with field 1 hidden, field 2 goes to column 1.
-                        int realColumIndex = 0;
+                        int skippedFields = 0;
                         for (var j = 0; j < dataCollection.ColumnCount; j++)
                         {
                             if (dataCollection.GetFieldVisibility(j) && dataCollection.AnyRowHasDataForColumn(j))
                             {
-                                this[j - realColumIndex, i].Value = dataCollection.GetItemFieldValue(i, j);
+                                this[j - skippedFields, i].Value = dataCollection.GetItemFieldValue(i, j);
                             }
                             else
                             {
-                                realColumIndex++;
+                                skippedFields++;
                             }
                         }
                     }
