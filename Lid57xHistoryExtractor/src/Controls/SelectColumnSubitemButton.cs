@@ -17,14 +17,14 @@ namespace Lid57xHistoryExtractor.Controls
         private int fieldIndex;
         private HistoryDataRecordCollection dataCollection;
         private AppSettings settings;
-        private string myFieldName = "";
+        private string fieldIdentifier = "";
         private bool visibility = true;
         private HistoryDataGridView dataGrid;
 
         public SelectColumnSubitemButton(HistoryDataRecordCollection dataCollection, int fieldIndex, HistoryDataGridView dataGrid)
         {
             Text = dataCollection.GetFieldName(fieldIndex);
-            myFieldName = dataCollection.GetFieldIdentifier(fieldIndex);
+            fieldIdentifier = dataCollection.GetFieldIdentifier(fieldIndex);
             Image = dataCollection.GetFieldVisibility(fieldIndex) ? Properties.Resources.accept : null;
             ImagePosition = DevComponents.DotNetBar.eImagePosition.Left;
             ButtonStyle = eButtonStyle.TextOnlyAlways;
@@ -37,7 +37,7 @@ namespace Lid57xHistoryExtractor.Controls
             // visible when a saved entry is its identifier.
             settings = AppSettingsProvider.Settings;
             // look for existing setting
-            if (settings.VisibleColumns.Contains(myFieldName))
+            if (settings.VisibleColumns.Contains(fieldIdentifier))
             {
                 visibility = true;
             }
@@ -58,13 +58,13 @@ namespace Lid57xHistoryExtractor.Controls
             // Adding and removing use exact matches, as the lookup in the constructor does. The
             // edited list is assigned back as a new array.
             var items = settings.VisibleColumns.ToList();
-            if (visibility && !items.Contains(myFieldName))
+            if (visibility && !items.Contains(fieldIdentifier))
             {
-                items.Add(myFieldName);
+                items.Add(fieldIdentifier);
             }
-            else if (!visibility && items.Contains(myFieldName))
+            else if (!visibility && items.Contains(fieldIdentifier))
             {
-                items.Remove(myFieldName);
+                items.Remove(fieldIdentifier);
             }
             settings.VisibleColumns = items.ToArray();
             UpdateVisibility();
@@ -83,10 +83,10 @@ namespace Lid57xHistoryExtractor.Controls
             {
                 // Expands the parent with animation turned off for that moment, then restores the
                 // previous animation.
-                var anim = parent.PopupAnimation;
+                var previousAnimation = parent.PopupAnimation;
                 parent.PopupAnimation = ePopupAnimation.None;
                 parent.Expanded = true;
-                parent.PopupAnimation = anim;
+                parent.PopupAnimation = previousAnimation;
             }
         }
     }
