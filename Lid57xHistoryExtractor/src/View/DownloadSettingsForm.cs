@@ -15,10 +15,10 @@ namespace Lid57xHistoryExtractor.View
         #region variables
 
         /// <summary>Variable for keeping selection for "complete menu flow"</summary>
-        private bool bCompleteMenuFlow;
+        private bool completeMenuFlow;
 
         /// <summary>Variable for keeping selection for "result as decimal"</summary>
-        private bool bMenuResultDecimal;
+        private bool menuResultDecimal;
 
         private System.ComponentModel.IContainer components;
 
@@ -51,11 +51,11 @@ namespace Lid57xHistoryExtractor.View
             {
                 // Reflects the checkbox only after Accept; while the dialog is open this returns
                 // the last accepted value.
-                return bCompleteMenuFlow;
+                return completeMenuFlow;
             }
             set
             {
-                bCompleteMenuFlow = value;
+                completeMenuFlow = value;
             }
         }
 
@@ -65,11 +65,11 @@ namespace Lid57xHistoryExtractor.View
         {
             get
             {
-                return bMenuResultDecimal;
+                return menuResultDecimal;
             }
             set
             {
-                bMenuResultDecimal = value;
+                menuResultDecimal = value;
             }
         }
 
@@ -85,8 +85,8 @@ namespace Lid57xHistoryExtractor.View
         {
             // Fields are pushed into the checkboxes on Shown, not in the constructor, so values
             // set through the properties after construction still appear when the dialog opens.
-            CompleteMenuCheck.Checked = bCompleteMenuFlow;
-            MenuResultDecimalCheck.Checked = bMenuResultDecimal;
+            CompleteMenuCheck.Checked = completeMenuFlow;
+            MenuResultDecimalCheck.Checked = menuResultDecimal;
             cbxTreatZeroAsEmpty.Checked = TreatZeroAsEmpty;
         }
 
@@ -95,8 +95,8 @@ namespace Lid57xHistoryExtractor.View
         {
             // Runs only on Accept; Cancel never reaches here, so the properties keep their earlier
             // values and the caller sees no change.
-            bCompleteMenuFlow = CompleteMenuCheck.Checked;
-            bMenuResultDecimal = MenuResultDecimalCheck.Checked;
+            completeMenuFlow = CompleteMenuCheck.Checked;
+            menuResultDecimal = MenuResultDecimalCheck.Checked;
             this.TreatZeroAsEmpty = this.cbxTreatZeroAsEmpty.Checked;
         }
 
