@@ -54,7 +54,7 @@ namespace Lid57xHistoryExtractor.View
             viewmodel.HistoryDownloadProgressChanged += Viewmodel_HistoryDownloadProgressChanged;
             // After a reader clear, this is the only place the busy label is hidden and the
             // buttons are enabled again.
-            viewmodel.HistoryCommunicationDone += ViewModelCommunicationDone;
+            viewmodel.HistoryCommunicationDone += Viewmodel_HistoryCommunicationDone;
 
             // Setting binding of switch button to settings
             switchTreatZeroAsEmpty.DataBindings.Add( "Value", appSettings, "TreatZeroAsEmpty" );
@@ -115,16 +115,16 @@ namespace Lid57xHistoryExtractor.View
         /// When the buttons are disabled the busy label is shown, and when they are enabled it is
         /// hidden, so the label always shows the opposite state.
         /// </summary>
-        private void ViewModelEnableButtons(bool bButtons)
+        private void EnableReaderButtons(bool enabled)
         {
-            lblBusy.Visible = !bButtons;
-            btnDownloadHistory.Enabled = bButtons;
-            btnClearHistory.Enabled = bButtons;
+            lblBusy.Visible = !enabled;
+            btnDownloadHistory.Enabled = enabled;
+            btnClearHistory.Enabled = enabled;
         }
 
-        private void ViewModelCommunicationDone( object sender, NotifyEventArgs e )
+        private void Viewmodel_HistoryCommunicationDone( object sender, NotifyEventArgs e )
         {
-            ViewModelEnableButtons( true );
+            EnableReaderButtons( true );
         }
 
         /// <summary>
@@ -180,7 +180,7 @@ namespace Lid57xHistoryExtractor.View
                 == DialogResult.Yes)
             {
                 // Both reader buttons stay disabled until HistoryCommunicationDone comes back.
-                ViewModelEnableButtons( false );
+                EnableReaderButtons( false );
                 viewmodel.ClearReaderHistory();
             }
 
