@@ -366,9 +366,9 @@ namespace Lid57xHistoryExtractor.View
             this.btnSaveHistory = new DevComponents.DotNetBar.ButtonItem();
             this.btnClearHistory = new DevComponents.DotNetBar.ButtonItem();
             this.fileRibbonTab = new DevComponents.DotNetBar.ApplicationButton();
-            this.itemContainer3 = new DevComponents.DotNetBar.ItemContainer();
-            this.buttonItem3 = new DevComponents.DotNetBar.ButtonItem();
-            this.buttonItem4 = new DevComponents.DotNetBar.ButtonItem();
+            this.fileMenuContainer = new DevComponents.DotNetBar.ItemContainer();
+            this.btnFileSave = new DevComponents.DotNetBar.ButtonItem();
+            this.btnFileExit = new DevComponents.DotNetBar.ButtonItem();
             this.ribbontabHistory = new DevComponents.DotNetBar.RibbonTabItem();
             this.btnSettings = new DevComponents.DotNetBar.ButtonItem();
             this.btnDownloadSettings = new DevComponents.DotNetBar.ButtonItem();
@@ -694,46 +694,46 @@ namespace Lid57xHistoryExtractor.View
             this.fileRibbonTab.Name = "fileRibbonTab";
             this.fileRibbonTab.ShowSubItems = false;
             this.fileRibbonTab.SubItems.AddRange( new DevComponents.DotNetBar.BaseItem[] {
-        this.itemContainer3} );
+        this.fileMenuContainer} );
             resources.ApplyResources( this.fileRibbonTab, "fileRibbonTab" );
             // 
-            // itemContainer3
+            // fileMenuContainer
             // 
             // 
             // 
             // 
-            this.itemContainer3.BackgroundStyle.Class = "RibbonFileMenuColumnOneContainer";
-            this.itemContainer3.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.itemContainer3.LayoutOrientation = DevComponents.DotNetBar.eOrientation.Vertical;
-            this.itemContainer3.MinimumSize = new System.Drawing.Size( 120, 0 );
-            this.itemContainer3.Name = "itemContainer3";
-            this.itemContainer3.SubItems.AddRange( new DevComponents.DotNetBar.BaseItem[] {
-        this.buttonItem3,
-        this.buttonItem4} );
+            this.fileMenuContainer.BackgroundStyle.Class = "RibbonFileMenuColumnOneContainer";
+            this.fileMenuContainer.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.fileMenuContainer.LayoutOrientation = DevComponents.DotNetBar.eOrientation.Vertical;
+            this.fileMenuContainer.MinimumSize = new System.Drawing.Size( 120, 0 );
+            this.fileMenuContainer.Name = "fileMenuContainer";
+            this.fileMenuContainer.SubItems.AddRange( new DevComponents.DotNetBar.BaseItem[] {
+        this.btnFileSave,
+        this.btnFileExit} );
             // 
             // 
             // 
-            this.itemContainer3.TitleStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.fileMenuContainer.TitleStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             // 
-            // buttonItem3
+            // btnFileSave
             // 
-            this.buttonItem3.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
-            this.buttonItem3.Image = global::Lid57xHistoryExtractor.Properties.Resources.save;
-            this.buttonItem3.ImageFixedSize = new System.Drawing.Size( 32, 32 );
-            this.buttonItem3.Name = "buttonItem3";
-            this.buttonItem3.SubItemsExpandWidth = 24;
-            resources.ApplyResources( this.buttonItem3, "buttonItem3" );
-            this.buttonItem3.Click += new System.EventHandler( this.SaveButtonClicked );
+            this.btnFileSave.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
+            this.btnFileSave.Image = global::Lid57xHistoryExtractor.Properties.Resources.save;
+            this.btnFileSave.ImageFixedSize = new System.Drawing.Size( 32, 32 );
+            this.btnFileSave.Name = "btnFileSave";
+            this.btnFileSave.SubItemsExpandWidth = 24;
+            resources.ApplyResources( this.btnFileSave, "btnFileSave" );
+            this.btnFileSave.Click += new System.EventHandler( this.SaveButtonClicked );
             // 
-            // buttonItem4
+            // btnFileExit
             // 
-            this.buttonItem4.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
-            this.buttonItem4.Image = global::Lid57xHistoryExtractor.Properties.Resources.exit_round;
-            this.buttonItem4.ImageFixedSize = new System.Drawing.Size( 32, 32 );
-            this.buttonItem4.Name = "buttonItem4";
-            this.buttonItem4.SubItemsExpandWidth = 24;
-            resources.ApplyResources( this.buttonItem4, "buttonItem4" );
-            this.buttonItem4.Click += new System.EventHandler( this.ExitButtonClicked );
+            this.btnFileExit.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
+            this.btnFileExit.Image = global::Lid57xHistoryExtractor.Properties.Resources.exit_round;
+            this.btnFileExit.ImageFixedSize = new System.Drawing.Size( 32, 32 );
+            this.btnFileExit.Name = "btnFileExit";
+            this.btnFileExit.SubItemsExpandWidth = 24;
+            resources.ApplyResources( this.btnFileExit, "btnFileExit" );
+            this.btnFileExit.Click += new System.EventHandler( this.ExitButtonClicked );
             // 
             // ribbontabHistory
             // 
@@ -920,9 +920,9 @@ namespace Lid57xHistoryExtractor.View
         private DevComponents.DotNetBar.ButtonItem btnEnableSaveMode;
         private DevComponents.DotNetBar.ButtonItem btnDisableSaveMode;
         private DevComponents.DotNetBar.ButtonItem btnSetDateTime;
-        private DevComponents.DotNetBar.ItemContainer itemContainer3;
-        private DevComponents.DotNetBar.ButtonItem buttonItem3;
-        private DevComponents.DotNetBar.ButtonItem buttonItem4;
+        private DevComponents.DotNetBar.ItemContainer fileMenuContainer;
+        private DevComponents.DotNetBar.ButtonItem btnFileSave;
+        private DevComponents.DotNetBar.ButtonItem btnFileExit;
         private DevComponents.DotNetBar.ButtonItem btnAbout;
         private DevComponents.DotNetBar.Controls.ProgressBarX progressDownloading;
         private DevComponents.DotNetBar.PanelEx pnlDownloading;
