@@ -93,9 +93,7 @@ namespace Lid57xHistoryExtractor.Model
                             // The last record has no successor, so it is always written.
                             if (i < dataCollection.Count - 1)
                             {
-                                var thisItem = dataCollection[i];
-                                var nextItem = dataCollection[i + 1];
-                                nextMatched = NextMatched(thisItem, nextItem);
+                                nextMatched = NextMatched(dataCollection[i], dataCollection[i + 1]);
                             }
                             else
                             {

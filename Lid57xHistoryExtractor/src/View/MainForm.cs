@@ -70,12 +70,10 @@ namespace Lid57xHistoryExtractor.View
             else
                 message = e.DescriptiveMessage;
 
-            string caption = e.ShortMessage;
-            MessageBoxButtons buttons = MessageBoxButtons.OK;
             // Any level other than Info or Warning is shown with the error icon.
             MessageBoxIcon icon = e.Level == NotificationLevel.Info ? MessageBoxIcon.Information :
                 e.Level == NotificationLevel.Warning ? MessageBoxIcon.Warning : MessageBoxIcon.Error;
-            MessageBoxEx.Show(message, caption, buttons, icon);
+            MessageBoxEx.Show(message, e.ShortMessage, MessageBoxButtons.OK, icon);
         }
 
         /// <summary>
@@ -244,8 +242,7 @@ namespace Lid57xHistoryExtractor.View
 
         private void AboutButtonClicked(object sender, EventArgs e)
         {
-            CysavexID aboutCysavexID = new CysavexID();
-            aboutCysavexID.Show();
+            new CysavexID().Show();
         }
 
         private void SaveButtonClicked(object sender, EventArgs e)
