@@ -7,7 +7,7 @@ using CysavexFormsLocalization;
 namespace Lid57xHistoryExtractor.View
 {
     ///<summary>
-    ///Class for offering settings for proper save in csv for spreadsheet.
+    ///Class for offering the settings of a download from the reader (complete menu flow, result as decimal).
     ///</summary>
     public class DownloadSettingsForm : DevComponents.DotNetBar.Office2007Form
     {
