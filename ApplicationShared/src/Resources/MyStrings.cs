@@ -3,8 +3,8 @@ namespace ApplicationShared.Resources
     using CysavexFormsLocalization;
 
     /// <summary>
-    /// The texts that 010 and 011 share, read by key from ApplicationShared.Resources.Strings in
-    /// the current language.
+    /// The texts that Reader_CN_Upload and Reader_CN_Generator share, read by key from
+    /// ApplicationShared.Resources.Strings in the current language.
     /// </summary>
     public class MyStrings : BaseStrings
     {

@@ -103,7 +103,7 @@ namespace ApplicationShared.Views
             lblProgress.Text = (Maximum < Progress)
                 ? string.Format("{0}", Progress)
                 : (ProgressInPercentage)
-                    ? string.Format("{0:0.0}%", (double)Progress / (double)Maximum * 100.0)
+                    ? string.Format("{0:0.0}%", (double)Progress / Maximum * 100.0)
                     : string.Format("{0} / {1}", Progress, Maximum);
         }
 

@@ -1,5 +1,3 @@
-using DevComponents.DotNetBar;
-
 namespace ApplicationShared.Views
 {
     using DevComponents.DotNetBar;
