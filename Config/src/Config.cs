@@ -56,10 +56,10 @@ public partial class Config
     public void SetItem(object id, object value)
     {
         ConfigItem cfgItem = new ConfigItem();
-        object obj_ = this.GetValueById(id);
+        object storedValue = this.GetValueById(id);
         // A stored null value counts as absent here, so setting that id appends a second entry
         // instead of updating the first.
-        if (obj_ == null)
+        if (storedValue == null)
         {
             cfgItem.ItemId = id;
             cfgItem.Object = value;
@@ -83,12 +83,12 @@ public partial class Config
     public object GetValueById(object id)
     {
         object result = null;
-        foreach (ConfigItem kvp in configuration.CompleteConfiguration)
+        foreach (ConfigItem item in configuration.CompleteConfiguration)
         {
-            if ((String)kvp.ItemId == (String)id)
+            if ((String)item.ItemId == (String)id)
             {
                 // No break, so the last matching entry's value wins.
-                result = kvp.Object;
+                result = item.Object;
             }
         }
 
@@ -99,13 +99,12 @@ public partial class Config
     {
         get
         {
-            String Path = System.Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
+            String dataFolder = System.Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
             String AppName = Assembly.GetEntryAssembly().GetName().Name;
             String FileNameCfg = "config.xml";
             // Creates the folder on every access; nothing happens if it already exists.
-            Directory.CreateDirectory(Path + @"\Dorset ID\" + AppName + @"\");
-            String PathAndFileName = Path + @"\Dorset ID\" + AppName + @"\" + FileNameCfg;
-            return PathAndFileName;
+            Directory.CreateDirectory(dataFolder + @"\Dorset ID\" + AppName + @"\");
+            return dataFolder + @"\Dorset ID\" + AppName + @"\" + FileNameCfg;
         }
     }
 
