@@ -25,8 +25,7 @@ namespace TalneVo.Controls
 			VisibleChanged += (s, e) => {
 				if (!initialized && !subbedToLoad) {
 					subbedToLoad = true;
-					var theForm = FindForm();
-					theForm.Load += OwningFormLoaded;
+					FindForm().Load += OwningFormLoaded;
 				}
 			};
 		}

@@ -24,8 +24,8 @@ namespace TalneVo.Controls
 
 		readonly Dictionary<string,string> webUrls = new Dictionary<string,string>
 		{
-			{"nl",DUTCH_URL},
-			{"en",ENGLISH_URL},
+			{DUTCH,DUTCH_URL},
+			{ENGLISH,ENGLISH_URL},
 			{DEFAULT,ENGLISH_URL}
 		};
 
