@@ -121,18 +121,18 @@ namespace StandaloneApplication.Controls
                 StringBuilder sb = new StringBuilder();
 
                 // A null array throws here.
-                foreach (var i in __changelogItems)
+                foreach (var item in __changelogItems)
                 {
-                    if(IsPatchNote(i))
+                    if(IsPatchNote(item))
                     {
                         // Each heading gets a blank line before it, so {"Fix A", "b"} yields an
                         // empty line, then "Fix A", then "- b".
                         sb.AppendLine();
-                        sb.AppendLine(i);
+                        sb.AppendLine(item);
                     }
                     else
                     {
-                        sb.AppendLine("- " + i);
+                        sb.AppendLine("- " + item);
                     }
                 }
 
