@@ -1,6 +1,6 @@
 /*
  * Stand-in for HistoryExtractor.dll, the reader's native library (Windows only), built as
- * libHistoryExtractor.so beside each program that imports it (009 VersionChecker, 008 ReaderDLLModel).
+ * libHistoryExtractor.so beside each program that imports it (Lid57x_toolbox's VersionChecker, Lid57xHistoryExtractor's ReaderDLLModel).
  * Instead of the USB reader it reads the simulated reader's description file named by the
  * environment variable READER_FILE (lines "key=value", '#' comments); no such file means no
  * reader is connected. Keys read here:

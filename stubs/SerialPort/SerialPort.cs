@@ -1,6 +1,6 @@
 // Stand-in for System.IO.Ports.SerialPort, SerialDataReceivedEventArgs and SerialDataReceivedEventHandler
 // (System.dll). Mono's SerialPort never raises DataReceived and cannot open a pseudo-terminal, and the
-// suite's serial code (005 Communicator, 007 UsbCdcCommunication) depends on that event. This source is
+// suite's serial code (Generic_RFID's Communicator, LID57x_ASCII_Bootloader's UsbCdcCommunication) depends on that event. This source is
 // compiled into each assembly that uses the type (it wins over System.dll's, warning CS0436) and holds
 // only the members those files use. The port name is a device path: /dev/ttyACM0, or the program end of
 // a socat pseudo-terminal pair such as /tmp/ttyACM0 (stubs/ReaderDevice). The port is opened as a file in
@@ -15,7 +15,7 @@ namespace System.IO.Ports
 {
     internal delegate void SerialDataReceivedEventHandler(object sender, SerialDataReceivedEventArgs e);
 
-    // Public because a public handler of the code takes it (005 Communicator.DataReceived).
+    // Public because a public handler of the code takes it (Generic_RFID's Communicator.DataReceived).
     public class SerialDataReceivedEventArgs : EventArgs
     {
         internal SerialDataReceivedEventArgs()

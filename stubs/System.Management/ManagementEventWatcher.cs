@@ -1,6 +1,6 @@
 // Stand-in for WMI event watching of System.Management (System.Management.dll), whose
 // ManagementEventWatcher throws NotImplementedException under Mono. Only the members that
-// 007 UsbCdcCommunication uses: ManagementEventWatcher(query), EventArrived, Start, Stop.
+// LID57x_ASCII_Bootloader's UsbCdcCommunication uses: ManagementEventWatcher(query), EventArrived, Start, Stop.
 // Instead of WMI it polls the USB CDC devices registered in the (Mono) registry, where the
 // Windows usbser driver lists them and the reader stand-in (stubs/ReaderDevice) registers itself:
 // the values of HKLM\SYSTEM\CurrentControlSet\Services\usbser\Enum (device instance IDs) and each

@@ -1,4 +1,4 @@
-// Stand-in for the vendor's update server that the launcher (009 Toolbox.cs) asks for list.php,
+// Stand-in for the vendor's update server that the launcher (Lid57x_toolbox's Toolbox.cs) asks for list.php,
 // releasenotes.txt and the setup files. It serves one folder on this machine; list.php answers with the
 // names of the files in that folder, one a line. The launcher reaches it through the http_proxy setting:
 // it asks the proxy to CONNECT to the vendor's server, and with a certificate (a PKCS#12 file with its

@@ -1,6 +1,6 @@
 /*
  * Stand-in for wininet.dll's InternetGetConnectedState (Windows only), loaded by the launcher
- * (009 Toolbox.cs) as libwininet.so under Mono. It answers whether this machine has a network
+ * (Lid57x_toolbox's Toolbox.cs) as libwininet.so under Mono. It answers whether this machine has a network
  * interface up besides loopback.
  */
 #include <ifaddrs.h>

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests.DotNetBarUsers
 {
-    /// <summary>001's busy dialog: its progress text and bar for a count, a percentage and a count past Maximum.</summary>
+    /// <summary>ApplicationShared's busy dialog: its progress text and bar for a count, a percentage and a count past Maximum.</summary>
     public class BusyProgressFormTests
     {
         private static string ProgressText(BusyProgressForm form)

@@ -7,7 +7,7 @@ using Xunit;
 namespace Tests.DotNetBarUsers
 {
     /// <summary>
-    /// 004's changelog entry: headings for "Fix …", "Update …", "Patch …" items, bullets for the others,
+    /// StandaloneApplication.Controls' changelog entry: headings for "Fix …", "Update …", "Patch …" items, bullets for the others,
     /// and its own height following the collapsible panel.
     /// </summary>
     public class ChangelogItemTests

@@ -7,7 +7,7 @@ using Xunit;
 namespace Tests.GenericRfid
 {
     /// <summary>
-    /// 005's Communicator and command sets against the simulated reader.
+    /// Generic_RFID's Communicator and command sets against the simulated reader.
     /// </summary>
     public class CommunicatorTests
     {

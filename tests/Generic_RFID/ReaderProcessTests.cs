@@ -9,7 +9,7 @@ using Xunit;
 namespace Tests.GenericRfid
 {
     /// <summary>
-    /// 005's reader jobs (CustomNameDownload, SoftwareTrigger) against the simulated reader.
+    /// Generic_RFID's reader jobs (CustomNameDownload, SoftwareTrigger) against the simulated reader.
     /// </summary>
     public class ReaderProcessTests
     {

@@ -6,7 +6,7 @@ using Xunit;
 namespace Tests.HandheldSettings
 {
     /// <summary>
-    /// The bootloader's firmware files (007 Ehx and EncDidHex). An Ehx line "0102FD00" holds the bytes
+    /// The bootloader's firmware files (LID57x_ASCII_Bootloader's Ehx and EncDidHex). An Ehx line "0102FD00" holds the bytes
     /// 01 02 FD and the checksum 00, under which the bytes stand as they are.
     /// </summary>
     public class FirmwareFileTests

@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests.ReaderCNUpload
 {
     /// <summary>
-    /// 010's connect against the simulated reader: a reader without custom names is refused.
+    /// Reader_CN_Upload's connect against the simulated reader: a reader without custom names is refused.
     /// </summary>
     public class ConnectTests
     {

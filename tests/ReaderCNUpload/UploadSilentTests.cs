@@ -11,7 +11,7 @@ using Xunit;
 namespace Tests.ReaderCNUpload
 {
     /// <summary>
-    /// 010's silent upload (the one 011 uses) against the simulated reader.
+    /// Reader_CN_Upload's silent upload (the one Reader_CN_Generator uses) against the simulated reader.
     /// </summary>
     public class UploadSilentTests : IDisposable
     {
