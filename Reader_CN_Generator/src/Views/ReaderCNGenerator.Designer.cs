@@ -6,7 +6,7 @@ namespace Reader_CN_Generator.Views
 
     /// <summary>
     /// The fields, components and Dispose of this form are declared in ReaderCNGenerator.cs and
-    /// ReaderCNGenerator.2.cs; this part only builds the controls the code uses.
+    /// ReaderCNGenerator.Handlers.cs; this part only builds the controls the code uses.
     /// </summary>
     public partial class ReaderCNGenerator
     {
