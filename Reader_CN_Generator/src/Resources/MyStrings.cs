@@ -11,12 +11,9 @@ namespace Reader_CN_Generator.Resources
     /// </summary>
     class MyStrings : BaseStrings
     {
-        // ================================================================
-        // SECTION 1: SINGLETON PATTERN
         // This class follows the Singleton design pattern, which ensures only one
         // instance of this class is handed out through Instance, so the application
         // uses the same localized strings everywhere.
-        // ================================================================
 
         private static MyStrings instance;
 
@@ -38,13 +35,11 @@ namespace Reader_CN_Generator.Resources
             }
         }
 
-        // ================================================================
-        // SECTION 2: RESOURCE KEYS
         // These are unique identifiers (keys) that point to specific strings.
         // Each key corresponds to a text entry in the Strings resources.
         //
         // Naming Convention:
-        // Key_<Category>_<DescriptiveName>
+        // Key_<Category><DescriptiveName>, for example Key_StatusNotConnected
         //
         // Categories:
         // - Status: Messages shown in GUI status bar (e.g., "Connected", "Not Connected")
@@ -54,7 +49,6 @@ namespace Reader_CN_Generator.Resources
         // - Warning: Warning messages about potential issues
         // - Autoscan: Messages about autoscan feature
         // - Message: General display messages
-        // ================================================================
 
         private const string StringsResx = "Reader_CN_Generator.Strings";
 
@@ -135,15 +129,13 @@ namespace Reader_CN_Generator.Resources
         /// </summary>
         private const string Key_ConfirmationDisableSendCode = "confirmation_disable_send_code";
         private const string Key_ConfirmationDisableSendCodeTitle = "confirmation_disable_send_code_title";
-        // ================================================================
-        // SECTION 3: PUBLIC PROPERTIES
+
         // These properties provide easy access to localized strings in the code-behind.
         // Each property calls Get(Key_...) which retrieves the localized string
         // for that key from the resource file.
         //
         // Usage Example:
         // lblStatus.Text = MyStrings.Instance.StatusNotConnected;
-        // ================================================================
 
         // --- Status Bar Messages ---
         public string StatusNotConnected => Get(Key_StatusNotConnected);
