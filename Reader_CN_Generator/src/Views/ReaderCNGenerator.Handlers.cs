@@ -405,7 +405,7 @@ namespace Reader_CN_Generator.Views
         #endregion
 
         #region Buttons & Grids
-        private void DataGridView_CellContentDoubleClick(object sender, DataGridViewCellEventArgs e)
+        private void DataGridView_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             // Header clicks (row index -1) and indexes past the last row are ignored.
             if (e.RowIndex >= dataGridView.RowCount || e.RowIndex < 0)
@@ -529,16 +529,16 @@ namespace Reader_CN_Generator.Views
 
         private void btnSaveLog_Click(object sender, EventArgs e)
         {
-            SaveFileDialog saveFileDialog1 = new SaveFileDialog()
+            SaveFileDialog logFileDialog = new SaveFileDialog()
             {
                 FileName = "Log_" + System.DateTime.Now.ToString("yyyy-MM-dd_HH'H'mm'M'ss'S'") + ".txt",
             };
-            if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+            if (logFileDialog.ShowDialog() == DialogResult.OK)
             {
                 // The note is appended before saving, so the saved text contains its own path
                 // line.
-                txtLog.AppendText(String.Format(Resources.MyStrings.Instance.LogSavedTo, saveFileDialog1.FileName));
-                viewmodel.SaveLogFile(saveFileDialog1.FileName, txtLog.Text);
+                txtLog.AppendText(String.Format(Resources.MyStrings.Instance.LogSavedTo, logFileDialog.FileName));
+                viewmodel.SaveLogFile(logFileDialog.FileName, txtLog.Text);
             }
         }
 
@@ -549,17 +549,17 @@ namespace Reader_CN_Generator.Views
             string port = viewmodel.GetPortName();
             viewmodel.Disconnect();
 
-            // Both timers are Windows Forms timers, so their ticks run on the UI thread. tmr1
-            // starts the upload one second after the connection is closed, and tmr2 reconnects one
-            // second after the upload reports back.
-            Timer tmr1 = new Timer() { Interval = 1000 };
-            Timer tmr2 = new Timer() { Interval = 1000 };
+            // Both timers are Windows Forms timers, so their ticks run on the UI thread.
+            // uploadTimer starts the upload one second after the connection is closed, and
+            // reconnectTimer reconnects one second after the upload reports back.
+            Timer uploadTimer = new Timer() { Interval = 1000 };
+            Timer reconnectTimer = new Timer() { Interval = 1000 };
            
-            tmr1.Tick += (s, e2) =>
+            uploadTimer.Tick += (s, e2) =>
             {
                 // Stopping the timer first makes this tick run only once.
-                tmr1.Stop();
-                tmr1.Dispose();
+                uploadTimer.Stop();
+                uploadTimer.Dispose();
                 var file = viewmodel.CustomNameFile;
                 // The progress maximum is the record count, which matches the max passed by the
                 // progress callback below.
@@ -567,26 +567,26 @@ namespace Reader_CN_Generator.Views
                 this.progressForm.Show();
                 ReaderCNUploader.UploadSilent(port, file, (progress) => OnFileProgressChanged(this, progress, file.CustomNameRecords.Count), (success) =>
                 {
-                    // The completion callback may arrive off the UI thread, so tmr2 is wired and
-                    // started through Invoke.
+                    // The completion callback may arrive off the UI thread, so reconnectTimer is
+                    // wired and started through Invoke.
                     this.Invoke(new MethodInvoker(() =>
                     {
-                        tmr2.Tick += (s2, e3) =>
+                        reconnectTimer.Tick += (s2, e3) =>
                         {
                             // This reconnects to the port name read before Disconnect.
                             viewmodel.Connect(port);
-                            tmr2.Stop();
-                            tmr2.Dispose();
+                            reconnectTimer.Stop();
+                            reconnectTimer.Dispose();
                             MessageBoxEx.Show(success ? ApplicationShared.Resources.MyStrings.Instance.MessageUploadFinished : ApplicationShared.Resources.MyStrings.Instance.ErrorUploadFailed);
                             // This closes the progress form, rebinds the grid, clears busy and
                             // refreshes the form, as after a file load.
                             this.OnFileCompleted(this, null);
                         };
-                        tmr2.Start();
+                        reconnectTimer.Start();
                     }));
                 });
             };
-            tmr1.Start();
+            uploadTimer.Start();
         }
 
         private void dataGridView_CellEndEdit(object sender, DataGridViewCellEventArgs e)

@@ -455,7 +455,7 @@ namespace Reader_CN_Generator.Views
                 case "INCORRECT_READER_CONFIG":
                     {
                         string[] errors = e.Extra as string[];
-                        string errorMessage2 = Resources.MyStrings.Instance.ErrorIncorrectReaderConfig;
+                        string errorMessage = Resources.MyStrings.Instance.ErrorIncorrectReaderConfig;
                         StringBuilder errorAppend = new StringBuilder();
                         foreach (var er in errors)
                         {
@@ -484,24 +484,24 @@ namespace Reader_CN_Generator.Views
                         }
                         // ErrorIncorrectReaderConfig is used as a format string. Its {0} receives
                         // the collected lines, each ending with a line break.
-                        errorMessage2 = String.Format(errorMessage2, errorAppend.ToString());
+                        errorMessage = String.Format(errorMessage, errorAppend.ToString());
                         // The level is fixed to WARNING here, whatever e.Level says. The callback
                         // receives true only when the user answers Yes.
-                        DialogResult dr = Notify(errorMessage2, ApplicationShared.Resources.MyStrings.Instance.GenericWarningTitle, MessageBoxButtons.YesNo, NotificationLevel.Warning);
+                        DialogResult dr = Notify(errorMessage, ApplicationShared.Resources.MyStrings.Instance.GenericWarningTitle, MessageBoxButtons.YesNo, NotificationLevel.Warning);
                         e.Callback(dr == DialogResult.Yes);
                         break;
                     }
                 case "INVALID_TAG":
                     {
-                        string errorMessage2 = Resources.MyStrings.Instance.ErrorInvalidTag;
-                        Notify(errorMessage2, ApplicationShared.Resources.MyStrings.Instance.GenericWarningTitle, MessageBoxButtons.OK, NotificationLevel.Error);
+                        string errorMessage = Resources.MyStrings.Instance.ErrorInvalidTag;
+                        Notify(errorMessage, ApplicationShared.Resources.MyStrings.Instance.GenericWarningTitle, MessageBoxButtons.OK, NotificationLevel.Error);
                         break;
                     }
                 case "ERASE_CUSTOM_NAMES_FAILED":
                     {
-                        string errorMessage2 = ApplicationShared.Resources.MyStrings.Instance.MessageErasePostFailed;
+                        string errorMessage = ApplicationShared.Resources.MyStrings.Instance.MessageErasePostFailed;
                         string errorTitle = ApplicationShared.Resources.MyStrings.Instance.GenericErrorTitle;
-                        Notify(errorMessage2, errorTitle, MessageBoxButtons.OK, e.Level);
+                        Notify(errorMessage, errorTitle, MessageBoxButtons.OK, e.Level);
                         break;
                     }
                 // Success is shown through PopupForm with this form as owner, while the failure
