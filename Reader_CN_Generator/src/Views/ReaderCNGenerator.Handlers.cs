@@ -36,7 +36,6 @@ namespace Reader_CN_Generator.Views
                 // With low battery, OK continues the batch and Cancel stops it.
                 case "LOW_OR_NO_BATTERY":
 
-                    var message = Resources.MyStrings.Instance.ErrorSoftwareTriggerLowOrNoBattery;
                     if (Notify(Resources.MyStrings.Instance.ErrorSoftwareTriggerLowOrNoBattery, ApplicationShared.Resources.MyStrings.Instance.GenericErrorTitle, MessageBoxButtons.OKCancel, e.Level) == DialogResult.Cancel)
                     {
                         viewmodel.StopBatch();
@@ -337,17 +336,14 @@ namespace Reader_CN_Generator.Views
             StringBuilder sb = new StringBuilder();
             if (viewmodel.BatchInProgress)
             {
-                string batch = Resources.MyStrings.Instance.StatusBatchInProgress;
-                sb.Append(String.Format(batch, viewmodel.CurrentBatch.Size));
+                sb.Append(String.Format(Resources.MyStrings.Instance.StatusBatchInProgress, viewmodel.CurrentBatch.Size));
                 sb.Append(StatusSeparator);
             }
             if (connected)
             {
-                string port = Resources.MyStrings.Instance.StatusConnectedTo;
-                string firm = Resources.MyStrings.Instance.StatusFirmwareVersion;
-                sb.Append(String.Format(port, viewmodel.GetPortName()));
+                sb.Append(String.Format(Resources.MyStrings.Instance.StatusConnectedTo, viewmodel.GetPortName()));
                 sb.Append(StatusSeparator);
-                sb.Append(String.Format(firm, firmware));
+                sb.Append(String.Format(Resources.MyStrings.Instance.StatusFirmwareVersion, firmware));
                 sb.Append(StatusSeparator);
                 if (checksum)
                 {
