@@ -956,14 +956,14 @@ namespace Lid57x_toolbox
 
         private void btnCheckForUpdates_Click(object sender, EventArgs e)
         {
-            string test2 = "";
+            string installedVersionString = "";
             string onlineVersionString = "";
 
             RegistryKey reg = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Cysavex ID\\LID57x toolbox\\");
             if (reg != null)
             {
                 Uri provider_url = new Uri(g_szURL);
-                test2 = (string)reg.GetValue("Version");
+                installedVersionString = (string)reg.GetValue("Version");
                 reg.Close();
 
                 try
@@ -998,7 +998,7 @@ namespace Lid57x_toolbox
                     }
 
 
-                    if (onlineVersionString != "" && CheckNewer(test2, onlineVersionString) == false)
+                    if (onlineVersionString != "" && CheckNewer(installedVersionString, onlineVersionString) == false)
                     {
                         MessageBox.Show(GetLanguageString("<updateNoNewerVersion>"), GetLanguageString("<updateInformation>"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
@@ -1843,11 +1843,11 @@ namespace Lid57x_toolbox
 
         private void UpdateExpModuleFirmwareVersionInfo(string message)
         {
-            Action actUpdateScannerStatus = delegate ()
+            Action actShowExpModuleVersion = delegate ()
             {
                 lblExpModuleFirmwareVersion.Text = message;
             };
-            Invoke(actUpdateScannerStatus);
+            Invoke(actShowExpModuleVersion);
         }
 
     }
