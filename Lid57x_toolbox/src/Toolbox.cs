@@ -644,11 +644,10 @@ namespace Lid57x_toolbox
             pbNoReaderConnectedBlock.Visible = false;
 
             string szReaderVersion = GetLanguageString("<readerVersion>");
-            string chkAuto = GetLanguageString("<checkboxAutoUpdate>");
 
             lblFirmwareVersion.Text = szReaderVersion + " " + version;
 
-            chkAutoCheckUpdates.Text = chkAuto;
+            chkAutoCheckUpdates.Text = GetLanguageString("<checkboxAutoUpdate>");
 
             pbSettingsTool.Image = Resources.LID674_Settings_wizard;
             pbBootloader.Image = Resources.LID674_bootloader;
@@ -694,11 +693,10 @@ namespace Lid57x_toolbox
             pbNoReaderConnectedBlock.Visible = false;
 
             string szReaderVersion = GetLanguageString("<readerVersion>");
-            string chkAuto = GetLanguageString("<checkboxAutoUpdate>");
 
             lblFirmwareVersion.Text = szReaderVersion + " " + version;
 
-            chkAutoCheckUpdates.Text = chkAuto;
+            chkAutoCheckUpdates.Text = GetLanguageString("<checkboxAutoUpdate>");
 
             pbSettingsTool.Image = Resources.soft57xIcon;
             pbBootloader.Image = Resources.bootloader_small;
@@ -742,11 +740,10 @@ namespace Lid57x_toolbox
                 pbNoReaderConnectedBlock.Visible = false;
 
                 string szReaderVersion = GetLanguageString("<readerVersion>");
-                string chkAuto = GetLanguageString("<checkboxAutoUpdate>");
 
                 lblFirmwareVersion.Text = szReaderVersion + " " + version;
 
-                chkAutoCheckUpdates.Text = chkAuto;
+                chkAutoCheckUpdates.Text = GetLanguageString("<checkboxAutoUpdate>");
 
                 pbSettingsTool.Image = Resources.soft57xIcon;
                 pbBootloader.Image = Resources.bootloader_small;
@@ -788,11 +785,10 @@ namespace Lid57x_toolbox
                 pbNoReaderConnectedBlock.Visible = false;
 
                 string szReaderVersion = GetLanguageString("<readerVersion>");
-                string chkAuto = GetLanguageString("<checkboxAutoUpdate>");
 
                 lblFirmwareVersion.Text = szReaderVersion + " " + version;
 
-                chkAutoCheckUpdates.Text = chkAuto;
+                chkAutoCheckUpdates.Text = GetLanguageString("<checkboxAutoUpdate>");
 
                 pbSettingsTool.Image = Resources.soft57xIcon;
                 pbBootloader.Image = Resources.bootloader_small;
@@ -962,7 +958,6 @@ namespace Lid57x_toolbox
             RegistryKey reg = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Cysavex ID\\LID57x toolbox\\");
             if (reg != null)
             {
-                Uri provider_url = new Uri(g_szURL);
                 installedVersionString = (string)reg.GetValue("Version");
                 reg.Close();
 
@@ -1050,7 +1045,7 @@ namespace Lid57x_toolbox
         {
             pbCheckForUpdates.BackColor = colCheckForUpdatesMouseHover;
             lblCheckForUpdates.BackColor = colCheckForUpdatesMouseHover;
-            lblInfo.Text = GetLanguageString("<infoUpdateButton>"); ;
+            lblInfo.Text = GetLanguageString("<infoUpdateButton>");
         }
 
         private void pbCheckForUpdates_MouseLeave(object sender, EventArgs e)
@@ -1082,8 +1077,8 @@ namespace Lid57x_toolbox
                             iRunningByteTotal += iByteSize;
 
 
-                            double dIndex = (double)(iRunningByteTotal);
-                            double dTotal = (double)byteBuffer.Length;
+                            double dIndex = iRunningByteTotal;
+                            double dTotal = byteBuffer.Length;
                             double dProgressPercentage = (dIndex / dTotal);
                             int iProgressPercentage = (int)(dProgressPercentage * 100);
 
