@@ -79,7 +79,7 @@ namespace Reader_CN_Upload.ViewModels
         {
             get
             {
-                return connectedReader?.Firmware ?? null;
+                return connectedReader?.Firmware;
             }
         }
 
@@ -338,13 +338,13 @@ namespace Reader_CN_Upload.ViewModels
                                         if (connectedReader.Firmware.Contains("GR252"))
                                         {
                                             var strDisplayStringGr252 = "fL%T%n%C3%n%M%I%n%N%L04%O0D";
-                                            string strDisplayStringReply = new string(rfid.DoCommand(strDisplayStringGr252, 1));
+                                            _ = rfid.DoCommand(strDisplayStringGr252, 1);
                                         }
 
                                         if (connectedReader.Firmware.Contains("LID574"))
                                         {
                                             var strDisplayStringLid574 = "fL%T%n%N %C3%n%M%I%n%L04%O0F";
-                                            string strDisplayStringReply = new string(rfid.DoCommand(strDisplayStringLid574, 1));
+                                            _ = rfid.DoCommand(strDisplayStringLid574, 1);
                                         }
                                     }
                                 }
@@ -360,7 +360,7 @@ namespace Reader_CN_Upload.ViewModels
                                 bSelectedByte6 = (byte)(bSelectedByte6 | 0x80);
                                 strByte6 = bSelectedByte6.ToString("X2");
                                 string newstring = reply.Substring(1, 2) + strByte6 + reply.Substring(5, 16);
-                                newstring = connectedReader.SetConfig(newstring); ;
+                                newstring = connectedReader.SetConfig(newstring);
                                 reply = new string(rfid.DoCommand(newstring, 1));
                             }
                             else

@@ -380,11 +380,7 @@ namespace Reader_CN_Upload.Views
                     // whole transfer.
                     busy = true;
                     this.Update();
-                    Action<bool> onCompleteComplete = (success) =>
-                    {
-                        onCompleted?.Invoke(success);
-                    };
-                    this.viewmodel.Upload(erase, onProgressUpdate, onCompleteComplete);
+                    this.viewmodel.Upload(erase, onProgressUpdate, onCompleted);
                 } else
                 {
                     // Declining still reports failure, so callers close their progress form and
