@@ -40,22 +40,22 @@ namespace Generic_RFID.Utilities
             //get configuration
             string configuration = new string(communicator.DoCommand(writeConfigData,1));
             string byteInHex1 = configuration.Substring(1, 2);
-            string byteInHex2 = configuration.Substring(11, 2);
-            string byteInHex3 = configuration.Substring(15, 2);
+            string byteInHex6 = configuration.Substring(11, 2);
+            string byteInHex8 = configuration.Substring(15, 2);
             byte byte1 = byte.Parse(byteInHex1, System.Globalization.NumberStyles.HexNumber);
-            byte byte2 = byte.Parse(byteInHex2, System.Globalization.NumberStyles.HexNumber);
-            byte byte3 = byte.Parse(byteInHex3, System.Globalization.NumberStyles.HexNumber);
+            byte byte6 = byte.Parse(byteInHex6, System.Globalization.NumberStyles.HexNumber);
+            byte byte8 = byte.Parse(byteInHex8, System.Globalization.NumberStyles.HexNumber);
             //parse enable custom names, send customer names
             CustomNamesEnabled = (byte1 & 64) == 64;
             SendsCustomName = ((byte1 & 16) == 16);
             // The check is true when bit 0x04 is clear, so a set bit means no checksum.
-            HasChecksum = ((byte2 & 251) == byte2);
+            HasChecksum = ((byte6 & 251) == byte6);
             // The check is true when bit 0x20 is clear; SetSendTagType clears that bit to enable
             // tag type.
-            HasTagType = ((byte3 & 223) == byte3);
+            HasTagType = ((byte8 & 223) == byte8);
             bool sendCodesAsComPort = ((byte1 & 128) == 128);
-            bool sendCodesAsKeyboard = ((byte3 & 64) == 64);
-            bool sendCodesAsExpansionModule = ((byte3 & 2) == 2);
+            bool sendCodesAsKeyboard = ((byte8 & 64) == 64);
+            bool sendCodesAsExpansionModule = ((byte8 & 2) == 2);
             // The order matters when several bits are set: COM port wins, then keyboard, then
             // expansion module.
             if (sendCodesAsComPort)
@@ -136,16 +136,16 @@ namespace Generic_RFID.Utilities
             string writeConfigData = GetConfig;
             //get config
             string configuration = new string(rfid.DoCommand(writeConfigData, 1)); //fill buffer and wait for enter
-            string byteInHex3 = configuration.Substring(15, 2);
-            byte byte3 = byte.Parse(byteInHex3, System.Globalization.NumberStyles.HexNumber);
+            string byteInHex8 = configuration.Substring(15, 2);
+            byte byte8 = byte.Parse(byteInHex8, System.Globalization.NumberStyles.HexNumber);
             if (enable)
-                byte3 &= 223;
+                byte8 &= 223;
             else
-                byte3 |= 32;
+                byte8 |= 32;
             // Rebuilds 28 hex characters: characters 1–14, the new byte 8, then 12 more. A reply
             // shorter than 29 characters makes Substring throw.
-            string complete3 = configuration.Substring(1, 14) + byte3.ToString("x2") + configuration.Substring(17, 12);
-            string newConfig = SetConfig(complete3);
+            string complete = configuration.Substring(1, 14) + byte8.ToString("x2") + configuration.Substring(17, 12);
+            string newConfig = SetConfig(complete);
             string retval = new string(rfid.DoCommand(newConfig, 1)); //fill buffer and wait for enter
             // The cached flag is updated only after the reader confirms.
             bool result = retval.Contains("OK");
@@ -162,36 +162,36 @@ namespace Generic_RFID.Utilities
         {
             string writeConfigData = GetConfig;
             string configuration = new string(rfid.DoCommand(writeConfigData, 1)); //fill buffer and wait for enter
-            string byteInHex3 = configuration.Substring(15, 2);
+            string byteInHex8 = configuration.Substring(15, 2);
             string byteInHex1 = configuration.Substring(1, 2);
-            byte byte3 = byte.Parse(byteInHex3, System.Globalization.NumberStyles.HexNumber);
+            byte byte8 = byte.Parse(byteInHex8, System.Globalization.NumberStyles.HexNumber);
             byte byte1 = byte.Parse(byteInHex1, System.Globalization.NumberStyles.HexNumber);
             switch (mode)
             {
                 case SendCodesMode.None:
                     byte1 &= 127; // << clear 0x80
-                    byte3 &= 191; //clear bit 64
-                    byte3 &= 253; //clear 2
+                    byte8 &= 191; //clear bit 64
+                    byte8 &= 253; //clear 2
                     break;
                 case SendCodesMode.AsExpansionModule:
                     byte1 &= 127; // << clear 0x80
-                    byte3 &= 191; //clear bit 64
-                    byte3 |= 2; //add 2
+                    byte8 &= 191; //clear bit 64
+                    byte8 |= 2; //add 2
                     break;
                 case SendCodesMode.AsHIDDevice:
                     byte1 &= 127; // << clear 0x80
-                    byte3 |= 64; // << Add 0x40
-                    byte3 &= 253; //clear 2
+                    byte8 |= 64; // << Add 0x40
+                    byte8 &= 253; //clear 2
                     break;
                 case SendCodesMode.AsUSBComPort:
                     byte1 |= 128; // << Add 0x80
-                    byte3 &= 191; //clear bit 64
-                    byte3 &= 253; //clear 2
+                    byte8 &= 191; //clear bit 64
+                    byte8 &= 253; //clear 2
                     break;
             }
             // Byte 1 is written upper-case and byte 8 lower-case. Both are valid hex for
             // byte.Parse when the configuration is read back.
-            string complete = byte1.ToString("X2") + configuration.Substring(3, 12) + byte3.ToString("x2") + configuration.Substring(17, 12);
+            string complete = byte1.ToString("X2") + configuration.Substring(3, 12) + byte8.ToString("x2") + configuration.Substring(17, 12);
             string newConfig = SetConfig(complete);
             string retval = new string(rfid.DoCommand(newConfig, 1)); //fill buffer and wait for enter
             bool result = retval.Contains("OK");

@@ -65,8 +65,8 @@ namespace Generic_RFID.Utilities
                 case SendCodesMode.AsUSBComPort:
                 case SendCodesMode.None:
                     string request = GetConfig + "3";
-                    string w = new string(rfid.DoCommand(request, 1));
-                    string byteInHex1 = w.Substring(2, 2);
+                    string configuration = new string(rfid.DoCommand(request, 1));
+                    string byteInHex1 = configuration.Substring(2, 2);
                     byte byte1 = byte.Parse(byteInHex1, System.Globalization.NumberStyles.HexNumber);
                     if (mode == SendCodesMode.None)
                         byte1 &= unchecked((byte)~32);

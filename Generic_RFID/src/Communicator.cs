@@ -30,13 +30,13 @@ namespace Generic_RFID.Utilities
         private SerialPort port;
         // Filled by DataReceived on the port's event thread while the caller's thread adds, waits and removes.
         private IDictionary<string, char[]> pendingRequests = new ConcurrentDictionary<string, char[]>();
-        private Commandset __connectedReader;
+        private Commandset connectedReader;
         private bool hasChecksum = false;
         private bool hasTagType = false;
         private bool isConnected = false;
         private bool isConnecting = false;
 
-        public Commandset ConnectedReader { get { return this.__connectedReader; } private set { this.__connectedReader = value; this.OnPropertyChanged("ConnectedReader"); } }
+        public Commandset ConnectedReader { get { return this.connectedReader; } private set { this.connectedReader = value; this.OnPropertyChanged("ConnectedReader"); } }
         public bool HasChecksum { get { return this.ConnectedReader.HasChecksum; } }
         public bool HasTagType { get { return this.ConnectedReader.HasTagType; } }
         public string Portname { get; private set; }

@@ -33,10 +33,10 @@ namespace Generic_RFID.Utilities
                     }
                     else
                     {
-                        var true_sender = (Communicator)sender;
+                        var communicator = (Communicator)sender;
                         // GR252/LID574/LID674 lines have no length field, so the ID width comes from the
                         // tag type. Other readers send the name length after the tag type.
-                        if (true_sender.ConnectedReader.Firmware.Contains("GR252") || true_sender.ConnectedReader.Firmware.Contains("LID574") || true_sender.ConnectedReader.Firmware.Contains("LID674"))
+                        if (communicator.ConnectedReader.Firmware.Contains("GR252") || communicator.ConnectedReader.Firmware.Contains("LID574") || communicator.ConnectedReader.Firmware.Contains("LID674"))
                         {
                             byte tagType = byte.Parse(dataString.Substring(1, 2), System.Globalization.NumberStyles.HexNumber);
                             byte idlen = 0;
@@ -96,9 +96,9 @@ namespace Generic_RFID.Utilities
                                 string idString = dataString.Substring(3, idlen);
                                 // The reader pads IDs with '*', which is read as zero here. The ID
                                 // becomes bytes as in a tag frame: hex pairs, or text for an odd width.
-                                List<byte> tagID = true_sender.CharArrayToByteArray(idString.Replace('*', '0').ToList());
-                                Transponder tempTransponder = new Transponder(tagID.ToArray(), tagType, customName);
-                                result.Add(tempTransponder);
+                                List<byte> tagID = communicator.CharArrayToByteArray(idString.Replace('*', '0').ToList());
+                                Transponder transponder = new Transponder(tagID.ToArray(), tagType, customName);
+                                result.Add(transponder);
                                 OnProgress(result.Count, -1);
                             }
 
@@ -106,14 +106,14 @@ namespace Generic_RFID.Utilities
                         else
                         {
                             byte tagType = byte.Parse(dataString.Substring(1, 2), System.Globalization.NumberStyles.HexNumber);
-                            byte idlen = byte.Parse(dataString.Substring(3, 2), System.Globalization.NumberStyles.HexNumber);
-                            // idlen here is the name length, so the name is taken from the end and
-                            // the ID is whatever lies between characters 5 and the name.
-                            string customName = dataString.Substring(dataString.Length - idlen);
-                            string idString = dataString.Substring(5, dataString.Length - idlen - 5);
+                            byte nameLength = byte.Parse(dataString.Substring(3, 2), System.Globalization.NumberStyles.HexNumber);
+                            // The name is taken from the end and the ID is whatever lies between
+                            // characters 5 and the name.
+                            string customName = dataString.Substring(dataString.Length - nameLength);
+                            string idString = dataString.Substring(5, dataString.Length - nameLength - 5);
                             List<byte> tagID = rfid.CharArrayToByteArray(idString.ToList());
-                            Transponder tempTransponder = new Transponder(tagID.ToArray(), tagType, customName);
-                            result.Add(tempTransponder);
+                            Transponder transponder = new Transponder(tagID.ToArray(), tagType, customName);
+                            result.Add(transponder);
                             OnProgress(result.Count, -1);
                         }
 
