@@ -72,9 +72,9 @@ namespace Generic_RFID.Utilities
                         byte1 &= unchecked((byte)~32);
                     else
                         byte1 |= 32;
-                        // Format "X" has no padding, so a byte below 0x10 is sent as a single
-                        // digit.
-                        string complete = SetConfig("3" + byte1.ToString("X"));
+                    // Format "X" has no padding, so a byte below 0x10 is sent as a single
+                    // digit.
+                    string complete = SetConfig("3" + byte1.ToString("X"));
                     string retval = new string(rfid.DoCommand(complete, 1));
                     bool result = retval.Contains("OK");
                     if (result)
