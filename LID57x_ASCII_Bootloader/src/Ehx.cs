@@ -37,10 +37,10 @@ class Ehx
     private bool DecodeString(string OriginalString, ref string DecodedString)
     {
         byte OriginalChecksum;
-        byte Div;
-        byte Pot;
+        byte offset;
+        byte rotations;
         byte ReadByte;
-        byte ChecksumOriginals = 0;
+        byte calculatedChecksum = 0;
         bool ret = true;
 
         if ((OriginalString.Length > 0) && (OriginalString.Length % 2 == 0))
@@ -48,28 +48,28 @@ class Ehx
             DecodedString = "";
             OriginalChecksum = (byte)Convert.ToInt16(OriginalString.Substring(OriginalString.Length - 2, 2), 16);
 
-            Div = (byte)(OriginalChecksum / 16);
-            Pot = (byte)(OriginalChecksum % 16);
+            offset = (byte)(OriginalChecksum / 16);
+            rotations = (byte)(OriginalChecksum % 16);
 
-            ChecksumOriginals = 0;
+            calculatedChecksum = 0;
 
             for (int i = 0; i < (OriginalString.Length - 2) / 2; i++)
             {
                 ReadByte = (byte)Convert.ToInt16(OriginalString.Substring(i * 2, 2), 16);
 
-                for (int ix = 0; ix < Pot; ix++)
+                for (int ix = 0; ix < rotations; ix++)
                 {
                     ReadByte = (byte)(((ReadByte >> 1) | (ReadByte << 7)) & 0xFF);
                 }
-                ReadByte = (byte)(ReadByte - Div);
+                ReadByte = (byte)(ReadByte - offset);
                 ReadByte &= 0xFF;
-                ChecksumOriginals = (byte)((ChecksumOriginals + ReadByte) & 0xFF);
+                calculatedChecksum = (byte)((calculatedChecksum + ReadByte) & 0xFF);
                 DecodedString = DecodedString + ReadByte.ToString("X2");
             }
 
-            ChecksumOriginals = (byte)(((ChecksumOriginals ^ 0xFF) + 1) & 0xFF);
+            calculatedChecksum = (byte)(((calculatedChecksum ^ 0xFF) + 1) & 0xFF);
 
-            if (ChecksumOriginals != OriginalChecksum)
+            if (calculatedChecksum != OriginalChecksum)
             {
                 ret = false;
             }
@@ -124,16 +124,16 @@ class Ehx
                 {
                     try
                     {
-                        string tmpStr = DecodedLine.Substring(8);
+                        string versionHex = DecodedLine.Substring(8);
                         // Each step consumes four hex characters but uses only the first two, so
                         // every other byte is taken. Example: "41004200" yields "AB". Zero
                         // characters are kept in the version.
-                        for (int a = 0; a < tmpStr.Length / 4; a++)
+                        for (int a = 0; a < versionHex.Length / 4; a++)
                         {
-                            char tmpchar = (char)Convert.ToInt16(tmpStr.Substring(a * 4, 2), 16);
-                            if (((tmpchar >= '0') && (tmpchar <= '9')) || ((tmpchar >= 'A') && (tmpchar <= 'Z')) || ((tmpchar >= 'a') && (tmpchar <= 'z')) || (tmpchar == 0))
+                            char versionChar = (char)Convert.ToInt16(versionHex.Substring(a * 4, 2), 16);
+                            if (((versionChar >= '0') && (versionChar <= '9')) || ((versionChar >= 'A') && (versionChar <= 'Z')) || ((versionChar >= 'a') && (versionChar <= 'z')) || (versionChar == 0))
                             {
-                                m_HexFileVersion = m_HexFileVersion + tmpchar;
+                                m_HexFileVersion = m_HexFileVersion + versionChar;
                             }
                             else
                             {
@@ -154,14 +154,14 @@ class Ehx
                         }
                         else
                         {
-                            tmpStr = NextDecodedLine.Substring(8);
+                            versionHex = NextDecodedLine.Substring(8);
 
-                            for (int a = 0; a < tmpStr.Length / 4; a++)
+                            for (int a = 0; a < versionHex.Length / 4; a++)
                             {
-                                char tmpchar = (char)Convert.ToInt16(tmpStr.Substring(a * 4, 2), 16);
-                                if (((tmpchar >= '0') && (tmpchar <= '9')) || ((tmpchar >= 'A') && (tmpchar <= 'Z')) || ((tmpchar >= 'a') && (tmpchar <= 'z')) || (tmpchar == 0))
+                                char versionChar = (char)Convert.ToInt16(versionHex.Substring(a * 4, 2), 16);
+                                if (((versionChar >= '0') && (versionChar <= '9')) || ((versionChar >= 'A') && (versionChar <= 'Z')) || ((versionChar >= 'a') && (versionChar <= 'z')) || (versionChar == 0))
                                 {
-                                    m_HexFileVersion = m_HexFileVersion + tmpchar;
+                                    m_HexFileVersion = m_HexFileVersion + versionChar;
                                 }
                             }
                         }

@@ -17,7 +17,7 @@ class EncDidHex
     string m_versionLine = "";
     string m_HexFileVersion;
     private List<string> HexFileStringList;
-    private List<string> HexFileSecondList;
+    private List<string> HexFilePieceList;
 
     public EncDidHex(string pathAndFileName)
     {
@@ -58,16 +58,16 @@ class EncDidHex
     /// <summary>
     /// The last two hex characters are the checksum byte. Its high nibble is subtracted from each
     /// data byte, and its low nibble is how many times each byte is first rotated right. Example:
-    /// checksum 0x23 gives Div 2 and Pot 3, so each byte is rotated right 3 times and then reduced
-    /// by 2. Returns false on an empty or odd-length string, or when the checksum does not match.
+    /// checksum 0x23 gives offset 2 and 3 rotations, so each byte is rotated right 3 times and then
+    /// reduced by 2. Returns false on an empty or odd-length string, or when the checksum does not match.
     /// </summary>
     private bool DecodeString(string OriginalString, ref string DecodedString)
     {
         byte OriginalChecksum;
-        byte Div;
-        byte Pot;
+        byte offset;
+        byte rotations;
         byte ReadByte;
-        byte ChecksumOriginals = 0;
+        byte calculatedChecksum = 0;
         bool ret = true;
 
         if ((OriginalString.Length > 0) && (OriginalString.Length % 2 == 0))
@@ -75,32 +75,32 @@ class EncDidHex
             DecodedString = "";
             OriginalChecksum = (byte)Convert.ToInt16(OriginalString.Substring(OriginalString.Length - 2, 2), 16);
 
-            Div = (byte)(OriginalChecksum / 16);
-            Pot = (byte)(OriginalChecksum % 16);
+            offset = (byte)(OriginalChecksum / 16);
+            rotations = (byte)(OriginalChecksum % 16);
 
-            ChecksumOriginals = 0;
+            calculatedChecksum = 0;
 
             for (int i = 0; i < (OriginalString.Length - 2) / 2; i++)
             {
                 ReadByte = (byte)Convert.ToInt16(OriginalString.Substring(i * 2, 2), 16);
 
-                for (int ix = 0; ix < Pot; ix++)
+                for (int ix = 0; ix < rotations; ix++)
                 {
-                    // One rotate right within 8 bits. Pot can be 0 to 15, and 8 rotations bring
+                    // One rotate right within 8 bits. There can be 0 to 15 rotations, and 8 bring
                     // the byte back to its starting value.
                     ReadByte = (byte)(((ReadByte >> 1) | (ReadByte << 7)) & 0xFF);
                 }
-                ReadByte = (byte)(ReadByte - Div);
+                ReadByte = (byte)(ReadByte - offset);
                 ReadByte &= 0xFF;
-                ChecksumOriginals = (byte)((ChecksumOriginals + ReadByte) & 0xFF);
+                calculatedChecksum = (byte)((calculatedChecksum + ReadByte) & 0xFF);
                 DecodedString = DecodedString + ReadByte.ToString("X2");
             }
 
             // Two's complement of the sum, so the decoded bytes plus the checksum add up to 0
             // modulo 256. Example: a sum of 0x3A gives 0xC6.
-            ChecksumOriginals = (byte)(((ChecksumOriginals ^ 0xFF) + 1) & 0xFF);
+            calculatedChecksum = (byte)(((calculatedChecksum ^ 0xFF) + 1) & 0xFF);
 
-            if (ChecksumOriginals != OriginalChecksum)
+            if (calculatedChecksum != OriginalChecksum)
             {
                 ret = false;
             }
@@ -126,7 +126,7 @@ class EncDidHex
     {
         bool retval = true;
         HexFileStringList = new List<string>();
-        HexFileSecondList = new List<string>();        
+        HexFilePieceList = new List<string>();        
         m_HexFileVersion = "";
 
         if (m_fileReader != null)
@@ -140,33 +140,33 @@ class EncDidHex
                 HexFileStringList.RemoveAt(HexFileStringList.Count - 1);
             }
             m_HexFileVersion = HeaderDec(HexFileStringList[0]);
-            int i = 1, lenght = HexFileStringList.Count();
-            int baselen = 0, diff = 0;
+            int i = 1, lineCount = HexFileStringList.Count();
+            int lineLength = 0, pieceStart = 0;
 
             // Starts at index 1 because index 0 is the header.
             do
             {
-                baselen = HexFileStringList[i].Length;
-                diff = 0;
-                int G_WIDTH_TABLE = 60;
+                lineLength = HexFileStringList[i].Length;
+                pieceStart = 0;
+                int pieceWidth = 60;
 
                 // Each line must be at least 60 characters long. Example: a 150-character line
                 // gives 60, 60 and 30. A 120-character line gives 60 and 60.
                 do
                 {
-                    HexFileSecondList.Add(HexFileStringList[i].Substring(diff, G_WIDTH_TABLE).ToString());
-                    diff += G_WIDTH_TABLE;
-                } while (diff < (baselen - G_WIDTH_TABLE));
+                    HexFilePieceList.Add(HexFileStringList[i].Substring(pieceStart, pieceWidth).ToString());
+                    pieceStart += pieceWidth;
+                } while (pieceStart < (lineLength - pieceWidth));
 
                 // A line of exactly 60 characters leaves no rest.
-                if (diff < baselen)
+                if (pieceStart < lineLength)
                 {
-                    HexFileSecondList.Add(HexFileStringList[i].Substring(diff).ToString());
+                    HexFilePieceList.Add(HexFileStringList[i].Substring(pieceStart).ToString());
                 }
-            } while (i++ < (lenght - 1));
+            } while (i++ < (lineCount - 1));
 
             HexFileStringList.Clear();
-            HexFileStringList = HexFileSecondList.ToList();
+            HexFileStringList = HexFilePieceList.ToList();
             // The total counts 60-character pieces, not file lines.
             m_totalNumberOfLines = HexFileStringList.Count;
         }
@@ -190,26 +190,26 @@ class EncDidHex
         byte xorKey = 0x27;
         byte yKey = 0x78;
        
-        byte[] f = null;
+        byte[] header = null;
         int i = 0;
 
 
-        f = StringToByteArray(strInput);
+        header = StringToByteArray(strInput);
 
         // The last byte is chained to the first byte before the first byte is decoded.
-        f[f.Length - 1] = (byte)(f[f.Length - 1] ^ f[0]);
-        f[f.Length - 1] = (byte)(f[f.Length - 1] ^ yKey);
-        i = f.Length - 2;
+        header[header.Length - 1] = (byte)(header[header.Length - 1] ^ header[0]);
+        header[header.Length - 1] = (byte)(header[header.Length - 1] ^ yKey);
+        i = header.Length - 2;
         do
         {
 
-            f[i] = (byte)(f[i] ^ yKey);
-            f[i] = (byte)(f[i] ^ f[i + 1]);
+            header[i] = (byte)(header[i] ^ yKey);
+            header[i] = (byte)(header[i] ^ header[i + 1]);
         } while (i-- != 0);
 
-        f[0] = (byte)(f[0] ^ xorKey);
+        header[0] = (byte)(header[0] ^ xorKey);
 
-        return ConvertHex(ByteArrayToString(f));
+        return ConvertHex(ByteArrayToString(header));
     }
 
     public static byte[] StringToByteArray(string hex)
@@ -220,10 +220,10 @@ class EncDidHex
              .ToArray();
     }
 
-    public static string ByteArrayToString(byte[] ba)
+    public static string ByteArrayToString(byte[] bytes)
     {
-        StringBuilder hex = new StringBuilder(ba.Length * 2);
-        foreach (byte b in ba)
+        StringBuilder hex = new StringBuilder(bytes.Length * 2);
+        foreach (byte b in bytes)
             hex.AppendFormat("{0:X2}", b);
         return hex.ToString();
     }
