@@ -154,14 +154,14 @@ class EncDidHex
                 // gives 60, 60 and 30. A 120-character line gives 60 and 60.
                 do
                 {
-                    HexFilePieceList.Add(HexFileStringList[i].Substring(pieceStart, pieceWidth).ToString());
+                    HexFilePieceList.Add(HexFileStringList[i].Substring(pieceStart, pieceWidth));
                     pieceStart += pieceWidth;
                 } while (pieceStart < (lineLength - pieceWidth));
 
                 // A line of exactly 60 characters leaves no rest.
                 if (pieceStart < lineLength)
                 {
-                    HexFilePieceList.Add(HexFileStringList[i].Substring(pieceStart).ToString());
+                    HexFilePieceList.Add(HexFileStringList[i].Substring(pieceStart));
                 }
             } while (i++ < (lineCount - 1));
 
