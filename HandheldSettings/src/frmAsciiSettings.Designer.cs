@@ -216,9 +216,9 @@ namespace HandheldSettings
             this.wizPagSelecCommSett,
             this.wizPagBle,
             this.wizPagFinish});
-            this.wizSettingsGr252.FinishButtonClick += new System.ComponentModel.CancelEventHandler(this.wizBootloader_FinishButtonClick);
-            this.wizSettingsGr252.CancelButtonClick += new System.ComponentModel.CancelEventHandler(this.wizBootloader_CancelButtonClick);
-            this.wizSettingsGr252.WizardPageChanging += new DevComponents.DotNetBar.WizardCancelPageChangeEventHandler(this.wiz57xSetup_WizardPageChanging);
+            this.wizSettingsGr252.FinishButtonClick += new System.ComponentModel.CancelEventHandler(this.wizSettingsGr252_FinishButtonClick);
+            this.wizSettingsGr252.CancelButtonClick += new System.ComponentModel.CancelEventHandler(this.wizSettingsGr252_CancelButtonClick);
+            this.wizSettingsGr252.WizardPageChanging += new DevComponents.DotNetBar.WizardCancelPageChangeEventHandler(this.wizSettingsGr252_WizardPageChanging);
             // 
             // wizPagWelcome
             // 
@@ -253,7 +253,7 @@ namespace HandheldSettings
             this.lblWelcomeMid.BackColor = System.Drawing.Color.Transparent;
             this.lblWelcomeMid.Name = "lblWelcomeMid";
             this.helpProvider1.SetShowHelp(this.lblWelcomeMid, ((bool)(resources.GetObject("lblWelcomeMid.ShowHelp"))));
-            this.lblWelcomeMid.Click += new System.EventHandler(this.label2_Click);
+            this.lblWelcomeMid.Click += new System.EventHandler(this.lblWelcomeMid_Click);
             // 
             // lblWelcomeContinue
             // 
@@ -379,7 +379,7 @@ namespace HandheldSettings
             this.cbReadlistEvrimexFlex3.Name = "cbReadlistEvrimexFlex3";
             this.helpProvider1.SetShowHelp(this.cbReadlistEvrimexFlex3, ((bool)(resources.GetObject("cbReadlistEvrimexFlex3.ShowHelp"))));
             this.cbReadlistEvrimexFlex3.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
-            this.cbReadlistEvrimexFlex3.CheckedChanged += new System.EventHandler(this.cbReadlistEvrimexFlex_3_CheckedChanged);
+            this.cbReadlistEvrimexFlex3.CheckedChanged += new System.EventHandler(this.cbReadlistEvrimexFlex3_CheckedChanged);
             // 
             // cbReadlistEvrimexFlex5
             // 
@@ -388,7 +388,7 @@ namespace HandheldSettings
             this.cbReadlistEvrimexFlex5.Name = "cbReadlistEvrimexFlex5";
             this.helpProvider1.SetShowHelp(this.cbReadlistEvrimexFlex5, ((bool)(resources.GetObject("cbReadlistEvrimexFlex5.ShowHelp"))));
             this.cbReadlistEvrimexFlex5.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
-            this.cbReadlistEvrimexFlex5.CheckedChanged += new System.EventHandler(this.cbReadlistEvrimexFlex_5_CheckedChanged);
+            this.cbReadlistEvrimexFlex5.CheckedChanged += new System.EventHandler(this.cbReadlistEvrimexFlex5_CheckedChanged);
             // 
             // cbReadlistEvrimexFlex7
             // 
@@ -397,7 +397,7 @@ namespace HandheldSettings
             this.cbReadlistEvrimexFlex7.Name = "cbReadlistEvrimexFlex7";
             this.helpProvider1.SetShowHelp(this.cbReadlistEvrimexFlex7, ((bool)(resources.GetObject("cbReadlistEvrimexFlex7.ShowHelp"))));
             this.cbReadlistEvrimexFlex7.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
-            this.cbReadlistEvrimexFlex7.CheckedChanged += new System.EventHandler(this.cbReadlistEvrimexFlex_7_CheckedChanged);
+            this.cbReadlistEvrimexFlex7.CheckedChanged += new System.EventHandler(this.cbReadlistEvrimexFlex7_CheckedChanged);
             // 
             // lblReadlistWarning
             // 
@@ -495,7 +495,7 @@ namespace HandheldSettings
             this.wizPagSelectGeneralSettings.StyleMouseDown.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.wizPagSelectGeneralSettings.StyleMouseOver.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.wizPagSelectGeneralSettings.BeforePageDisplayed += new DevComponents.DotNetBar.WizardCancelPageChangeEventHandler(this.wizPagSelectGeneralSettings_BeforePageDisplayed);
-            this.wizPagSelectGeneralSettings.Click += new System.EventHandler(this.wizPagDifferentFirmware_Click);
+            this.wizPagSelectGeneralSettings.Click += new System.EventHandler(this.wizPagSelectGeneralSettings_Click);
             // 
             // cbSettGenShowOnlyCustomNameDisplay
             // 
@@ -591,7 +591,7 @@ namespace HandheldSettings
             0,
             0,
             65536});
-            this.numSettGenVibTime.Leave += new System.EventHandler(this.numSettGenVibrateTime_Changed);
+            this.numSettGenVibTime.Leave += new System.EventHandler(this.numSettGenVibTime_Leave);
             // 
             // lblSettGenVibTime
             // 
@@ -622,7 +622,7 @@ namespace HandheldSettings
             0,
             0,
             65536});
-            this.numSettGenBuzzerTime.Leave += new System.EventHandler(this.numSettGenBuzzerTime_Changed);
+            this.numSettGenBuzzerTime.Leave += new System.EventHandler(this.numSettGenBuzzerTime_Leave);
             // 
             // lblSettGenBuzzerTime
             // 
@@ -652,7 +652,7 @@ namespace HandheldSettings
             0,
             0,
             0});
-            this.numSettGenTriggerTime.Leave += new System.EventHandler(this.numSettGenTriggerTime_Changed);
+            this.numSettGenTriggerTime.Leave += new System.EventHandler(this.numSettGenTriggerTime_Leave);
             // 
             // lblSettGenTriggerTime
             // 
@@ -699,7 +699,7 @@ namespace HandheldSettings
             0,
             0,
             0});
-            this.numSettGenShutDownTime.Leave += new System.EventHandler(this.numSettGenShutDownTime_Changed);
+            this.numSettGenShutDownTime.Leave += new System.EventHandler(this.numSettGenShutDownTime_Leave);
             // 
             // cbSettGenReadOnlyNewId
             // 
@@ -807,7 +807,7 @@ namespace HandheldSettings
             this.wizPagSelecCommSett.Style.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.wizPagSelecCommSett.StyleMouseDown.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.wizPagSelecCommSett.StyleMouseOver.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.wizPagSelecCommSett.AfterPageDisplayed += new DevComponents.DotNetBar.WizardPageChangeEventHandler(this.wizPagBootload_AfterPageDisplayed);
+            this.wizPagSelecCommSett.AfterPageDisplayed += new DevComponents.DotNetBar.WizardPageChangeEventHandler(this.wizPagSelecCommSett_AfterPageDisplayed);
             // 
             // gbSettCommSendCode
             // 
@@ -1273,8 +1273,8 @@ namespace HandheldSettings
             this.MaximizeBox = false;
             this.Name = "frmAsciiSettings";
             this.helpProvider1.SetShowHelp(this, ((bool)(resources.GetObject("$this.ShowHelp"))));
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmAsciiBootloader_FormClosing);
-            this.Load += new System.EventHandler(this.frmAsciiBootloader_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmAsciiSettings_FormClosing);
+            this.Load += new System.EventHandler(this.frmAsciiSettings_Load);
             this.wizSettingsGr252.ResumeLayout(false);
             this.wizPagWelcome.ResumeLayout(false);
             this.wizPagCommunication.ResumeLayout(false);

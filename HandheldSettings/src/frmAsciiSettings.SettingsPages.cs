@@ -145,7 +145,7 @@ namespace HandheldSettings
 			}
 		}
 
-		private void cbReadlistEvrimexFlex_3_CheckedChanged(object sender, EventArgs e)
+		private void cbReadlistEvrimexFlex3_CheckedChanged(object sender, EventArgs e)
 		{
 			if (cbReadlistEvrimexFlex3.Enabled)
 			{
@@ -164,7 +164,7 @@ namespace HandheldSettings
 			}
 		}
 
-		private void cbReadlistEvrimexFlex_5_CheckedChanged(object sender, EventArgs e)
+		private void cbReadlistEvrimexFlex5_CheckedChanged(object sender, EventArgs e)
 		{
 			if (cbReadlistEvrimexFlex5.Enabled)
 			{
@@ -183,7 +183,7 @@ namespace HandheldSettings
 			}
 		}
 
-		private void cbReadlistEvrimexFlex_7_CheckedChanged(object sender, EventArgs e)
+		private void cbReadlistEvrimexFlex7_CheckedChanged(object sender, EventArgs e)
 		{
 			if (cbReadlistEvrimexFlex7.Enabled)
 			{
@@ -456,7 +456,7 @@ namespace HandheldSettings
 		/// <summary>
 		/// The spinner value is cast to int, which drops any fraction.
 		/// </summary>
-		private void numSettGenShutDownTime_Changed(object sender, EventArgs e)
+		private void numSettGenShutDownTime_Leave(object sender, EventArgs e)
 		{
 			if (numSettGenShutDownTime.Enabled)
 			{
@@ -473,7 +473,7 @@ namespace HandheldSettings
 			}
 		}
 
-		private void numSettGenTriggerTime_Changed(object sender, EventArgs e)
+		private void numSettGenTriggerTime_Leave(object sender, EventArgs e)
 		{
 			if (numSettGenTriggerTime.Enabled)
 			{
@@ -490,7 +490,7 @@ namespace HandheldSettings
 			}
 		}
 
-		private void numSettGenBuzzerTime_Changed(object sender, EventArgs e)
+		private void numSettGenBuzzerTime_Leave(object sender, EventArgs e)
 		{
 			if (numSettGenBuzzerTime.Enabled)
 			{
@@ -509,7 +509,7 @@ namespace HandheldSettings
 			}
 		}
 
-		private void numSettGenVibrateTime_Changed(object sender, EventArgs e)
+		private void numSettGenVibTime_Leave(object sender, EventArgs e)
 		{
 			if (numSettGenVibTime.Enabled)
 			{

@@ -618,7 +618,7 @@ namespace HandheldSettings
         /// Closing goes through FormClosing, so the quit question is asked unless the finish page
         /// is visible or m_Error is set.
         /// </summary>
-        private void wizBootloader_CancelButtonClick(object sender, CancelEventArgs e)
+        private void wizSettingsGr252_CancelButtonClick(object sender, CancelEventArgs e)
         {
             this.Close();
         }
@@ -637,7 +637,7 @@ namespace HandheldSettings
         /// is read after the question, so m_usbCdc is stopped only when the close goes ahead and
         /// stays running after a No.
         /// </summary>
-        private void frmAsciiBootloader_FormClosing(object sender, FormClosingEventArgs e)
+        private void frmAsciiSettings_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (wizPagFinish.Visible == false && m_Error == false)
             {
@@ -707,12 +707,12 @@ namespace HandheldSettings
 
         #endregion
 
-        private void wizPagDifferentFirmware_Click(object sender, EventArgs e)
+        private void wizPagSelectGeneralSettings_Click(object sender, EventArgs e)
         {
 
         }
        
-        private void wizPagBootload_AfterPageDisplayed(object sender, DevComponents.DotNetBar.WizardPageChangeEventArgs e)
+        private void wizPagSelecCommSett_AfterPageDisplayed(object sender, DevComponents.DotNetBar.WizardPageChangeEventArgs e)
         {
 
         }
@@ -721,7 +721,7 @@ namespace HandheldSettings
         /// Finish also goes through FormClosing. The quit question is skipped there because
         /// wizPagFinish is visible.
         /// </summary>
-        private void wizBootloader_FinishButtonClick(object sender, CancelEventArgs e)
+        private void wizSettingsGr252_FinishButtonClick(object sender, CancelEventArgs e)
         {
             this.Close();
         }
@@ -769,12 +769,12 @@ namespace HandheldSettings
             m_usbCdc.Stop();
         }
 
-        private void frmAsciiBootloader_Load(object sender, EventArgs e)
+        private void frmAsciiSettings_Load(object sender, EventArgs e)
         {
 
         }
 
-        private void label2_Click(object sender, EventArgs e)
+        private void lblWelcomeMid_Click(object sender, EventArgs e)
         {
 
         }

@@ -113,7 +113,7 @@ namespace HandheldSettings
             }
         }
 
-        private void wiz57xSetup_WizardPageChanging(object sender, WizardCancelPageChangeEventArgs e)
+        private void wizSettingsGr252_WizardPageChanging(object sender, WizardCancelPageChangeEventArgs e)
         {
             // If a device is already connected when leaving the welcome page, the wizard jumps
             // straight to the communication test page.
