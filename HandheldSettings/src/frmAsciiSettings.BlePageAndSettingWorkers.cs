@@ -215,14 +215,14 @@ namespace HandheldSettings
         }
         private void tbSettCommBleFormat_Leave(object sender, EventArgs e)
         {
-            string tmpStr = "";
-            tmpStr = m_CS.FormatStringToReaderBle(tbSettCommBleFormat.Text.ToString());
+            string readerFormat = "";
+            readerFormat = m_CS.FormatStringToReaderBle(tbSettCommBleFormat.Text.ToString());
             // The converted reader string is stored only when it is 30 characters or fewer; a
             // longer result leaves the previous CmdSetFormatStrBle in place, but the format worker
             // below is still started either way.
-            if (tmpStr.Length <= 30)
+            if (readerFormat.Length <= 30)
             {
-                m_CS.CmdSetFormatStrBle = tmpStr;
+                m_CS.CmdSetFormatStrBle = readerFormat;
             }
             if (!bgwUpdateFormat.IsBusy)
             {
@@ -453,17 +453,17 @@ namespace HandheldSettings
         {
             // This works like the settings sender, but sends CmdSetReadlist and parses the reply
             // with CmdSetReadlistResult.
-            UPDATE_READLIST_STATEMACHINE currentStateUpdateSettings = UPDATE_READLIST_STATEMACHINE.TEST_AND_OPEN_COMPORT;
+            UPDATE_READLIST_STATEMACHINE currentStateUpdateReadlist = UPDATE_READLIST_STATEMACHINE.TEST_AND_OPEN_COMPORT;
             String receives = "";
             Stopwatch StopWatchForTiming = new Stopwatch();
-            while ((!bgwUpdateReadlist.CancellationPending) && (currentStateUpdateSettings != UPDATE_READLIST_STATEMACHINE.ERROR) && (currentStateUpdateSettings != UPDATE_READLIST_STATEMACHINE.DONE))
+            while ((!bgwUpdateReadlist.CancellationPending) && (currentStateUpdateReadlist != UPDATE_READLIST_STATEMACHINE.ERROR) && (currentStateUpdateReadlist != UPDATE_READLIST_STATEMACHINE.DONE))
             {
                 receives = receives + Interlocked.Exchange(ref m_receivedData, "");
                 RESULT tmpResult;
-                switch (currentStateUpdateSettings)
+                switch (currentStateUpdateReadlist)
                 {
                     case UPDATE_READLIST_STATEMACHINE.TEST_AND_OPEN_COMPORT:
-                        currentStateUpdateSettings = UPDATE_READLIST_STATEMACHINE.SEND_NEW_CONFIG_READLIST;
+                        currentStateUpdateReadlist = UPDATE_READLIST_STATEMACHINE.SEND_NEW_CONFIG_READLIST;
                         break;
                     case UPDATE_READLIST_STATEMACHINE.SEND_NEW_CONFIG_READLIST:
                         receives = "";
@@ -471,7 +471,7 @@ namespace HandheldSettings
                         m_usbCdc.SendData(m_CS.CmdSetReadlist);
                         StopWatchForTiming.Reset();
                         StopWatchForTiming.Start();
-                        currentStateUpdateSettings = UPDATE_READLIST_STATEMACHINE.WAIT_NEW_CONFIG_READLIST;
+                        currentStateUpdateReadlist = UPDATE_READLIST_STATEMACHINE.WAIT_NEW_CONFIG_READLIST;
                         break;
                     case UPDATE_READLIST_STATEMACHINE.WAIT_NEW_CONFIG_READLIST:
                         tmpResult = m_CS.CmdSetReadlistResult(receives);
@@ -481,7 +481,7 @@ namespace HandheldSettings
                             receives = "";
                             m_receivedData = "";
                             StopWatchForTiming.Reset();
-                            currentStateUpdateSettings = UPDATE_READLIST_STATEMACHINE.DONE;
+                            currentStateUpdateReadlist = UPDATE_READLIST_STATEMACHINE.DONE;
                         }
                         //These means someting in the settings are not supported so show a message
                         else if (tmpResult == RESULT.RESULT_WARN_UNSUPPORTED_SETTING)
@@ -490,7 +490,7 @@ namespace HandheldSettings
                             m_receivedData = "";
                             StopWatchForTiming.Reset();
                             MessageBox.Show("Unsupported setting", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                            currentStateUpdateSettings = UPDATE_READLIST_STATEMACHINE.DONE;
+                            currentStateUpdateReadlist = UPDATE_READLIST_STATEMACHINE.DONE;
                         }
                         else if (tmpResult == RESULT.CHECKSUM)
                         {
@@ -516,7 +516,7 @@ namespace HandheldSettings
                                     this.Close();
                                     break;
                                 case DialogResult.Retry:
-                                    currentStateUpdateSettings = UPDATE_READLIST_STATEMACHINE.TEST_AND_OPEN_COMPORT;
+                                    currentStateUpdateReadlist = UPDATE_READLIST_STATEMACHINE.TEST_AND_OPEN_COMPORT;
                                     break;
                                 case DialogResult.Cancel:
                                     m_Error = true;
@@ -579,17 +579,17 @@ namespace HandheldSettings
         {
             // This works like the settings sender, but sends CmdSetTimeSett and parses the reply
             // with CmdSetTimeSettResult.
-            UPDATE_TIMESETT_STATEMACHINE currentStateUpdateSettings = UPDATE_TIMESETT_STATEMACHINE.TEST_AND_OPEN_COMPORT;
+            UPDATE_TIMESETT_STATEMACHINE currentStateUpdateTimeSett = UPDATE_TIMESETT_STATEMACHINE.TEST_AND_OPEN_COMPORT;
             String receives = "";
             Stopwatch StopWatchForTiming = new Stopwatch();
-            while ((!bgwUpdateTimeSett.CancellationPending) && (currentStateUpdateSettings != UPDATE_TIMESETT_STATEMACHINE.ERROR) && (currentStateUpdateSettings != UPDATE_TIMESETT_STATEMACHINE.DONE))
+            while ((!bgwUpdateTimeSett.CancellationPending) && (currentStateUpdateTimeSett != UPDATE_TIMESETT_STATEMACHINE.ERROR) && (currentStateUpdateTimeSett != UPDATE_TIMESETT_STATEMACHINE.DONE))
             {
                 receives = receives + Interlocked.Exchange(ref m_receivedData, "");
                 RESULT tmpResult;
-                switch (currentStateUpdateSettings)
+                switch (currentStateUpdateTimeSett)
                 {
                     case UPDATE_TIMESETT_STATEMACHINE.TEST_AND_OPEN_COMPORT:
-                        currentStateUpdateSettings = UPDATE_TIMESETT_STATEMACHINE.SEND_NEW_CONFIG_TIMESETT;
+                        currentStateUpdateTimeSett = UPDATE_TIMESETT_STATEMACHINE.SEND_NEW_CONFIG_TIMESETT;
                         break;
                     case UPDATE_TIMESETT_STATEMACHINE.SEND_NEW_CONFIG_TIMESETT:
                         receives = "";
@@ -597,7 +597,7 @@ namespace HandheldSettings
                         m_usbCdc.SendData(m_CS.CmdSetTimeSett);
                         StopWatchForTiming.Reset();
                         StopWatchForTiming.Start();
-                        currentStateUpdateSettings = UPDATE_TIMESETT_STATEMACHINE.WAIT_NEW_CONFIG_TIMESETT;
+                        currentStateUpdateTimeSett = UPDATE_TIMESETT_STATEMACHINE.WAIT_NEW_CONFIG_TIMESETT;
                         break;
                     case UPDATE_TIMESETT_STATEMACHINE.WAIT_NEW_CONFIG_TIMESETT:
                         tmpResult = m_CS.CmdSetTimeSettResult(receives);
@@ -607,7 +607,7 @@ namespace HandheldSettings
                             receives = "";
                             m_receivedData = "";
                             StopWatchForTiming.Reset();
-                            currentStateUpdateSettings = UPDATE_TIMESETT_STATEMACHINE.DONE;
+                            currentStateUpdateTimeSett = UPDATE_TIMESETT_STATEMACHINE.DONE;
                         }
                         //These means someting in the settings are not supported so show a message
                         else if (tmpResult == RESULT.RESULT_WARN_UNSUPPORTED_SETTING)
@@ -616,7 +616,7 @@ namespace HandheldSettings
                             m_receivedData = "";
                             StopWatchForTiming.Reset();
                             MessageBox.Show("Unsupported setting", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                            currentStateUpdateSettings = UPDATE_TIMESETT_STATEMACHINE.DONE;
+                            currentStateUpdateTimeSett = UPDATE_TIMESETT_STATEMACHINE.DONE;
                         }
                         else if (tmpResult == RESULT.CHECKSUM)
                         {
@@ -642,7 +642,7 @@ namespace HandheldSettings
                                     this.Close();
                                     break;
                                 case DialogResult.Retry:
-                                    currentStateUpdateSettings = UPDATE_TIMESETT_STATEMACHINE.TEST_AND_OPEN_COMPORT;
+                                    currentStateUpdateTimeSett = UPDATE_TIMESETT_STATEMACHINE.TEST_AND_OPEN_COMPORT;
                                     break;
                                 case DialogResult.Cancel:
                                     m_Error = true;

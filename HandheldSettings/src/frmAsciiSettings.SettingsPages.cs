@@ -856,26 +856,26 @@ namespace HandheldSettings
 		/// </summary>
 		private void tbSettCommHidUsbFormat_Leave(object sender, EventArgs e)
 		{
-            string xStr = "";
+            string readerFormat = "";
 
             if (rbSettCommSendIdComUsb.Checked)
             {
-                xStr = m_CS.FormatStringToReaderUsbCdc(tbSettCommHidUsbFormat.Text.ToString());
+                readerFormat = m_CS.FormatStringToReaderUsbCdc(tbSettCommHidUsbFormat.Text.ToString());
 
                 // A rejected string is not reported. The format worker below is still started.
-                if (xStr.Length <= 30)
+                if (readerFormat.Length <= 30)
                 {
-                    m_CS.CmdSetFormatStrUsbCdc = xStr;
+                    m_CS.CmdSetFormatStrUsbCdc = readerFormat;
                 }
             }
 
             else if (rbSettCommSendIdHid.Checked)
             {
-                xStr = m_CS.FormatStringToReaderUsbHid(tbSettCommHidUsbFormat.Text.ToString());
+                readerFormat = m_CS.FormatStringToReaderUsbHid(tbSettCommHidUsbFormat.Text.ToString());
 
-                if (xStr.Length <= 30)
+                if (readerFormat.Length <= 30)
                 {
-                    m_CS.CmdSetFormatStrUsbHid = xStr;
+                    m_CS.CmdSetFormatStrUsbHid = readerFormat;
                 }
             }
 

@@ -201,8 +201,8 @@ namespace HandheldSettings
                         }
                         break;
                     case TEST_COMMUNICATION_STATEMACHINE.SERIAL_OK:
-                        RESULT resSerNOR = m_CS.CmdGetSerialNumberResult(strRec);
-                        if (resSerNOR == RESULT.COM_NO_ERROR)
+                        RESULT resSerial = m_CS.CmdGetSerialNumberResult(strRec);
+                        if (resSerial == RESULT.COM_NO_ERROR)
                         {
                             m_receivedData = "";
                             strRec = "";
@@ -373,8 +373,8 @@ namespace HandheldSettings
                     case TEST_COMMUNICATION_STATEMACHINE.POCKET_SETTINGS_C_RECEIVED:
                         // As in the version step, ERROR drops one leading character per pass
                         // and holds off the timeout.
-                        RESULT resPocSetC = m_CS.CmdGetSettingsCResult(strRec);
-                        if (resPocSetC == RESULT.COM_NO_ERROR)
+                        RESULT resSettingsC = m_CS.CmdGetSettingsCResult(strRec);
+                        if (resSettingsC == RESULT.COM_NO_ERROR)
                         {
                             m_receivedData = "";
                             strRec = "";
@@ -384,11 +384,11 @@ namespace HandheldSettings
                             bgwTestCommuncation.ReportProgress(91);
                             state = TEST_COMMUNICATION_STATEMACHINE.POCKET_DATE_TIME_SYNC_RECEIVED;
                         }
-                        else if (resPocSetC == RESULT.ERROR)
+                        else if (resSettingsC == RESULT.ERROR)
                         {
                             strRec = strRec.Substring(1);
                         }
-                        else if (resPocSetC != RESULT.ERROR && mySw.ElapsedMilliseconds > 1000)
+                        else if (resSettingsC != RESULT.ERROR && mySw.ElapsedMilliseconds > 1000)
                         {
                             mySw.Stop();
                             DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(textWizard.TimeoutReceiveConfigString, textWizard.Error,
@@ -414,8 +414,8 @@ namespace HandheldSettings
                         // As in the version step, ERROR drops one leading
                         // character per pass and holds off the timeout. The Substring(1) needs a
                         // non-empty strRec here too.
-                        RESULT resPocDaTi = m_CS.CmdSetDateTimeFullResult(strRec);
-                        if (resPocDaTi == RESULT.COM_NO_ERROR)
+                        RESULT resDateTime = m_CS.CmdSetDateTimeFullResult(strRec);
+                        if (resDateTime == RESULT.COM_NO_ERROR)
                         {
                             m_receivedData = "";
                             strRec = "";
@@ -425,7 +425,7 @@ namespace HandheldSettings
                             bgwTestCommuncation.ReportProgress(92);
                             state = TEST_COMMUNICATION_STATEMACHINE.CODELIST_OK;
                         }
-                        else if (resPocDaTi == RESULT.ERROR)
+                        else if (resDateTime == RESULT.ERROR)
                         {
                             //In case of other reducdant data are received
                             strRec = strRec.Substring(1);
@@ -453,8 +453,8 @@ namespace HandheldSettings
                         }
                         break;
                     case TEST_COMMUNICATION_STATEMACHINE.CODELIST_OK:
-                        RESULT resConL = m_CS.CmdGetCodeListResult(strRec);
-                        if (resConL == RESULT.COM_NO_ERROR)
+                        RESULT resCodeList = m_CS.CmdGetCodeListResult(strRec);
+                        if (resCodeList == RESULT.COM_NO_ERROR)
                         {
                             m_receivedData = "";
                             strRec = "";
@@ -487,8 +487,8 @@ namespace HandheldSettings
                         }
                         break;
                     case TEST_COMMUNICATION_STATEMACHINE.READLIST_OK:
-                        RESULT resRL = m_CS.CmdGetReadListResult(strRec);
-                        if (resRL == RESULT.COM_NO_ERROR)
+                        RESULT resReadList = m_CS.CmdGetReadListResult(strRec);
+                        if (resReadList == RESULT.COM_NO_ERROR)
                         {
                             m_receivedData = "";
                             strRec = "";
