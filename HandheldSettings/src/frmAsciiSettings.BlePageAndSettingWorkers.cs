@@ -399,7 +399,7 @@ namespace HandheldSettings
                             bgwUpdateSetting.CancelAsync();
                             Application.Exit();
                         }
-                        else if (StopWatchForTiming.ElapsedMilliseconds > 1000)
+                        else if (StopWatchForTiming.ElapsedMilliseconds > iComTimeoutMS)
                         {
                             StopWatchForTiming.Stop();
                             DialogResult dr = MessageBox.Show("Timeout on sending config string, please check the USB connection and driver", "Error", MessageBoxButtons.RetryCancel, MessageBoxIcon.Error);
@@ -505,7 +505,7 @@ namespace HandheldSettings
                             bgwUpdateReadlist.CancelAsync();
                             Application.Exit();
                         }
-                        else if (StopWatchForTiming.ElapsedMilliseconds > 1000)
+                        else if (StopWatchForTiming.ElapsedMilliseconds > iComTimeoutMS)
                         {
                             StopWatchForTiming.Stop();
                             DialogResult dr = MessageBox.Show("Timeout on sending readlist string, please check the USB connection and driver", "Error", MessageBoxButtons.RetryCancel, MessageBoxIcon.Error);
@@ -631,7 +631,7 @@ namespace HandheldSettings
                             bgwUpdateTimeSett.CancelAsync();
                             Application.Exit();
                         }
-                        else if (StopWatchForTiming.ElapsedMilliseconds > 1000)
+                        else if (StopWatchForTiming.ElapsedMilliseconds > iComTimeoutMS)
                         {
                             StopWatchForTiming.Stop();
                             DialogResult dr = MessageBox.Show("Timeout on sending readlist string, please check the USB connection and driver", "Error", MessageBoxButtons.RetryCancel, MessageBoxIcon.Error);

@@ -181,7 +181,7 @@ namespace HandheldSettings
                             this.bgwUpdateFormat.CancelAsync();
                             Application.Exit();
                         }
-                        else if (sw.ElapsedMilliseconds > 1000)
+                        else if (sw.ElapsedMilliseconds > iComTimeoutMS)
                         {
                             // The stopwatch is stopped before the dialog, but Retry restarts it
                             // anyway through the send state.
@@ -263,7 +263,7 @@ namespace HandheldSettings
                             this.bgwUpdateFormat.CancelAsync();
                             Application.Exit();
                         }
-                        else if (sw.ElapsedMilliseconds > 1000)
+                        else if (sw.ElapsedMilliseconds > iComTimeoutMS)
                         {
                             sw.Stop();
                             DialogResult dr = MessageBox.Show("Timeout on sending USB CDC string, please check the USB connection and driver",
@@ -339,7 +339,7 @@ namespace HandheldSettings
                             this.bgwUpdateFormat.CancelAsync();
                             Application.Exit();
                         }
-                        else if (sw.ElapsedMilliseconds > 1000)
+                        else if (sw.ElapsedMilliseconds > iComTimeoutMS)
                         {
                             sw.Stop();
                             DialogResult dr = MessageBox.Show("Timeout on sending USB HID string, please check the USB connection and driver",
@@ -417,7 +417,7 @@ namespace HandheldSettings
                             this.bgwUpdateFormat.CancelAsync();
                             Application.Exit();
                         }
-                        else if (sw.ElapsedMilliseconds > 1000)
+                        else if (sw.ElapsedMilliseconds > iComTimeoutMS)
                         {
                             sw.Stop();
                             DialogResult dr = MessageBox.Show("Timeout on sending BLE string, please check the USB connection and driver",

@@ -94,7 +94,7 @@ namespace HandheldSettings
                             Application.Exit();
                             break;
                         }
-                        else if (mySw.ElapsedMilliseconds > 1000)
+                        else if (mySw.ElapsedMilliseconds > iComTimeoutMS)
                         {
                             mySw.Stop();
                             // Retry restarts the whole sequence at TEST_AND_OPEN_COMPORT, not at
@@ -144,7 +144,7 @@ namespace HandheldSettings
                             bgwTestCommuncation.ReportProgress(50);
                             state = TEST_COMMUNICATION_STATEMACHINE.CMDSUM_VERSION_OK;
                         }
-                        else if (mySw.ElapsedMilliseconds > 1000)
+                        else if (mySw.ElapsedMilliseconds > iComTimeoutMS)
                         {
                             mySw.Stop();
                             DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(textWizard.TimeoutReceiveBootloaderVersionString, textWizard.Error,
@@ -178,7 +178,7 @@ namespace HandheldSettings
                             bgwTestCommuncation.ReportProgress(60);
                             state = TEST_COMMUNICATION_STATEMACHINE.SERIAL_OK;
                         }
-                        else if (mySw.ElapsedMilliseconds > 1000)
+                        else if (mySw.ElapsedMilliseconds > iComTimeoutMS)
                         {
                             mySw.Stop();
                             DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(textWizard.TimeoutReceiveCodeSumString, textWizard.Error,
@@ -212,7 +212,7 @@ namespace HandheldSettings
                             bgwTestCommuncation.ReportProgress(70);
                             state = TEST_COMMUNICATION_STATEMACHINE.FORMAT_LCD_OK;
                         }
-                        else if (mySw.ElapsedMilliseconds > 1000)
+                        else if (mySw.ElapsedMilliseconds > iComTimeoutMS)
                         {
                             mySw.Stop();
                             DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(textWizard.TimeoutReceiveSerialNumber, textWizard.Error,
@@ -246,7 +246,7 @@ namespace HandheldSettings
                             bgwTestCommuncation.ReportProgress(75);
                             state = TEST_COMMUNICATION_STATEMACHINE.FORMAT_USB_CDC_OK;
                         }
-                        else if (mySw.ElapsedMilliseconds > 1000)
+                        else if (mySw.ElapsedMilliseconds > iComTimeoutMS)
                         {
                             mySw.Stop();
                             DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(textWizard.TimeoutReceiveFormatLcd, textWizard.Error,
@@ -280,7 +280,7 @@ namespace HandheldSettings
                             bgwTestCommuncation.ReportProgress(80);
                             state = TEST_COMMUNICATION_STATEMACHINE.FORMAT_USB_HID_OK;
                         }
-                        else if (mySw.ElapsedMilliseconds > 1000)
+                        else if (mySw.ElapsedMilliseconds > iComTimeoutMS)
                         {
                             mySw.Stop();
                             DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(textWizard.TimeoutReceiveFormatUsbCdc, textWizard.Error,
@@ -314,7 +314,7 @@ namespace HandheldSettings
                             bgwTestCommuncation.ReportProgress(85);
                             state = TEST_COMMUNICATION_STATEMACHINE.FORMAT_BLE_OK;
                         }
-                        else if (mySw.ElapsedMilliseconds > 1000)
+                        else if (mySw.ElapsedMilliseconds > iComTimeoutMS)
                         {
                             mySw.Stop();
                             DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(textWizard.TimeoutReceiveFormatUsbCdc, textWizard.Error,
@@ -348,7 +348,7 @@ namespace HandheldSettings
                             bgwTestCommuncation.ReportProgress(90);
                             state = TEST_COMMUNICATION_STATEMACHINE.POCKET_SETTINGS_C_RECEIVED;
                         }
-                        else if (mySw.ElapsedMilliseconds > 1000)
+                        else if (mySw.ElapsedMilliseconds > iComTimeoutMS)
                         {
                             mySw.Stop();
                             DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(textWizard.TimeoutReceiveFormatBle, textWizard.Error,
@@ -388,7 +388,7 @@ namespace HandheldSettings
                         {
                             strRec = strRec.Substring(1);
                         }
-                        else if (resSettingsC != RESULT.ERROR && mySw.ElapsedMilliseconds > 1000)
+                        else if (resSettingsC != RESULT.ERROR && mySw.ElapsedMilliseconds > iComTimeoutMS)
                         {
                             mySw.Stop();
                             DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(textWizard.TimeoutReceiveConfigString, textWizard.Error,
@@ -430,7 +430,7 @@ namespace HandheldSettings
                             //In case of other reducdant data are received
                             strRec = strRec.Substring(1);
                         }
-                        else if (mySw.ElapsedMilliseconds > 1000)
+                        else if (mySw.ElapsedMilliseconds > iComTimeoutMS)
                         {
                             mySw.Stop();
                             DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(textWizard.TimeoutReceiveDateTimeString + ", " + textWizard.UsbDriverCheck, textWizard.Error,
@@ -464,7 +464,7 @@ namespace HandheldSettings
                             bgwTestCommuncation.ReportProgress(95);
                             state = TEST_COMMUNICATION_STATEMACHINE.READLIST_OK;
                         }
-                        else if (mySw.ElapsedMilliseconds > 1000)
+                        else if (mySw.ElapsedMilliseconds > iComTimeoutMS)
                         {
                             mySw.Stop();
                             DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(textWizard.TimeoutReceiveCodeList, textWizard.Error,
@@ -498,7 +498,7 @@ namespace HandheldSettings
                             bgwTestCommuncation.ReportProgress(96);
                             state = TEST_COMMUNICATION_STATEMACHINE.TIMESETT_OK;
                         }
-                        else if (mySw.ElapsedMilliseconds > 1000)
+                        else if (mySw.ElapsedMilliseconds > iComTimeoutMS)
                         {
                             mySw.Stop();
                             DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(textWizard.TimeoutReceiveReadList, textWizard.Error,
@@ -532,7 +532,7 @@ namespace HandheldSettings
                             bgwTestCommuncation.ReportProgress(97);
                             state = TEST_COMMUNICATION_STATEMACHINE.MEMORY_STATE_OK;
                         }
-                        else if (mySw.ElapsedMilliseconds > 1000)
+                        else if (mySw.ElapsedMilliseconds > iComTimeoutMS)
                         {
                             mySw.Stop();
                             DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(textWizard.TimeoutReceiveTimeSett, textWizard.Error,
@@ -565,7 +565,7 @@ namespace HandheldSettings
                             bgwTestCommuncation.ReportProgress(100);
                             state = TEST_COMMUNICATION_STATEMACHINE.DONE;
                         }
-                        else if (mySw.ElapsedMilliseconds > 1000)
+                        else if (mySw.ElapsedMilliseconds > iComTimeoutMS)
                         {
                             mySw.Stop();
                             DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(textWizard.TimeoutReceiveMemState, textWizard.Error,
