@@ -1080,7 +1080,7 @@ namespace HandheldSettings
                 StringBuilder strBuild = new StringBuilder();
                 strBuild.Clear();
                 strBuild.Append("cR");
-                strBuild.Append(strConfigReadlistNewSett.ToString());
+                strBuild.Append(strConfigReadlistNewSett);
                 strBuild.Append('\r');
                 strCmd = strBuild.ToString();
                 bConfigReadListNewSett = false;
@@ -1172,7 +1172,7 @@ namespace HandheldSettings
                 StringBuilder strBuild = new StringBuilder();
                 strBuild.Clear();
                 strBuild.Append("cT");
-                strBuild.Append(strConfigTimeSettNewSett.ToString());
+                strBuild.Append(strConfigTimeSettNewSett);
                 strBuild.Append('\r');
                 strCmd = strBuild.ToString();
 
@@ -1337,7 +1337,7 @@ namespace HandheldSettings
                 StringBuilder strBuild = new StringBuilder();
                 strBuild.Clear();
                 strBuild.Append(CmdSettingsCWrite);
-                strBuild.Append(strConfigcNewSett.ToString());
+                strBuild.Append(strConfigcNewSett);
                 strBuild.Append('\r');
                 strCmd = strBuild.ToString();
                 bConfigcNewSett = false;
@@ -3002,10 +3002,10 @@ namespace HandheldSettings
         /// </summary>
         private byte setBit(byte bData, byte bPosition)
         {
-            int iData = (int)bData;
+            int iData = bData;
 
             // put bit on position
-            int iMask = 1 << (int)bPosition;
+            int iMask = 1 << bPosition;
 
             // set Bit with or operator
             iData |= iMask;
@@ -3017,8 +3017,8 @@ namespace HandheldSettings
         /// </summary>
         private byte clrBit(byte bData, byte bPosition)
         {
-            int iData = (int)bData;
-            int iMask = 1 << (int)bPosition;
+            int iData = bData;
+            int iMask = 1 << bPosition;
             iData &= ~iMask;
             return (byte)iData;
         }

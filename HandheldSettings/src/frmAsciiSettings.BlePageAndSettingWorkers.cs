@@ -215,8 +215,7 @@ namespace HandheldSettings
         }
         private void tbSettCommBleFormat_Leave(object sender, EventArgs e)
         {
-            string readerFormat = "";
-            readerFormat = m_CS.FormatStringToReaderBle(tbSettCommBleFormat.Text.ToString());
+            string readerFormat = m_CS.FormatStringToReaderBle(tbSettCommBleFormat.Text);
             // The converted reader string is stored only when it is 30 characters or fewer; a
             // longer result leaves the previous CmdSetFormatStrBle in place, but the format worker
             // below is still started either way.

@@ -45,7 +45,7 @@ namespace HandheldSettings
 
             // Only a firmware version string of at least 5 characters shows the boxes, and then
             // only those in the code list. Any shorter string hides all twelve.
-            if (m_CS.StrFirmwareVersion.ToString().Length >= 5)
+            if (m_CS.StrFirmwareVersion.Length >= 5)
             {
                 cbReadlistPsk1.Visible = m_CS.BoolCodeListPsk1;
                 cbReadListPsk2.Visible = m_CS.BoolCodeListPsk2;
@@ -327,19 +327,17 @@ namespace HandheldSettings
             cbSettGenReadOnlyNewId.Checked = m_CS.BoolConfigReadOnlyNewId;
             cbSettGenUseCustomNames.Checked = m_CS.BoolConfigUseCustomNames;
 
-            decimal valShutT = (decimal)m_CS.ConfigShutdTAfterRead;
-            numSettGenShutDownTime.Value = valShutT;
+            numSettGenShutDownTime.Value = m_CS.ConfigShutdTAfterRead;
 
-            decimal valTrigT = (decimal)m_CS.ConfigTriggerTime;
-            numSettGenTriggerTime.Value = valTrigT;
+            numSettGenTriggerTime.Value = m_CS.ConfigTriggerTime;
 
-            decimal valBuzT = (decimal)m_CS.ConfigBuzzerTime;
+            decimal valBuzT = m_CS.ConfigBuzzerTime;
             // Buzzer and vibrate times are kept in tenths and shown in whole units. For example,
             // 15 is shown as 1.5.
             valBuzT = valBuzT / 10;
             numSettGenBuzzerTime.Value = valBuzT;
 
-            decimal valVibT = (decimal)m_CS.ConfigVibrateTime;
+            decimal valVibT = m_CS.ConfigVibrateTime;
             valVibT = valVibT / 10;
             numSettGenVibTime.Value = valVibT;
 
@@ -353,11 +351,11 @@ namespace HandheldSettings
                 // Showing only the custom name depends on custom names being in use.
                 cbSettGenShowOnlyCustomNameDisplay.Enabled = cbSettGenUseCustomNames.Checked;
 
-                decimal valCNBuzT = (decimal)m_CS.ConfigCNBuzzerTime;
+                decimal valCNBuzT = m_CS.ConfigCNBuzzerTime;
                 valCNBuzT = valCNBuzT / 10;
                 numSettGenCNBuzzerTime.Value = valCNBuzT;
 
-                decimal valCNVibT = (decimal)m_CS.ConfigCNVibrateTime;
+                decimal valCNVibT = m_CS.ConfigCNVibrateTime;
                 valCNVibT = valCNVibT / 10;
                 numSettGenCNVibTime.Value = valCNVibT;
             }
@@ -582,8 +580,7 @@ namespace HandheldSettings
 			lblSettSaveMemoryStateValue.Visible = true;
 		   
             // >> 10 divides by 1024. For example, 65536 is shown as 64.
-            int intMemSize = (int)(m_CS.MemoryStateSize >> 10);
-            int intMemUsed = m_CS.MemoryStateUsed;
+            int intMemSize = m_CS.MemoryStateSize >> 10;
             decimal decMemUsed = m_CS.MemoryUsedPercentage;
 
             decimal decNoWithDat = 0;
@@ -596,11 +593,11 @@ namespace HandheldSettings
             decMemUsed = decMemUsed * 100;
             this.lblSettSaveMemoryStateValue.Text = decMemUsed.ToString() + " %";
 
-            // The integer division happens before the cast, so the counts are whole numbers. For
+            // The integer division happens first, so the counts are whole numbers. For
             // example, 65536 / 22 = 2978 and 65536 / 34 = 1927. 22 goes with the line without
             // date/time and 34 with the date/time line.
-            decNoWithDat = (decimal)(m_CS.MemoryStateSize / 22);
-            decWithDat = (decimal)(m_CS.MemoryStateSize / 34);
+            decNoWithDat = m_CS.MemoryStateSize / 22;
+            decWithDat = m_CS.MemoryStateSize / 34;
 
             this.lblSaveSettMemInd.Text = textWizard.lblSettSaveMemIndNoDateTime;
             this.lblSaveSettMemInd.Text = this.lblSaveSettMemInd.Text + "\t\t" + decNoWithDat.ToString();
@@ -860,7 +857,7 @@ namespace HandheldSettings
 
             if (rbSettCommSendIdComUsb.Checked)
             {
-                readerFormat = m_CS.FormatStringToReaderUsbCdc(tbSettCommHidUsbFormat.Text.ToString());
+                readerFormat = m_CS.FormatStringToReaderUsbCdc(tbSettCommHidUsbFormat.Text);
 
                 // A rejected string is not reported. The format worker below is still started.
                 if (readerFormat.Length <= 30)
@@ -871,7 +868,7 @@ namespace HandheldSettings
 
             else if (rbSettCommSendIdHid.Checked)
             {
-                readerFormat = m_CS.FormatStringToReaderUsbHid(tbSettCommHidUsbFormat.Text.ToString());
+                readerFormat = m_CS.FormatStringToReaderUsbHid(tbSettCommHidUsbFormat.Text);
 
                 if (readerFormat.Length <= 30)
                 {

@@ -25,7 +25,7 @@ namespace HandheldSettings
 
             // Culture is fixed to en-US, so the wizard text language is always "en".
             this.currentCulture = new System.Globalization.CultureInfo("en-US");
-            this.textWizard.SelectLanguageStrInput = this.currentCulture.TwoLetterISOLanguageName.ToString();
+            this.textWizard.SelectLanguageStrInput = this.currentCulture.TwoLetterISOLanguageName;
 
             List<UsbCdcCommunication.UsbCdcVidPid> usbCdcVidPidList = new List<UsbCdcCommunication.UsbCdcVidPid>();
             usbCdcVidPidList.Add(new UsbCdcCommunication.UsbCdcVidPid("306A", "6004"));
