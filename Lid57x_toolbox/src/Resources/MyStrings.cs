@@ -31,7 +31,7 @@ namespace Lid57x_Toolbox.Resources
         /// lookup.
         /// </summary>
         private const string
-            StringsResx = "Lid57x_Toolbox.Resources.Strings",
+            StringsResx = "Lid57x_toolbox.Resources.Strings",
             Key_DescAutoupdate = "desc_autoupdate",
             Key_DescCheckUpdates = "desc_checkupdates",
             Key_DescHistoryExtractor = "desc_historyextractor",
