@@ -350,15 +350,15 @@ namespace Generic_RFID.Utilities
             byte chk = 0;
             foreach (char item in characters)
             {
-                char temp = item;
-                if (temp == ' ')
-                    temp = '0';
+                char digit = item;
+                if (digit == ' ')
+                    digit = '0';
                 NumberStyles numstyle = NumberStyles.HexNumber;
                 if (isDecimal)
                     numstyle = NumberStyles.None;
                 // Each character counts as one digit: hex by default, or 0–9 only for decimal tag
                 // types.
-                byte convertedChar = byte.Parse(temp.ToString(), numstyle);
+                byte convertedChar = byte.Parse(digit.ToString(), numstyle);
                 // The byte sum wraps at 256, e.g. "12AB" gives 1+2+10+11 = 24 = 0x18.
                 chk += convertedChar;
             }
