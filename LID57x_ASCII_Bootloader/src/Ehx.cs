@@ -103,7 +103,10 @@ class Ehx
 
         if (m_fileReader != null)
         {
-            HexFileStringList = m_fileReader.ReadToEnd().Replace("\r", "").Split('\n').ToList();
+            string text = m_fileReader.ReadToEnd();
+            // A later CheckFile reads the same text again.
+            m_fileReader = new StringReader(text);
+            HexFileStringList = text.Replace("\r", "").Split('\n').ToList();
             // Only the empty entry after a final newline is dropped; a last line without one is kept.
             if (HexFileStringList[HexFileStringList.Count - 1] == "")
             {

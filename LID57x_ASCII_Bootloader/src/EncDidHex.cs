@@ -132,8 +132,10 @@ class EncDidHex
         if (m_fileReader != null)
         {
             // Removing CR lets both CRLF and LF files split the same way. A trailing newline
-            // leaves an empty last entry.
-            HexFileStringList = m_fileReader.ReadToEnd().Replace("\r", "").Split('\n').ToList();
+            // leaves an empty last entry. A later CheckFile reads the same text again.
+            string text = m_fileReader.ReadToEnd();
+            m_fileReader = new StringReader(text);
+            HexFileStringList = text.Replace("\r", "").Split('\n').ToList();
             // Drops that empty entry only, so a last line without a newline is kept.
             if (HexFileStringList[HexFileStringList.Count - 1] == "")
             {
