@@ -317,7 +317,7 @@ namespace HandheldSettings
                         else if (mySw.ElapsedMilliseconds > iComTimeoutMS)
                         {
                             mySw.Stop();
-                            DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(textWizard.TimeoutReceiveFormatUsbCdc, textWizard.Error,
+                            DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(textWizard.TimeoutReceiveFormatUsbHid, textWizard.Error,
                                                                             MessageBoxButtons.RetryCancel, MessageBoxIcon.Error);
                             switch (dialogResult)
                             {

@@ -39,6 +39,7 @@ namespace UpdateCs
         public string TimeoutReceiveSerialNumber { get { return this.Get("TimeoutReceiveSerialNumber"); } }
         public string TimeoutReceiveFormatLcd { get { return this.Get("TimeoutReceiveFormatLcd"); } }
         public string TimeoutReceiveFormatUsbCdc { get { return this.Get("TimeoutReceiveFormatUsbCdc"); } }
+        public string TimeoutReceiveFormatUsbHid { get { return this.Get("TimeoutReceiveFormatUsbHid"); } }
         public string TimeoutReceiveFormatBle { get { return this.Get("TimeoutReceiveFormatBle"); } }
         public string TimeoutReceiveConfigString { get { return this.Get("TimeoutReceiveConfigString"); } }
         public string TimeoutReceiveDateTimeString { get { return this.Get("TimeoutReceiveDateTimeString"); } }
