@@ -272,15 +272,15 @@ namespace Reader_CN_Generator.ViewModels
                                 connected = false;
 
                                 // shut down communications
-                                rfid.Disconnect();
-                                rfid = null;
+                                Disconnect();
                             }
                         }
                         ), warnings.ToArray());
                 }
 
-                // Start AutoProcess if a batch was already in progress when connecting
-                if (BatchInProgress && ConnectedReader.SupportsSoftwareTrigger)
+                // Start AutoProcess if a batch was already in progress when connecting, unless the
+                // user refused the settings change above
+                if (BatchInProgress && IsConnected() && ConnectedReader.SupportsSoftwareTrigger)
                 {
                     SetupForSoftwareTrigger();
                 }
