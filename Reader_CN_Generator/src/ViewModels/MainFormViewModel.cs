@@ -85,6 +85,9 @@ namespace Reader_CN_Generator.ViewModels
 
         private Communicator rfid;
 
+        // held while a file is appended on its thread; a tag read meanwhile waits for it
+        private readonly object fileLock = new object();
+
         public MainFormViewModel(Form owner)
         {
             this.owner = owner;
@@ -333,7 +336,11 @@ namespace Reader_CN_Generator.ViewModels
         {
             if (owner.InvokeRequired)
             {
-                owner.Invoke(new Communicator.TagReadEventHandler(Rfid_TagRead), sender, e);
+                // Waits here, off the UI thread, while a file is being appended.
+                lock (fileLock)
+                {
+                    owner.Invoke(new Communicator.TagReadEventHandler(Rfid_TagRead), sender, e);
+                }
                 return;
             }
 
@@ -644,6 +651,9 @@ namespace Reader_CN_Generator.ViewModels
 
             var append = new Thread(() =>
             {
+                // Tags read meanwhile wait for the append (see Rfid_TagRead), so they do not change
+                // the list under it nor count as loaded.
+                Monitor.Enter(fileLock);
                 // The count is taken before appending. The number loaded is then the growth of the
                 // list, for example 40 records before and 55 after gives NumLoaded 15. Records
                 // skipped as already present come back as numExisting.
@@ -673,6 +683,10 @@ namespace Reader_CN_Generator.ViewModels
                 {
                     FileProgressCompleted?.Invoke(this, null);
                     onError(ex);
+                }
+                finally
+                {
+                    Monitor.Exit(fileLock);
                 }
             });
 
