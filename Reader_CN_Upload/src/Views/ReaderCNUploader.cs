@@ -432,9 +432,10 @@ namespace Reader_CN_Upload.Views
             isSilent = true;
             ReaderCNUploader uploader = new ReaderCNUploader(port, file);
             Action<bool> onWriteCompleted = (success) => {
-                // Disconnects before clearing isSilent and before handing the result to the
-                // caller.
+                // Disconnects and releases the hidden form before clearing isSilent and before
+                // handing the result to the caller.
                 uploader.Disconnect();
+                uploader.Dispose();
                 isSilent = false;
                 onCompleted?.Invoke(success);
             };
