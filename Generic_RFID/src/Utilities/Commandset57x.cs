@@ -36,9 +36,9 @@ namespace Generic_RFID.Utilities
         /// </summary>
         public override void DoGetConfig(Communicator communicator)
         {
-            string writeConfigData = GetConfig;
+            string request = GetConfig;
             //get configuration
-            string configuration = new string(communicator.DoCommand(writeConfigData,1));
+            string configuration = new string(communicator.DoCommand(request,1));
             string byteInHex1 = configuration.Substring(1, 2);
             string byteInHex6 = configuration.Substring(11, 2);
             string byteInHex8 = configuration.Substring(15, 2);
@@ -133,9 +133,9 @@ namespace Generic_RFID.Utilities
         /// </summary>
         public override bool SetSendTagType(Communicator rfid, bool enable)
         {
-            string writeConfigData = GetConfig;
+            string request = GetConfig;
             //get config
-            string configuration = new string(rfid.DoCommand(writeConfigData, 1)); //fill buffer and wait for enter
+            string configuration = new string(rfid.DoCommand(request, 1)); //fill buffer and wait for enter
             string byteInHex8 = configuration.Substring(15, 2);
             byte byte8 = byte.Parse(byteInHex8, System.Globalization.NumberStyles.HexNumber);
             if (enable)
@@ -160,8 +160,8 @@ namespace Generic_RFID.Utilities
         /// </summary>
         public override bool SetSendCodesMode(Communicator rfid, SendCodesMode mode)
         {
-            string writeConfigData = GetConfig;
-            string configuration = new string(rfid.DoCommand(writeConfigData, 1)); //fill buffer and wait for enter
+            string request = GetConfig;
+            string configuration = new string(rfid.DoCommand(request, 1)); //fill buffer and wait for enter
             string byteInHex8 = configuration.Substring(15, 2);
             string byteInHex1 = configuration.Substring(1, 2);
             byte byte8 = byte.Parse(byteInHex8, System.Globalization.NumberStyles.HexNumber);
@@ -202,9 +202,9 @@ namespace Generic_RFID.Utilities
 
         public override bool SetSendsCustomName(Communicator rfid, bool enable)
         {
-            string writeConfigData = GetConfig;
+            string request = GetConfig;
             //get config
-            string configuration = new string(rfid.DoCommand(writeConfigData, 1)); //fill buffer and wait for enter
+            string configuration = new string(rfid.DoCommand(request, 1)); //fill buffer and wait for enter
             string byteInHex1 = configuration.Substring(1, 2);
             byte byte1 = byte.Parse(byteInHex1, System.Globalization.NumberStyles.HexNumber);
             if (enable)

@@ -34,9 +34,9 @@ namespace Generic_RFID.Utilities
         /// </summary>
         public override void DoGetConfig(Communicator communicator)
         {
-            string writeConfigData = GetConfig + "3";
+            string request = GetConfig + "3";
             //get configuration
-            string configuration = new string(communicator.DoCommand(writeConfigData, 1));
+            string configuration = new string(communicator.DoCommand(request, 1));
             string byteInHex1 = configuration.Substring(2, 2);
             byte byte1 = byte.Parse(byteInHex1, System.Globalization.NumberStyles.HexNumber);
             // Here a set 0x40 means checksum on, the opposite polarity from Commandset57x.

@@ -37,9 +37,9 @@ namespace Generic_RFID.Utilities
         /// </summary>
         public override void DoGetConfig(Communicator communicator)
         {
-            string writeConfigData = GetConfig;
+            string request = GetConfig;
             //get configuration
-            string configuration = new string(communicator.DoCommand(writeConfigData, 1));
+            string configuration = new string(communicator.DoCommand(request, 1));
             string byteInHex1 = configuration.Substring(1, 2); //AntennaCfg
             string byteInHex2 = configuration.Substring(3, 2); //IntTrigCfg
             string byteInHex3 = configuration.Substring(5, 2); //IntSendCfg
@@ -149,9 +149,9 @@ namespace Generic_RFID.Utilities
         /// </summary>
         public override bool SetSendCodesMode(Communicator rfid, SendCodesMode mode)
         {
-            string writeConfigData = GetConfig;
+            string request = GetConfig;
             //get config
-            string configuration = new string(rfid.DoCommand(writeConfigData, 1)); //fill buffer and wait for enter
+            string configuration = new string(rfid.DoCommand(request, 1)); //fill buffer and wait for enter
             string byteInHex5 = configuration.Substring(9, 2);
             byte byte5 = byte.Parse(byteInHex5, System.Globalization.NumberStyles.HexNumber);
             //extended keyboard config - not available from this software
