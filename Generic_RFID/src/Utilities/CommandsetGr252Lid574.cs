@@ -179,7 +179,7 @@ namespace Generic_RFID.Utilities
                     byte5 &= 223; //clear 0x20
                     break;
             }
-            var ext = new string(rfid.DoCommand(extkbdconfig, 1)); //fill buffer and wait for enter
+            rfid.DoCommand(extkbdconfig, 1); //fill buffer and wait for enter
             // Rebuilds 20 hex characters with only byte 5 replaced, so the configuration reply
             // needs at least 21 characters.
             string complete = configuration.Substring(1, 8) + byte5.ToString("X2") + configuration.Substring(11, 10);

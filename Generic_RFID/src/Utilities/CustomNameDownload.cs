@@ -92,7 +92,7 @@ namespace Generic_RFID.Utilities
                             {
                                 // Example: type 0x13 with idlen 5 reads the ID from characters 3–7
                                 // and the name from character 8 on.
-                                string customName = dataString.Substring((3 + idlen));
+                                string customName = dataString.Substring(3 + idlen);
                                 string idString = dataString.Substring(3, idlen);
                                 // The reader pads IDs with '*', which is read as zero here. The ID
                                 // becomes bytes as in a tag frame: hex pairs, or text for an odd width.
