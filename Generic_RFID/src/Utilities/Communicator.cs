@@ -53,7 +53,7 @@ namespace Generic_RFID.Utilities
 
         public Commandset Connect(string portname)
         {
-            Commandset com = null;
+            Commandset reader = null;
             if (this.port == null)
             {
                 this.Portname = portname;
@@ -88,38 +88,38 @@ namespace Generic_RFID.Utilities
                     response = response.Substring(0, response.Length - 2);
                     this.pendingRequests.Remove("V");
                     if (response.Contains("L573") || response.Contains("L575") || response.Contains("K573") || response.Contains("K575"))
-                        com = new Commandset57x(response);
+                        reader = new Commandset57x(response);
 
                     // The checks run in sequence and a later match replaces an earlier one. A
                     // reply containing "L650665N" is not treated as a 6xx model here.
                     if (response.Contains("L650665") && !response.Contains("L650665N"))
                     {
                         if (response.EndsWith("m"))
-                            com = new CommandSet6xx_multi_232(response);
+                            reader = new CommandSet6xx_multi_232(response);
                         else
-                            com = new Commandset6xx_232(response);
+                            reader = new Commandset6xx_232(response);
                     }
 
                     if (response.Contains("GR252"))
-                        com = new CommandsetGr252Lid574(response);
+                        reader = new CommandsetGr252Lid574(response);
 
                     if (response.Contains("LID574"))
-                        com = new CommandsetGr252Lid574(response);
+                        reader = new CommandsetGr252Lid574(response);
 
                     if (response.Contains("LID674"))
-                        com = new CommandsetGr252Lid574(response);
+                        reader = new CommandsetGr252Lid574(response);
 
-                    if (com != null)
+                    if (reader != null)
                     {
-                        com.DoGetConfig(this);
+                        reader.DoGetConfig(this);
 
-                        this.ConnectedReader = com;
+                        this.ConnectedReader = reader;
                         this.IsConnecting = false;
                         this.IsConnected = true;
                     }
                 }
                 // No reply, or a reply of a reader that none of the command sets serves.
-                if (com == null)
+                if (reader == null)
                 {
                     this.port.Close();
                     this.port.Dispose();
@@ -129,7 +129,7 @@ namespace Generic_RFID.Utilities
                     this.IsConnected = false;
                 }
             }
-            return com;
+            return reader;
         }
 
         public void DataReceived(object sender, SerialDataReceivedEventArgs e)
