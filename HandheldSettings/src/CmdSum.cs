@@ -644,9 +644,7 @@ namespace HandheldSettings
         {
             get
             {
-                string strCmd = "";
-                strCmd = CmdDateTimeFullRead + "\r";
-                return strCmd;
+                return CmdDateTimeFullRead + "\r";
             }
         }
 
@@ -675,7 +673,6 @@ namespace HandheldSettings
             // hour 23, minute 7 and second 5 give "050723" right after the 'd'.
             get
             {
-                string strCmd = "";
                 DateTime aTime = DateTime.Now;
                 StringBuilder strBuild = new StringBuilder();
                 strBuild.Append(CmdDataTimeFullWrite);
@@ -693,8 +690,7 @@ namespace HandheldSettings
                 strBuild.Append(aTime.Year.ToString().Substring(2, 2));
                 // End char
                 strBuild.Append("\r");
-                strCmd = strBuild.ToString();
-                return strCmd;
+                return strBuild.ToString();
             }
         }
 
@@ -1740,8 +1736,7 @@ namespace HandheldSettings
         {
             get
             {
-                int irc = GetReadlist(READLIST_BYTE_ORDER.READLIST_H_H, (int)READLIST_H_H.PSK1); //H_H
-                return irc;
+                return GetReadlist(READLIST_BYTE_ORDER.READLIST_H_H, (int)READLIST_H_H.PSK1); //H_H
             }
             set
             {
@@ -1778,8 +1773,7 @@ namespace HandheldSettings
         {
             get
             {
-                int irc = GetReadlist(READLIST_BYTE_ORDER.READLIST_H_H, (int)READLIST_H_H.PSK2); //H_H
-                return irc;
+                return GetReadlist(READLIST_BYTE_ORDER.READLIST_H_H, (int)READLIST_H_H.PSK2); //H_H
             }
             set
             {
@@ -1816,8 +1810,7 @@ namespace HandheldSettings
         {
             get
             {
-                int irc = GetReadlist(READLIST_BYTE_ORDER.READLIST_H_H, (int)READLIST_H_H.EVRIMEX_UNIQUE);//H_H
-                return irc;
+                return GetReadlist(READLIST_BYTE_ORDER.READLIST_H_H, (int)READLIST_H_H.EVRIMEX_UNIQUE);//H_H
             }
             set
             {
@@ -1854,8 +1847,7 @@ namespace HandheldSettings
         {
             get
             {
-                int irc = GetReadlist(READLIST_BYTE_ORDER.READLIST_H_H, (int)READLIST_H_H.EVRIMEX_FLEX_3); //H_H
-                return irc;
+                return GetReadlist(READLIST_BYTE_ORDER.READLIST_H_H, (int)READLIST_H_H.EVRIMEX_FLEX_3); //H_H
             }
             set
             {
@@ -1892,8 +1884,7 @@ namespace HandheldSettings
         {
             get
             {
-                int irc = GetReadlist(READLIST_BYTE_ORDER.READLIST_H_L, (int)READLIST_H_L.EVRIMEX_FLEX_5); //H_L
-                return irc;
+                return GetReadlist(READLIST_BYTE_ORDER.READLIST_H_L, (int)READLIST_H_L.EVRIMEX_FLEX_5); //H_L
             }
             set
             {
@@ -1930,8 +1921,7 @@ namespace HandheldSettings
         {
             get
             {
-                int irc = GetReadlist(READLIST_BYTE_ORDER.READLIST_H_L, (int)READLIST_H_L.EVRIMEX_FLEX_7); //H_L
-                return irc;
+                return GetReadlist(READLIST_BYTE_ORDER.READLIST_H_L, (int)READLIST_H_L.EVRIMEX_FLEX_7); //H_L
             }
             set
             {
@@ -1968,8 +1958,7 @@ namespace HandheldSettings
         {
             get
             {
-                int irc = GetReadlist(READLIST_BYTE_ORDER.READLIST_H_L, (int)READLIST_H_L.ISO_FDXB); //H_L
-                return irc;
+                return GetReadlist(READLIST_BYTE_ORDER.READLIST_H_L, (int)READLIST_H_L.ISO_FDXB); //H_L
             }
             set
             {
@@ -2006,8 +1995,7 @@ namespace HandheldSettings
         {
             get
             {
-                int irc = GetReadlist(READLIST_BYTE_ORDER.READLIST_H_L, (int)READLIST_H_L.FECAVA); //H_L
-                return irc;
+                return GetReadlist(READLIST_BYTE_ORDER.READLIST_H_L, (int)READLIST_H_L.FECAVA); //H_L
             }
             set
             {
@@ -2044,8 +2032,7 @@ namespace HandheldSettings
         {
             get
             {
-                int irc = GetReadlist(READLIST_BYTE_ORDER.READLIST_L_H, (int)READLIST_L_H.AVID);//L_H
-                return irc;
+                return GetReadlist(READLIST_BYTE_ORDER.READLIST_L_H, (int)READLIST_L_H.AVID);//L_H
             }
             set
             {
@@ -2082,8 +2069,7 @@ namespace HandheldSettings
         {
             get
             {
-                int irc = GetReadlist(READLIST_BYTE_ORDER.READLIST_L_H, (int)READLIST_L_H.ASK);//L_H
-                return irc;
+                return GetReadlist(READLIST_BYTE_ORDER.READLIST_L_H, (int)READLIST_L_H.ASK);//L_H
             }
             set
             {
@@ -2148,8 +2134,7 @@ namespace HandheldSettings
         {
             get
             {
-                int irc = GetReadlist(READLIST_BYTE_ORDER.READLIST_L_H, (int)READLIST_L_H.HDX_RO);//L_H
-                return irc;
+                return GetReadlist(READLIST_BYTE_ORDER.READLIST_L_H, (int)READLIST_L_H.HDX_RO);//L_H
             }
             set
             {
@@ -2186,8 +2171,7 @@ namespace HandheldSettings
         {
             get
             {
-                int irc = GetReadlist(READLIST_BYTE_ORDER.READLIST_L_H, (int)READLIST_L_H.HDX_RW);//L_H
-                return irc;
+                return GetReadlist(READLIST_BYTE_ORDER.READLIST_L_H, (int)READLIST_L_H.HDX_RW);//L_H
             }
             set
             {
@@ -2229,8 +2213,7 @@ namespace HandheldSettings
         {
             get
             {
-                int irc = GetSettingC(CONFIG_BYTE_ORDER.CONFIG_0_H, (int)CONFIG_0_H.STORE_SCANS); //CONFIG_0_H
-                return irc;
+                return GetSettingC(CONFIG_BYTE_ORDER.CONFIG_0_H, (int)CONFIG_0_H.STORE_SCANS); //CONFIG_0_H
             }
             set
             {
@@ -2267,8 +2250,7 @@ namespace HandheldSettings
         {
             get
             {
-                int irc = GetSettingC(CONFIG_BYTE_ORDER.CONFIG_0_H, (int)CONFIG_0_H.STORE_SCANS_DATE_TIME); //CONFIG_0_H
-                return irc;
+                return GetSettingC(CONFIG_BYTE_ORDER.CONFIG_0_H, (int)CONFIG_0_H.STORE_SCANS_DATE_TIME); //CONFIG_0_H
             }
             set
             {
@@ -2305,8 +2287,7 @@ namespace HandheldSettings
         {
             get
             {
-                int irc = GetSettingC(CONFIG_BYTE_ORDER.CONFIG_1_H, (int)CONFIG_1_H.USE_CUSTOM_NAMES); //CONFIG_1_H
-                return irc;
+                return GetSettingC(CONFIG_BYTE_ORDER.CONFIG_1_H, (int)CONFIG_1_H.USE_CUSTOM_NAMES); //CONFIG_1_H
             }
             set
             {
@@ -2343,8 +2324,7 @@ namespace HandheldSettings
         {
             get
             {
-                int irc = GetSettingC(CONFIG_BYTE_ORDER.CONFIG_1_H, (int)CONFIG_1_H.SHOW_ONLY_CUSTOM_NAME_DISPLAY); //CONFIG_1_H
-                return irc;
+                return GetSettingC(CONFIG_BYTE_ORDER.CONFIG_1_H, (int)CONFIG_1_H.SHOW_ONLY_CUSTOM_NAME_DISPLAY); //CONFIG_1_H
             }
             set
             {
@@ -2381,8 +2361,7 @@ namespace HandheldSettings
         {
             get
             {
-                int irc = GetSettingC(CONFIG_BYTE_ORDER.CONFIG_2_H, (int)CONFIG_2_H.READ_ONLY_NEW_ID); //CONFIG_2_H
-                return irc;
+                return GetSettingC(CONFIG_BYTE_ORDER.CONFIG_2_H, (int)CONFIG_2_H.READ_ONLY_NEW_ID); //CONFIG_2_H
             }
             set
             {
@@ -2419,8 +2398,7 @@ namespace HandheldSettings
         {
             get
             {
-                int irc = GetSettingC(CONFIG_BYTE_ORDER.CONFIG_3_H, (int)CONFIG_3_H.SHOW_LAST_CODE); //CONFIG_3_H
-                return irc;
+                return GetSettingC(CONFIG_BYTE_ORDER.CONFIG_3_H, (int)CONFIG_3_H.SHOW_LAST_CODE); //CONFIG_3_H
             }
             set
             {
@@ -2457,8 +2435,7 @@ namespace HandheldSettings
         {
             get
             {
-                int irc = GetSettingC(CONFIG_BYTE_ORDER.CONFIG_4_H, (int)CONFIG_4_H.SEND_CODE_USB_CDC); //CONFIG_4_H
-                return irc;
+                return GetSettingC(CONFIG_BYTE_ORDER.CONFIG_4_H, (int)CONFIG_4_H.SEND_CODE_USB_CDC); //CONFIG_4_H
             }
             set
             {
@@ -2495,8 +2472,7 @@ namespace HandheldSettings
         {
             get
             {
-                int irc = GetSettingC(CONFIG_BYTE_ORDER.CONFIG_4_H, (int)CONFIG_4_H.SEND_CODE_USB_HID); //CONFIG_4_H
-                return irc;
+                return GetSettingC(CONFIG_BYTE_ORDER.CONFIG_4_H, (int)CONFIG_4_H.SEND_CODE_USB_HID); //CONFIG_4_H
             }
             set
             {
@@ -2536,8 +2512,7 @@ namespace HandheldSettings
         {
             get
             {
-                int irc = GetSettingC(CONFIG_BYTE_ORDER.CONFIG_4_H, (int)CONFIG_4_H.SEND_CODE_BLE); //CONFIG_4_H
-                return irc;
+                return GetSettingC(CONFIG_BYTE_ORDER.CONFIG_4_H, (int)CONFIG_4_H.SEND_CODE_BLE); //CONFIG_4_H
             }
             set
             {
@@ -2574,8 +2549,7 @@ namespace HandheldSettings
         {
             get
             {
-                int irc = GetSettingC(CONFIG_BYTE_ORDER.CONFIG_4_L, (int)CONFIG_4_L.BLE_USE_IT); //CONFIG_4_L
-                return irc;
+                return GetSettingC(CONFIG_BYTE_ORDER.CONFIG_4_L, (int)CONFIG_4_L.BLE_USE_IT); //CONFIG_4_L
             }
             set
             {
@@ -2612,8 +2586,7 @@ namespace HandheldSettings
         {
             get
             {
-                int irc = GetSettingC(CONFIG_BYTE_ORDER.CONFIG_4_L, (int)CONFIG_4_L.BLE_KEEP_CONNECTED); //CONFIG_4_L
-                return irc;
+                return GetSettingC(CONFIG_BYTE_ORDER.CONFIG_4_L, (int)CONFIG_4_L.BLE_KEEP_CONNECTED); //CONFIG_4_L
             }
             set
             {
@@ -2650,8 +2623,7 @@ namespace HandheldSettings
         {
             get
             {
-                int irc = GetSettingC(CONFIG_BYTE_ORDER.CONFIG_4_L, (int)CONFIG_4_L.BLE_ALWAYS_CONNECT); //CONFIG_4_L
-                return irc;
+                return GetSettingC(CONFIG_BYTE_ORDER.CONFIG_4_L, (int)CONFIG_4_L.BLE_ALWAYS_CONNECT); //CONFIG_4_L
             }
             set
             {
@@ -2688,8 +2660,7 @@ namespace HandheldSettings
         {
             get
             {
-                int irc = GetSettingC(CONFIG_BYTE_ORDER.CONFIG_4_L, (int)CONFIG_4_L.BLE_DISCONNECT_AFTER); //CONFIG_4_L
-                return irc;
+                return GetSettingC(CONFIG_BYTE_ORDER.CONFIG_4_L, (int)CONFIG_4_L.BLE_DISCONNECT_AFTER); //CONFIG_4_L
             }
             set
             {
@@ -2820,8 +2791,7 @@ namespace HandheldSettings
         {
             get
             {
-                int irc = Convert.ToInt32(strMemState.Substring(1, 8),16);
-                return irc;
+                return Convert.ToInt32(strMemState.Substring(1, 8),16);
             }
         }
 
@@ -2829,8 +2799,7 @@ namespace HandheldSettings
         {
             get
             {
-                int irc = Convert.ToInt32(strMemState.Substring(9,8),16);
-                return irc;
+                return Convert.ToInt32(strMemState.Substring(9,8),16);
             }
         }
 
@@ -2839,8 +2808,7 @@ namespace HandheldSettings
             get
             {
                 // With the example above this is 65536 - 1024 = 64512.
-                int irc = MemoryStateSize - MemoryStateUsed;
-                return irc;
+                return MemoryStateSize - MemoryStateUsed;
             }
         }
 
@@ -2848,11 +2816,9 @@ namespace HandheldSettings
         {
             get
             {
-                decimal fRel = 0;
                 // Returns the used share as a fraction from 0 to 1, not a percentage:
                 // 1024 / 65536 = 0.015625. A size of zero throws DivideByZeroException.
-                fRel = (decimal)MemoryStateUsed / (decimal)MemoryStateSize;
-                return fRel;
+                return (decimal)MemoryStateUsed / MemoryStateSize;
             }
         }
 
