@@ -120,8 +120,8 @@ namespace HandheldSettings
         /// Compared as a character with the first character after the first 'V' of the version, so
         /// only a single-digit major version is told apart.
         /// </summary>
-        private char m_minimumMajorVersion = (char)48; // 0
-        private char m_maximumMajorVersion = (char)49; // 1
+        private char m_minimumMajorVersion = '0';
+        private char m_maximumMajorVersion = '1';
         private string[] m_supportedCodeSumVersions = { "VCS1.0.0" }; // add new supported reader codesum versions in the array members
 
         public bool FirmwareVersionKnown
@@ -3183,7 +3183,7 @@ namespace HandheldSettings
             ASK = 3,
             MULTI = 4,
             CUSTOM = 5
-        };
+        }
         #endregion
 
     }

@@ -50,7 +50,7 @@ namespace HandheldSettings
                 cbReadlistPsk1.Visible = m_CS.BoolCodeListPsk1;
                 cbReadListPsk2.Visible = m_CS.BoolCodeListPsk2;
                 cbReadlistEvrimexUnique.Visible = m_CS.BoolCodeListEvrimexUnique;
-                cbReadlistEvrimexFlex3.Visible = m_CS.BoolCodeListEvrimexFlex3; ;
+                cbReadlistEvrimexFlex3.Visible = m_CS.BoolCodeListEvrimexFlex3;
                 cbReadlistEvrimexFlex5.Visible = m_CS.BoolCodeListEvrimexFlex5;
                 cbReadlistEvrimexFlex7.Visible = m_CS.BoolCodeListEvrimexFlex7;
                 cbReadlistIsoFdxb.Visible = m_CS.BoolCodeListIsoFdxB;
@@ -65,7 +65,7 @@ namespace HandheldSettings
                 cbReadlistPsk1.Visible = false;
                 cbReadListPsk2.Visible = false;
                 cbReadlistEvrimexUnique.Visible = false;
-                cbReadlistEvrimexFlex3.Visible = false; ;
+                cbReadlistEvrimexFlex3.Visible = false;
                 cbReadlistEvrimexFlex5.Visible = false;
                 cbReadlistEvrimexFlex7.Visible = false;
                 cbReadlistIsoFdxb.Visible = false;
