@@ -346,7 +346,7 @@ namespace HandheldSettings
                 // Each pass appends the latest received data, so a reply that arrives in pieces is
                 // parsed as a whole.
                 receives = receives + Interlocked.Exchange(ref m_receivedData, "");
-                RESULT tmpResult;
+                RESULT result;
                 switch (currentStateUpdateSettings)
                 {
                     case UPDATE_POCKET_SETTINGS_STATEMACHINE.TEST_AND_OPEN_COMPORT:
@@ -364,9 +364,9 @@ namespace HandheldSettings
                         currentStateUpdateSettings = UPDATE_POCKET_SETTINGS_STATEMACHINE.WAIT_NEW_CONFIG_C;
                         break;
                     case UPDATE_POCKET_SETTINGS_STATEMACHINE.WAIT_NEW_CONFIG_C:
-                        tmpResult = m_CS.CmdSetSettingsCResult(receives);
+                        result = m_CS.CmdSetSettingsCResult(receives);
 
-                        if (tmpResult == RESULT.COM_NO_ERROR)
+                        if (result == RESULT.COM_NO_ERROR)
                         {
                             receives = "";
                             m_receivedData = "";
@@ -374,7 +374,7 @@ namespace HandheldSettings
                             currentStateUpdateSettings = UPDATE_POCKET_SETTINGS_STATEMACHINE.DONE;
                         }
                         //These means someting in the settings are not supported so show a message
-                        else if (tmpResult == RESULT.RESULT_WARN_UNSUPPORTED_SETTING)
+                        else if (result == RESULT.RESULT_WARN_UNSUPPORTED_SETTING)
                         {
                             receives = "";
                             m_receivedData = "";
@@ -382,14 +382,14 @@ namespace HandheldSettings
                             MessageBox.Show("Unsupported setting", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             currentStateUpdateSettings = UPDATE_POCKET_SETTINGS_STATEMACHINE.DONE;
                         }
-                        else if (tmpResult == RESULT.CHECKSUM)
+                        else if (result == RESULT.CHECKSUM)
                         {
                             // Drops the first character so that the next pass parses the buffer
                             // from the following position.
                             receives = receives.Substring(1);
                         }
                         //This means totaly unsupported command or HW error
-                        else if (tmpResult == RESULT.RESULT_ERROR_ILLEGAL_COMMAND)
+                        else if (result == RESULT.RESULT_ERROR_ILLEGAL_COMMAND)
                         {
                             // An illegal command ends the whole application with m_Error set,
                             // rather than only this transfer.
@@ -458,7 +458,7 @@ namespace HandheldSettings
             while ((!bgwUpdateReadlist.CancellationPending) && (currentStateUpdateReadlist != UPDATE_READLIST_STATEMACHINE.ERROR) && (currentStateUpdateReadlist != UPDATE_READLIST_STATEMACHINE.DONE))
             {
                 receives = receives + Interlocked.Exchange(ref m_receivedData, "");
-                RESULT tmpResult;
+                RESULT result;
                 switch (currentStateUpdateReadlist)
                 {
                     case UPDATE_READLIST_STATEMACHINE.TEST_AND_OPEN_COMPORT:
@@ -473,9 +473,9 @@ namespace HandheldSettings
                         currentStateUpdateReadlist = UPDATE_READLIST_STATEMACHINE.WAIT_NEW_CONFIG_READLIST;
                         break;
                     case UPDATE_READLIST_STATEMACHINE.WAIT_NEW_CONFIG_READLIST:
-                        tmpResult = m_CS.CmdSetReadlistResult(receives);
+                        result = m_CS.CmdSetReadlistResult(receives);
 
-                        if (tmpResult == RESULT.COM_NO_ERROR)
+                        if (result == RESULT.COM_NO_ERROR)
                         {
                             receives = "";
                             m_receivedData = "";
@@ -483,7 +483,7 @@ namespace HandheldSettings
                             currentStateUpdateReadlist = UPDATE_READLIST_STATEMACHINE.DONE;
                         }
                         //These means someting in the settings are not supported so show a message
-                        else if (tmpResult == RESULT.RESULT_WARN_UNSUPPORTED_SETTING)
+                        else if (result == RESULT.RESULT_WARN_UNSUPPORTED_SETTING)
                         {
                             receives = "";
                             m_receivedData = "";
@@ -491,13 +491,13 @@ namespace HandheldSettings
                             MessageBox.Show("Unsupported setting", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             currentStateUpdateReadlist = UPDATE_READLIST_STATEMACHINE.DONE;
                         }
-                        else if (tmpResult == RESULT.CHECKSUM)
+                        else if (result == RESULT.CHECKSUM)
                         {
                             // Drops the first two characters before the buffer is parsed again.
                             receives = receives.Substring(2);
                         }
                         //This means totaly unsupported command or HW error
-                        else if (tmpResult == RESULT.RESULT_ERROR_ILLEGAL_COMMAND)
+                        else if (result == RESULT.RESULT_ERROR_ILLEGAL_COMMAND)
                         {
                             MessageBox.Show("Unsupported setting: ", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             m_Error = true;
@@ -584,7 +584,7 @@ namespace HandheldSettings
             while ((!bgwUpdateTimeSett.CancellationPending) && (currentStateUpdateTimeSett != UPDATE_TIMESETT_STATEMACHINE.ERROR) && (currentStateUpdateTimeSett != UPDATE_TIMESETT_STATEMACHINE.DONE))
             {
                 receives = receives + Interlocked.Exchange(ref m_receivedData, "");
-                RESULT tmpResult;
+                RESULT result;
                 switch (currentStateUpdateTimeSett)
                 {
                     case UPDATE_TIMESETT_STATEMACHINE.TEST_AND_OPEN_COMPORT:
@@ -599,9 +599,9 @@ namespace HandheldSettings
                         currentStateUpdateTimeSett = UPDATE_TIMESETT_STATEMACHINE.WAIT_NEW_CONFIG_TIMESETT;
                         break;
                     case UPDATE_TIMESETT_STATEMACHINE.WAIT_NEW_CONFIG_TIMESETT:
-                        tmpResult = m_CS.CmdSetTimeSettResult(receives);
+                        result = m_CS.CmdSetTimeSettResult(receives);
 
-                        if (tmpResult == RESULT.COM_NO_ERROR)
+                        if (result == RESULT.COM_NO_ERROR)
                         {
                             receives = "";
                             m_receivedData = "";
@@ -609,7 +609,7 @@ namespace HandheldSettings
                             currentStateUpdateTimeSett = UPDATE_TIMESETT_STATEMACHINE.DONE;
                         }
                         //These means someting in the settings are not supported so show a message
-                        else if (tmpResult == RESULT.RESULT_WARN_UNSUPPORTED_SETTING)
+                        else if (result == RESULT.RESULT_WARN_UNSUPPORTED_SETTING)
                         {
                             receives = "";
                             m_receivedData = "";
@@ -617,13 +617,13 @@ namespace HandheldSettings
                             MessageBox.Show("Unsupported setting", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             currentStateUpdateTimeSett = UPDATE_TIMESETT_STATEMACHINE.DONE;
                         }
-                        else if (tmpResult == RESULT.CHECKSUM)
+                        else if (result == RESULT.CHECKSUM)
                         {
                             // Drops the first two characters before the buffer is parsed again.
                             receives = receives.Substring(2);
                         }
                         //This means totaly unsupported command or HW error
-                        else if (tmpResult == RESULT.RESULT_ERROR_ILLEGAL_COMMAND)
+                        else if (result == RESULT.RESULT_ERROR_ILLEGAL_COMMAND)
                         {
                             MessageBox.Show("Unsupported setting: ", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             m_Error = true;
