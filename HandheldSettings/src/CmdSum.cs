@@ -405,30 +405,30 @@ namespace HandheldSettings
                 if (strVersion[0] == CmdVersion)
                 {
                     // get firmware version
-                    string strFirm_1 = strVersion.Substring(1).Replace("OK" + '\r', "");
+                    string strFirmware = strVersion.Substring(1).Replace("OK" + '\r', "");
 
                     // L574 and L674 versions match none of the three model tests below, so
                     // iFirmwareVersion keeps its earlier value, which is 0 on a new instance.
-                    if (strFirm_1.Contains("LID574"))
+                    if (strFirmware.Contains("LID574"))
                     {
                         // Example: "LID574V1.06.xx" loses the prefix and the dots to become
                         // "106xx", and its first three digits give 106. Fewer than three
                         // characters left after this step throws ArgumentOutOfRangeException.
-                        string subStr = strFirm_1.Replace("LID574V", "").Replace(".", "");
+                        string subStr = strFirmware.Replace("LID574V", "").Replace(".", "");
                         subStr = subStr.Substring(0, 3);
                         iFirmwareVersion = Int32.Parse(subStr);
                     }
 
-                    if (strFirm_1.Contains("LID674"))
+                    if (strFirmware.Contains("LID674"))
                     {
-                        string subStr = strFirm_1.Replace("LID674V", "").Replace(".", "");
+                        string subStr = strFirmware.Replace("LID674V", "").Replace(".", "");
                         subStr = subStr.Substring(0, 3);
                         iFirmwareVersion = Int32.Parse(subStr);
                     }
 
-                    if (strFirm_1.Contains("GR252"))
+                    if (strFirmware.Contains("GR252"))
                     {
-                        string subStr = strFirm_1.Replace("GR252V", "").Replace(".", "");
+                        string subStr = strFirmware.Replace("GR252V", "").Replace(".", "");
                         subStr = subStr.Substring(0, 3);
                         iFirmwareVersion = Int32.Parse(subStr);
                     }
@@ -442,10 +442,10 @@ namespace HandheldSettings
 
                     // iFirmwareVersion above is set even when the version is rejected here.
                     // strFirmwareVersion and the known flag change only for a supported version.
-                    if (Lid57xCheckVersionSupported(strFirm_1))
+                    if (Lid57xCheckVersionSupported(strFirmware))
                     {
                         bFirmwareVersionKnown = true; // set actual values as known                        
-                        strFirmwareVersion = strFirm_1; // save actual values
+                        strFirmwareVersion = strFirmware; // save actual values
                         eReturn = Return.RESULT.COM_NO_ERROR;
                     }
                     else
@@ -2545,7 +2545,7 @@ namespace HandheldSettings
             }
         }
 
-        public int ConfigExpUsIt
+        public int ConfigExpUseIt
         {
             get
             {
