@@ -879,7 +879,7 @@ namespace Lid57x_toolbox
                     if (DateTime.Now.Subtract(g_cSettings.LastUpdateCheck).Days > 7)
                     {
                         // Automatically check online.
-                        btnCheckForUpdates_Click(null, null);
+                        pbCheckForUpdates_Click(null, null);
                     }
                 }
             }
@@ -950,7 +950,7 @@ namespace Lid57x_toolbox
             return bOnlineVersionIsNewer;
         }
 
-        private void btnCheckForUpdates_Click(object sender, EventArgs e)
+        private void pbCheckForUpdates_Click(object sender, EventArgs e)
         {
             string installedVersionString = "";
             string onlineVersionString = "";
@@ -1310,7 +1310,7 @@ namespace Lid57x_toolbox
             resources.ApplyResources(this.pbCheckForUpdates, "pbCheckForUpdates");
             this.pbCheckForUpdates.Name = "pbCheckForUpdates";
             this.pbCheckForUpdates.TabStop = false;
-            this.pbCheckForUpdates.Click += new System.EventHandler(this.btnCheckForUpdates_Click);
+            this.pbCheckForUpdates.Click += new System.EventHandler(this.pbCheckForUpdates_Click);
             this.pbCheckForUpdates.MouseEnter += new System.EventHandler(this.pbCheckForUpdates_MouseEnter);
             this.pbCheckForUpdates.MouseLeave += new System.EventHandler(this.pbCheckForUpdates_MouseLeave);
             // 
@@ -1432,7 +1432,7 @@ namespace Lid57x_toolbox
             resources.ApplyResources(this.lblCheckForUpdates, "lblCheckForUpdates");
             this.lblCheckForUpdates.ForeColor = System.Drawing.SystemColors.ControlLightLight;
             this.lblCheckForUpdates.Name = "lblCheckForUpdates";
-            this.lblCheckForUpdates.Click += new System.EventHandler(this.btnCheckForUpdates_Click);
+            this.lblCheckForUpdates.Click += new System.EventHandler(this.pbCheckForUpdates_Click);
             this.lblCheckForUpdates.MouseEnter += new System.EventHandler(this.pbCheckForUpdates_MouseEnter);
             this.lblCheckForUpdates.MouseLeave += new System.EventHandler(this.pbCheckForUpdates_MouseLeave);
             // 

@@ -174,7 +174,7 @@ namespace Tests.Launcher
                 using (var toolbox = new Toolbox())
                 {
                     toolbox.Show();
-                    List<string> messages = MessageBoxes.Answer(() => Call(toolbox, "btnCheckForUpdates_Click", null, null));
+                    List<string> messages = MessageBoxes.Answer(() => Call(toolbox, "pbCheckForUpdates_Click", null, null));
                     Assert.Equal(new[] { answer }, messages);
                 }
             }
