@@ -21,7 +21,7 @@ namespace Lid57x_toolbox
     public class Toolbox : System.Windows.Forms.Form
     {
         #region Variabelen
-        private readonly Dictionary<string, string> dicyLanguage = new Dictionary<string, string>();
+        private readonly Dictionary<string, string> dicLanguage = new Dictionary<string, string>();
 
         private enum eReader : int
         {
@@ -254,7 +254,7 @@ namespace Lid57x_toolbox
                     i32Index = 0;
                     for (i32Index = 0; i32Index < szLanguageItems.Length; i32Index += 2)
                     {
-                        dicyLanguage[szLanguageItems[i32Index]] = szLanguageItems[i32Index + 1];
+                        dicLanguage[szLanguageItems[i32Index]] = szLanguageItems[i32Index + 1];
                     }
 
                     bLanguageReadOk = true;
@@ -262,7 +262,7 @@ namespace Lid57x_toolbox
             }
 
 
-            foreach (KeyValuePair<string, string> pair in dicyLanguage)
+            foreach (KeyValuePair<string, string> pair in dicLanguage)
             {
                 Console.WriteLine("Key:{0} - Value:{1}\r\n", pair.Key, pair.Value);
             }
@@ -275,23 +275,23 @@ namespace Lid57x_toolbox
 
         private string GetLanguageString(string strKey)
         {
-            string szLanugageString = "";
+            string szLanguageString = "";
 
-            if (dicyLanguage.TryGetValue(strKey, out szLanugageString) == false)
+            if (dicLanguage.TryGetValue(strKey, out szLanguageString) == false)
             {
                 if (strKey.Contains("<info>"))
                 {
-                    szLanugageString = "No language file is found";
+                    szLanguageString = "No language file is found";
                 }
                 else
                 {
-                    szLanugageString = "Lang. missing";
+                    szLanguageString = "Lang. missing";
                 }
             }
 
-            szLanugageString = szLanugageString.Replace("|", System.Environment.NewLine);
+            szLanguageString = szLanguageString.Replace("|", System.Environment.NewLine);
 
-            return szLanugageString;
+            return szLanguageString;
         }
 
         private void ToolOpened(Object sender, ToolEventArgs e)
@@ -1744,14 +1744,14 @@ namespace Lid57x_toolbox
                 System.IO.Directory.CreateDirectory(g_szAppDataPath);
 
                 //Save the "settings.xml"
-                XmlTextWriter szSettingsTextWriter = new XmlTextWriter((g_szAppDataPath + g_szFilename), System.Text.Encoding.UTF8);
-                szSettingsTextWriter.Formatting = Formatting.Indented;
+                XmlTextWriter settingsWriter = new XmlTextWriter((g_szAppDataPath + g_szFilename), System.Text.Encoding.UTF8);
+                settingsWriter.Formatting = Formatting.Indented;
 
-                szSettingsTextWriter.WriteProcessingInstruction("xml", "version='1.0' encoding='UTF-8'");
+                settingsWriter.WriteProcessingInstruction("xml", "version='1.0' encoding='UTF-8'");
 
-                szSettingsTextWriter.LookupPrefix("urn:samples");
-                ser.Serialize(szSettingsTextWriter, g_cSettings);
-                szSettingsTextWriter.Close();
+                settingsWriter.LookupPrefix("urn:samples");
+                ser.Serialize(settingsWriter, g_cSettings);
+                settingsWriter.Close();
 
             }
             catch
@@ -1827,11 +1827,11 @@ namespace Lid57x_toolbox
                 UpdateExpModuleFirmwareVersionInfo(szExpModuleVersionInfo);
             }
 
-            Action actUpdateExpModuleVersion = delegate ()
+            Action actMarkExpModuleCheckDone = delegate ()
             {
                 bExpModuleVersionCheckDone = true;
             };
-            Invoke(actUpdateExpModuleVersion);
+            Invoke(actMarkExpModuleCheckDone);
 
             return Task.CompletedTask;
         }
