@@ -629,7 +629,7 @@ namespace Reader_CN_Generator.Views
             this.Icon = global::Reader_CN_Generator.Properties.Resources.Soft57x_NET;
             this.Name = "ReaderCNGenerator";
             resources.ApplyResources(this, "$this");
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ReaderCNGenerator_FormClosing);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView)).EndInit();
             this.pnlBody.ResumeLayout(false);
             this.pnlStatusBar.ResumeLayout(false);

@@ -174,7 +174,7 @@ namespace Reader_CN_Generator.Views
         #endregion
 
         #region Events
-        private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
+        private void ReaderCNGenerator_FormClosing(object sender, FormClosingEventArgs e)
         {
             // The view model may be null, so it is disposed only when present.
             viewmodel?.Dispose();
