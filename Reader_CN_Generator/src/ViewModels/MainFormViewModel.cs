@@ -784,7 +784,7 @@ namespace Reader_CN_Generator.ViewModels
                 {
                     reply = new string(rfid.DoCommand(cmd, 20));
                 }
-                catch(Exception x)
+                catch(Exception)
                 {
                     // do nothing
                 }

@@ -55,7 +55,7 @@ namespace Reader_CN_Generator.Views
 
             // The last serial number of the batch has to fit in the marked digits.
             long max = (long)Math.Pow(10, runs[0].Length) - 1;
-            if ((long)StartValue + (long)(BatchSize - 1) * StepSize > max)
+            if (StartValue + (long)(BatchSize - 1) * StepSize > max)
             {
                 MessageBox.Show(string.Format(Resources.MyStrings.Instance.WarningValidRangeChanged, 0, max), Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;

@@ -285,7 +285,7 @@ namespace Reader_CN_Generator.Views
             {
                 // This re-enters on the UI thread when called from a worker thread. All the
                 // refresh steps below touch controls.
-                this.Invoke(new MethodInvoker(() => { Update(); return; }));
+                this.Invoke(new MethodInvoker(() => { Update(); }));
                 return;
             }
             base.Update();
@@ -589,9 +589,7 @@ namespace Reader_CN_Generator.Views
         {
             CustomNameRecordDTO record = dataGridView.Rows[e.RowIndex].DataBoundItem as CustomNameRecordDTO;
 
-            string transponderID = record.TransponderID;
-            string customName = record.CustomName;
-            viewmodel.SetCustomName(transponderID, customName);
+            viewmodel.SetCustomName(record.TransponderID, record.CustomName);
             dataGridView.Refresh();
         }
 

@@ -493,15 +493,12 @@ namespace Reader_CN_Generator.Views
                     }
                 case "INVALID_TAG":
                     {
-                        string errorMessage = Resources.MyStrings.Instance.ErrorInvalidTag;
-                        Notify(errorMessage, ApplicationShared.Resources.MyStrings.Instance.GenericWarningTitle, MessageBoxButtons.OK, NotificationLevel.Error);
+                        Notify(Resources.MyStrings.Instance.ErrorInvalidTag, ApplicationShared.Resources.MyStrings.Instance.GenericWarningTitle, MessageBoxButtons.OK, NotificationLevel.Error);
                         break;
                     }
                 case "ERASE_CUSTOM_NAMES_FAILED":
                     {
-                        string errorMessage = ApplicationShared.Resources.MyStrings.Instance.MessageErasePostFailed;
-                        string errorTitle = ApplicationShared.Resources.MyStrings.Instance.GenericErrorTitle;
-                        Notify(errorMessage, errorTitle, MessageBoxButtons.OK, e.Level);
+                        Notify(ApplicationShared.Resources.MyStrings.Instance.MessageErasePostFailed, ApplicationShared.Resources.MyStrings.Instance.GenericErrorTitle, MessageBoxButtons.OK, e.Level);
                         break;
                     }
                 // Success is shown through PopupForm with this form as owner, while the failure
