@@ -266,7 +266,7 @@ namespace Reader_CN_Upload.ViewModels
             {
                 try
                 {
-                    var onCompleted_f = new Action<CustomNameFileDTO>(file =>
+                    var onFileLoaded = new Action<CustomNameFileDTO>(file =>
                     {
                         this.CustomNameFile = file;
                         onCompleted(new FileAppendResults
@@ -275,7 +275,7 @@ namespace Reader_CN_Upload.ViewModels
                         });
                         OnPropertyChanged("CustomNameFile");
                     });
-                    CustomNameFileDTO.FromFile(filepath, onProgressUpdate, onCompleted_f);
+                    CustomNameFileDTO.FromFile(filepath, onProgressUpdate, onFileLoaded);
                 }
                 catch (Exception ex)
                 {
@@ -352,14 +352,14 @@ namespace Reader_CN_Upload.ViewModels
                                 string cmd = connectedReader.GetConfig;
                                 string reply = new string(rfid.DoCommand(cmd, 1));
                                 
-                                string strByte6 = reply.Substring(3, 2);
-                                byte bSelectedByte6 = byte.Parse(strByte6, System.Globalization.NumberStyles.HexNumber);
+                                string strByte2 = reply.Substring(3, 2);
+                                byte bSelectedByte2 = byte.Parse(strByte2, System.Globalization.NumberStyles.HexNumber);
                                 // Here the byte is the pair at index 3 and bit 7 is set, e.g. "01"
                                 // becomes 0x81, "81". The payload then takes 16 chars from index
                                 // 5, so the reply must be at least 21 chars.
-                                bSelectedByte6 = (byte)(bSelectedByte6 | 0x80);
-                                strByte6 = bSelectedByte6.ToString("X2");
-                                string newstring = reply.Substring(1, 2) + strByte6 + reply.Substring(5, 16);
+                                bSelectedByte2 = (byte)(bSelectedByte2 | 0x80);
+                                strByte2 = bSelectedByte2.ToString("X2");
+                                string newstring = reply.Substring(1, 2) + strByte2 + reply.Substring(5, 16);
                                 newstring = connectedReader.SetConfig(newstring);
                                 reply = new string(rfid.DoCommand(newstring, 1));
                             }
