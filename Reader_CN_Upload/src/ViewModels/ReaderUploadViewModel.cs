@@ -460,8 +460,7 @@ namespace Reader_CN_Upload.ViewModels
                                     }
                                 }
 
-                                string stopCmd = connectedReader.StopBatch();
-                                _ = rfid.DoCommand(stopCmd, 1);
+                                _ = rfid.DoCommand(connectedReader.StopBatch(), 1);
                                 onCompleted?.Invoke(allOk);
                             }
                         }
@@ -501,7 +500,6 @@ namespace Reader_CN_Upload.ViewModels
                 }
                 catch (Exception)
                 {
-                    ;
                 }
                 // Only the exact reply "EOK" counts as success. When the command throws, reply
                 // stays empty and the failure notification is sent.
