@@ -366,7 +366,7 @@ namespace Reader_CN_Upload.Views
             {
                 bool execute = true;
                 // If custom names are off on the reader, the user must agree before uploading. The
-                // upload presumably enables them on the reader; this depends on the viewmodel.
+                // view model's upload then switches them on in the reader's configuration.
                 if (!this.viewmodel.CustomNamesEnabled)
                 {
                     execute = MessageBox.Show(MyStrings.Instance.ConfirmationEnableCustomNames,
