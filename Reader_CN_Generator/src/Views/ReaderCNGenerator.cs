@@ -485,7 +485,7 @@ namespace Reader_CN_Generator.Views
                         // ErrorIncorrectReaderConfig is used as a format string. Its {0} receives
                         // the collected lines, each ending with a line break.
                         errorMessage = String.Format(errorMessage, errorAppend.ToString());
-                        // The level is fixed to WARNING here, whatever e.Level says. The callback
+                        // The level is fixed to Warning here, whatever e.Level says. The callback
                         // receives true only when the user answers Yes.
                         DialogResult dr = Notify(errorMessage, ApplicationShared.Resources.MyStrings.Instance.GenericWarningTitle, MessageBoxButtons.YesNo, NotificationLevel.Warning);
                         e.Callback(dr == DialogResult.Yes);
